@@ -1,0 +1,21 @@
+using UnityEngine;
+
+namespace com.rg.VeldeTor
+{
+		/// <summary>
+		/// Stand is zero and the default; Die is the highest value.
+		/// </summary>
+		public enum ActorStatus
+		{
+				Stand = 0,
+				Walk = 1,
+				Run = 2,
+				/** 去敌人 */
+				GoEnemy = 3,
+				/** 战斗等待 */
+				WaitFight = 4,
+				/** 战斗 */
+				Fight = 5,
+				Die = 6
+		}
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+namespace com.rg.VeldeTor
+{
+    /// <summary>
+    /// Does not derive from DNet, so it cannot be passed to CombineNet.
+    /// </summary>
+    public class DNetBattleList
+    {
+		public List<RDBattleList.Ts> ts;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+namespace com.rg.VeldeTor
+{
+    /// <summary>
+    /// Lesson with one free step that blocks leaving the teaching window.
+    /// </summary>
+    public class MLesson_MakeBread : Lesson
+    {
+
+        public MLesson_MakeBread(int id, bool hasNext)
+        {
+            mid = id;
+            mHasNext = hasNext;
+        }
+
+        public override void Init()
+        {
+            base.Init();
+			Step s = new Step(new MDele.MCallback(SetCantOut), 1806, -1);
+            // IsFree marks the step; its callback calls CantOut, with 1806 passed to Step.
+            s.IsFree();
+            mSteps.Add(s);
+            RunLesson();
+        }
+        public void SetCantOut()
+        {
+            UMain.mr.uWinTeachUse.CantOut();
+        }
+
+        public override void RunLesson()
+        {
+            base.RunLesson();
+
+        }
+
+        public override void Tick()
+        {
+            base.Tick();
+
+        }
+
+    }
+}

@@ -1,0 +1,19 @@
+namespace com.rg.VeldeTor
+{
+    public class RDCub : RD
+    {
+
+        /// <summary>
+        /// A null payload returns early.
+        /// </summary>
+        public override void CombineNet(DNet _data)
+        {
+            if (_data == null)
+            {
+                return;
+            }
+			
+        }
+
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace com.rg.VeldeTor
+{
+    public class SetBuildMenuInfo
+    {
+        public SetBuildMenuInfo()
+        {
+
+        }
+        public static void AddMagic()
+        {
+            
+        }
+    }
+}

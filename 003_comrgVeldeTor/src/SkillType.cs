@@ -1,0 +1,11 @@
+namespace com.rg.VeldeTor
+{
+	/// <summary>
+	/// Numbering starts at one; zero matches no skill.
+	/// </summary>
+	public enum SkillType
+	{
+		Damage=1,
+		Revive=2
+	}
+}
