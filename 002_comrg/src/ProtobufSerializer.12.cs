@@ -109,7 +109,7 @@ namespace com.rg {
 			int id = obj.id;
 			// The field numbers 1 to 9 are the wire format. Changing or reusing one breaks bytes
 			// that were stored earlier.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(id, writer);
 			string type = obj.type;
 			if(type != null && type != "") {
@@ -378,7 +378,7 @@ namespace com.rg {
 		private static void Write(obdelin.CONFIG_ELEMENT obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(obdelin.CONFIG_ELEMENT)) ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ELEMENT), obj.GetType());
 			int id = obj.id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(id, writer);
 			string gText = obj.g;
 			if(gText != null && gText != "") {
@@ -538,7 +538,7 @@ namespace com.rg {
 		private static void Write(obdelin.CONFIG_ENTRUST obj, ProtoWriter writer) {
 			if(obj.GetType() != typeof(obdelin.CONFIG_ENTRUST)) ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ENTRUST), obj.GetType());
 			int id = obj.id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(id, writer);
 			string name = obj.name;
 			if(name != null && name != "") {
@@ -555,7 +555,7 @@ namespace com.rg {
 			// lvl is field 4. Because it sits between two string fields, the output stays in
 			// ascending field-number order.
 			int lvl = obj.lvl;
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(lvl, writer);
 			string type = obj.type;
 			if(type != null && type != "") {
@@ -572,10 +572,10 @@ namespace com.rg {
 			// random and repeat are written with no zero check. Their headers therefore appear
 			// even for default values, which adds two bytes each.
 			int random = obj.random;
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(random, writer);
 			int repeat = obj.repeat;
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(repeat, writer);
 			string monster = obj.monster;
 			if(monster != null && monster != "") {
@@ -586,13 +586,13 @@ namespace com.rg {
 			// A negative value written as a plain Int32 varint takes ten bytes on the wire.
 			int silver = obj.silver;
 			if(silver != 0) {
-				ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(silver, writer);
 			}
 
 			int gold = obj.gold;
 			if(gold != 0) {
-				ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(gold, writer);
 			}
 
@@ -610,13 +610,13 @@ namespace com.rg {
 
 			int manual = obj.manual;
 			if(manual != 0) {
-				ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(manual, writer);
 			}
 
 			int exp = obj.exp;
 			if(exp != 0) {
-				ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(exp, writer);
 			}
 
@@ -628,7 +628,7 @@ namespace com.rg {
 
 			int elsechance = obj.elsechance;
 			if(elsechance != 0) {
-				ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(elsechance, writer);
 			}
 

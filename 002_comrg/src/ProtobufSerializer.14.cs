@@ -128,7 +128,7 @@ namespace com.rg
             // Integer fields are always written, even when zero, so an id of 0 is still sent as
             // field 1 as a one-byte varint.
             var tmp1 = obj.id;  // always write numbers
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
             var tmp2 = obj.name;
             // Both null and empty strings are left out of the output, so a reader sees neither
@@ -519,7 +519,7 @@ namespace com.rg
             // ID is always written as field 1, even when it is 0; the seven string fields that
             // follow are each skipped when null or empty.
             var tmp1 = obj.ID;  // always write numbers
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
             var tmp2 = obj.type;
             if (tmp2 != null && tmp2 != "")  // write string, if not null/empty

@@ -99,7 +99,7 @@ namespace com.rg
             {
                 // Field 1 as a varint: the header byte is (1 << 3) | 0 = 0x08. An id of 300 then
                 // takes two bytes (0xAC 0x02), while a negative id always takes ten.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(id, dest);
             }
             string name;
@@ -131,7 +131,7 @@ namespace com.rg
             // set" are therefore the same value.
             if (unlocklv != 0)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(unlocklv, dest);
             }
             // Unknown fields kept from an earlier read are emitted last, after all known fields.
@@ -356,7 +356,7 @@ namespace com.rg
             id = instance.id;
             // Writing the id without a zero check means a reader always sees field 1 for a
             // profile, including id 0.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(id, dest);
             string name;
             name = instance.name;
@@ -844,7 +844,7 @@ namespace com.rg
             }
             int id;
             id = instance.id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(id, dest);
             string name;
             name = instance.name;
@@ -893,7 +893,7 @@ namespace com.rg
             // A type of 0 is omitted, so after a round trip it reads back as the default.
             if (type != 0)
             {
-                ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(type, dest);
             }
             string iconsize;

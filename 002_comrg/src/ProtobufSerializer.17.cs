@@ -688,7 +688,7 @@ namespace com.rg
                         // Passing null makes every element a fresh CONFIG_ITEM, so no element is
                         // merged into an existing one. An element with no fields still comes back
                         // as a non-null default object.
-                        obdelin.CONFIG_ITEM item = ProtobufSerializer.Read(null, reader);
+                        obdelin.CONFIG_ITEM item = ProtobufSerializer.Read((obdelin.CONFIG_ITEM)null, reader);
                         // EndSubItem must follow the element read so the reader returns to the
                         // outer message's bounds. Any bytes the element read left unread inside
                         // its length are handled by this call.

@@ -21,7 +21,7 @@ namespace com.rg
 			// The id is written even when it is 0, unlike the text fields. Field 1 as a varint has
 			// tag (1 << 3) | 0 = 0x08, so id 5 costs two bytes, 08 05. A negative id takes ten
 			// bytes for its value, because int32 varints are sign-extended to 64 bits.
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
 			// string title = 2
 			global::System.String val3 = objectOfSubType.title;
@@ -373,7 +373,7 @@ namespace com.rg
 
 			// int id = 1
 			global::System.Int32 val1 = objectOfSubType.id;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
 			// string name = 2
 			global::System.String val3 = objectOfSubType.name;
@@ -753,7 +753,7 @@ namespace com.rg
 
 			// int id = 1
 			global::System.Int32 val1 = objectOfSubType.id;
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
 			// string info = 2
 			global::System.String val3 = objectOfSubType.info;

@@ -8,7 +8,7 @@ namespace com.rg
 	/// Serializes the skill, dialogue function and dialogue team config tables and their lists.
 	/// Each type has a Write and a Read that must agree on field numbers and wire types.
 	/// </summary>
-	public sealed class ProtobufSerializer : ProtoBuf.Meta.TypeModel
+	public sealed partial class ProtobufSerializer : ProtoBuf.Meta.TypeModel
 	{
 		/// <summary>
 		/// Writes one CONFIG_SKILL as fields 1 to 19; field numbers and wire types here must stay

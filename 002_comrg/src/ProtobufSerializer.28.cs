@@ -69,7 +69,7 @@ namespace com.rg
             // ID is written even when it is zero, unlike the other fields here. The varint header
             // for field 1 is (1 << 3) | 0 = 8, so an ID of 0 costs two bytes, 0x08 0x00.
             int num = instance.ID;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             num = instance.acter;
             // A zero acter is left out entirely, so on read the field keeps the value the
@@ -78,7 +78,7 @@ namespace com.rg
             {
                 case 0: break;
                 default:
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(num, dest);
                 break;
             }
@@ -160,7 +160,7 @@ namespace com.rg
             {
                 case 0: break;
                 default:
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt32(num, dest);
                 break;
             }
@@ -477,7 +477,7 @@ namespace com.rg
             if(instance.GetType() != expected) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_TREES), instance.GetType());
             // id is always written, even when it is zero, as with CONFIG_TALKUNIT.ID.
             int num = instance.id;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(num, dest);
             // An empty or null tree string is omitted and comes back as the constructor value.
             string str = instance.tree;

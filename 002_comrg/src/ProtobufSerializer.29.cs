@@ -14,7 +14,7 @@ namespace com.rg
         /// Write overload runs, so value must already be an instance of that exact type. If it is
         /// not, the cast throws InvalidCastException before anything reaches dest.
         /// </summary>
-        protected internal void Serialize(int key, object value, ProtoWriter dest)
+        protected override void Serialize(int key, object value, ProtoWriter dest)
         {
             // The numbers here must match the Deserialize switch case for case. Data written under
             // one key is read back only by the case with the same number. Moving or renumbering a
@@ -419,7 +419,7 @@ namespace com.rg
         /// returned is whatever that Read overload gives back. Callers should use the return value,
         /// not assume value was filled in place.
         /// </summary>
-        protected internal object Deserialize(int key, object value, ProtoReader source)
+        protected override object Deserialize(int key, object value, ProtoReader source)
         {
             // Keep these cases in step with the Serialize switch. The same number must name the
             // same type in both, or data written by one is parsed as a different table by the

@@ -17,7 +17,7 @@ private static void Write(obdelin.CONFIG_ADVENTURE a, ProtoWriter b) {
         if(fieldValue != 0){
             // A tag is (field << 3) | wire type, so field 1 with Varint encodes as the single byte
             // 8.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(fieldValue,b);
         }
         string fieldValue1;
@@ -665,7 +665,7 @@ private static void Write(obdelin.CONFIG_BROW a, ProtoWriter b) {
         // Unlike the adventure writer, id is always written here, even when it is 0. Each row
         // therefore costs at least two bytes (tag 8, value 0), and an explicit zero is present on
         // the wire.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteInt32(fieldValue, b);
         string fieldValue1;
         fieldValue1 = ((obdelin.CONFIG_BROW)a).desc;

@@ -7,7 +7,7 @@ namespace com.rg
 	/// <summary>
 	/// Type model that holds the typed read routines. The part shown handles CONFIG_BUILD only.
 	/// </summary>
-	public sealed class ProtobufSerializer : TypeModel
+	public sealed partial class ProtobufSerializer : TypeModel
     {
         /// <summary>
         /// Merges one CONFIG_BUILD message from the reader into the instance. If instance is null,

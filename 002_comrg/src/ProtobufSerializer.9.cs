@@ -233,7 +233,7 @@ do { SubItemToken tok = ProtoReader.StartSubItem(source); var item = Read((globa
 int val = ((global::obdelin.CONFIG_CAPACITY)instance).id;
              // The id is written on every call, even when it is 0, so field 1 is always present in
              // a CONFIG_CAPACITY record, unlike the string fields.
-             ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);ProtoWriter.WriteInt32(val, dest);
+             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);ProtoWriter.WriteInt32(val, dest);
 String val0 = ((global::obdelin.CONFIG_CAPACITY)instance).need1;
              if(val0 != null && val0 != "") {ProtoWriter.WriteFieldHeader(2, WireType.String, dest);ProtoWriter.WriteString(val0,dest);}
 val0 = ((global::obdelin.CONFIG_CAPACITY)instance).capacity1;

@@ -16,7 +16,7 @@ namespace com.rg
       int num;
       // The id is written even when it is zero, unlike the text fields. A negative id is encoded
       // by WriteInt32 as a ten-byte varint.
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt32(num = obj.id, dest);
       string str;
       // Null and empty strings are both skipped, so a reader sees the field as absent and leaves
@@ -408,7 +408,7 @@ namespace com.rg
         ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ACT_SHOP), obj.GetType());
       int num;
       // id is always emitted, including zero.
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt32(num = obj.id, dest);
       string str;
       // Empty and null text are treated alike and omitted.

@@ -3,7 +3,6 @@ using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using rg_proto;
 
 namespace com.rg
 {
@@ -102,7 +101,7 @@ namespace com.rg
                 int num = obj.id;
                 // The id is written unconditionally, so field 1 is present in every record even
                 // when its value is zero.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(num, writer);
                 string str = obj.info;
                 // Null and empty strings both skip the field. A reader cannot tell them apart
@@ -436,7 +435,7 @@ namespace com.rg
             if (object.ReferenceEquals(obj.GetType(), typeof(obdelin.CONFIG_NPC)))
             {
                 int num = obj.id;
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(num, writer);
                 string str = obj.name;
                 if (str == null)
@@ -463,7 +462,7 @@ namespace com.rg
                 }
                 int num1 = obj.camp;
                 // camp is always written, so a zero camp is stored explicitly as field 4.
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(num1, writer);
                 int num2 = obj.minlv;
                 // A zero minlv is not written. After a read it comes back as whatever the
@@ -473,7 +472,7 @@ namespace com.rg
                 }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(num2, writer);
                 }
                 int num3 = obj.maxlv;
@@ -482,7 +481,7 @@ namespace com.rg
                 }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(num3, writer);
                 }
                 string str2 = obj.animgroup;
@@ -502,7 +501,7 @@ namespace com.rg
                 }
                 else
                 {
-                    ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(num4, writer);
                 }
                 string str3 = obj.frame;
@@ -1095,7 +1094,7 @@ namespace com.rg
             if (object.ReferenceEquals(obj.GetType(), typeof(obdelin.CONFIG_NPCSELLER)))
             {
                 int num = obj.id;
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(num, writer);
                 string str = obj.acter;
                 if (str == null)
@@ -1230,11 +1229,11 @@ namespace com.rg
                 }
                 int num1 = obj.size;
                 // size is always written, so a zero size is stored explicitly as field 13.
-                ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(num1, writer);
                 int num2 = obj.speed;
                 // speed is likewise always written, even when it is zero.
-                ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(num2, writer);
                 string str11 = obj.offset;
                 if (str11 == null)

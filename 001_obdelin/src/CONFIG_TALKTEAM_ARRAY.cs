@@ -1,0 +1,22 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+namespace obdelin
+{
+    
+    [Serializable, ProtoContract(Name=@"CONFIG_TALKTEAM_ARRAY")]
+    public partial class CONFIG_TALKTEAM_ARRAY : IExtensible
+    {
+        
+        private readonly List<obdelin.CONFIG_TALKTEAM> _items = new List<obdelin.CONFIG_TALKTEAM>();
+        private IExtension extensionObject;
+        
+        [ProtoMember(1, Name=@"items", DataFormat = DataFormat.Default)]
+        public List<obdelin.CONFIG_TALKTEAM> items
+        {
+            get { return _items; }
+        }
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using ProtoBuf;
+using System.Collections.Generic;
+namespace obdelin
+{
+    
+    [Serializable, ProtoContract(Name=@"CONFIG_TREES_ARRAY")]
+    public partial class CONFIG_TREES_ARRAY : IExtensible
+    {
+        
+        private readonly List<obdelin.CONFIG_TREES> _items = new List<obdelin.CONFIG_TREES>();
+        private IExtension extensionObject;
+        
+        [ProtoMember(1, Name=@"items", DataFormat = DataFormat.Default)]
+        public List<obdelin.CONFIG_TREES> items
+        {
+            get { return _items; }
+        }
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}
