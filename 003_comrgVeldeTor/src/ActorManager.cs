@@ -42,7 +42,7 @@ namespace com.rg.VeldeTor
 
 		public CONFIG_NPC GetDataByID(int id)
 		{
-			for (int i = 0; i < TableMgr.inst.NpcArray.items.Length; i++)
+			for (int i = 0; i < TableMgr.inst.NpcArray.items.Count; i++)
 			{
 				if (TableMgr.inst.NpcArray.items[i].id == id)
 				{
@@ -54,7 +54,7 @@ namespace com.rg.VeldeTor
 
 		public CONFIG_NPCSELLER GetNpcSellerByID(int id)
 		{
-			for (int i = 0; i < TableMgr.inst.NpcSellerArray.items.Length; i++)
+			for (int i = 0; i < TableMgr.inst.NpcSellerArray.items.Count; i++)
 			{
 				if (TableMgr.inst.NpcSellerArray.items[i].id == id)
 				{

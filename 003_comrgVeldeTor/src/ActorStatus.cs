@@ -16,6 +16,8 @@ namespace com.rg.VeldeTor
 				WaitFight = 4,
 				/** 战斗 */
 				Fight = 5,
-				Die = 6
+				Die = 6,
+				/** 待机, 与Stand相同(默认状态显示待机动画) */
+				Idle = Stand
 		}
 }

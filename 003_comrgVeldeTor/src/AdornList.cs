@@ -218,7 +218,7 @@ namespace com.rg.VeldeTor
         }
         void OnClickAdorn(GameObject go)
         {
-            mAdornListIndex = (int)go.GetListener().parameter;
+            mAdornListIndex = (int)RgView.GetListener(go).parameter;
             UMain.mr.uWinDormitory.currentSwitchID = Dt.inst.dDormAdorn.ts[mAdornListIndex].i;
             mClothesID = Dt.inst.dDorm.ts[mAdornListIndex].z;
             Debug.Log("对ID为" + UMain.mr.uWinDormitory.currentSwitchID + "的魔女房间进行装修,服装ID===" + mClothesID);

@@ -1495,6 +1495,7 @@ namespace com.rg.VeldeTor
 		{
 			Battle
 			,ActBattle
+			,TreasurBattle
 		}
 	}
 	

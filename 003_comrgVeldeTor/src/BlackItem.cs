@@ -1,6 +1,5 @@
 using UnityEngine;
 using obdelin;
-using Newtonsoft.Json;
 
 namespace com.rg.VeldeTor
 {

@@ -14,6 +14,7 @@ namespace com.rg.VeldeTor
 		Dedication = 5,//献祭
 		Fighting = 6,//战意
 		SpeedUp = 7,//加速
-		Inspire = 8//鼓舞
+		Inspire = 8,//鼓舞
+		Speed = SpeedUp//加速(表中7)
 	}
 }

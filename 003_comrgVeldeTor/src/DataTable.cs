@@ -4,7 +4,6 @@ using System.IO;
 
 using ProtoBuf.Meta;
 using ProtoBuf;
-using rg_proto;
 using com.rg;
 
 public class DataTable <T> where T:new() {

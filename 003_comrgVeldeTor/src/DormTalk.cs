@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Collections;
 using System.Linq;
-using rg_proto;
 using UnityEngine;
 
 namespace com.rg.VeldeTor {

@@ -44,7 +44,7 @@ namespace com.rg.VeldeTor
 
 		public bool mFrameIsFinished = true;
 
-		public Effect( Vector3 pos, EffectType type , string name , int frameCount , bool isLoop = false ,int m_time=15,float delay=0f,bool isStopFrame=false )
+		public Effect( Vector3 pos, EffectType type , string name , int frameCount = 0 , bool isLoop = false ,int m_time=15,float delay=0f,bool isStopFrame=false )
 		{
 			mFrameCount = frameCount;
 			mName = name;
@@ -429,7 +429,7 @@ namespace com.rg.VeldeTor
 				MonoBehaviour.DestroyImmediate( mGo , immediate );
 		}
 
-		public void RemoveEffect( float time )
+		public void RemoveEffect( float time = 0f )
 		{
 			if( mGo != null )
 				MonoBehaviour.Destroy( mGo , time );

@@ -140,7 +140,7 @@ namespace com.rg.VeldeTor
         }
         public CONFIG_ITEM GetItemDataByID(int id)
         {
-            CONFIG_ITEM[] items = TableMgr.inst.ItemArray.items;
+            CONFIG_ITEM[] items = TableMgr.inst.ItemArray.items.ToArray();
             for (int i = 0; i < items.Length; i++)
             {
                 CONFIG_ITEM cONFIG_ITEM = items[i];
@@ -153,7 +153,7 @@ namespace com.rg.VeldeTor
         }
         public CONFIG_BUILD GetBuildDataByID(int id)
         {
-            CONFIG_BUILD[] items = TableMgr.inst.BuildConfigArray.items;
+            CONFIG_BUILD[] items = TableMgr.inst.BuildConfigArray.items.ToArray();
             for (int i = 0; i < items.Length; i++)
             {
                 CONFIG_BUILD cONFIG_BUILD = items[i];
@@ -166,7 +166,7 @@ namespace com.rg.VeldeTor
         }
         public CONFIG_CLOTHES GetClothDataByID(int id)
         {
-            CONFIG_CLOTHES[] items = TableMgr.inst.ClothesArray.items;
+            CONFIG_CLOTHES[] items = TableMgr.inst.ClothesArray.items.ToArray();
             for (int i = 0; i < items.Length; i++)
             {
                 CONFIG_CLOTHES cONFIG_CLOTHES = items[i];
@@ -179,7 +179,7 @@ namespace com.rg.VeldeTor
         }
         public CONFIG_RESOURCE GetResDataByID(int id)
         {
-            CONFIG_RESOURCE[] items = TableMgr.inst.ResourceArray.items;
+            CONFIG_RESOURCE[] items = TableMgr.inst.ResourceArray.items.ToArray();
             for (int i = 0; i < items.Length; i++)
             {
                 CONFIG_RESOURCE cONFIG_RESOURCE = items[i];
@@ -192,7 +192,7 @@ namespace com.rg.VeldeTor
         }
         public CONFIG_MAGICGIRL GetGirlDataByID(int id)
         {
-            CONFIG_MAGICGIRL[] items = TableMgr.inst.MagicGirlArray.items;
+            CONFIG_MAGICGIRL[] items = TableMgr.inst.MagicGirlArray.items.ToArray();
             for (int i = 0; i < items.Length; i++)
             {
                 CONFIG_MAGICGIRL cONFIG_MAGICGIRL = items[i];
@@ -205,7 +205,7 @@ namespace com.rg.VeldeTor
         }
         public CONFIG_GIRLINFO GetGirlInfoDataByID(int id)
         {
-            CONFIG_GIRLINFO[] items = TableMgr.inst.GirlInfoArray.items;
+            CONFIG_GIRLINFO[] items = TableMgr.inst.GirlInfoArray.items.ToArray();
             for (int i = 0; i < items.Length; i++)
             {
                 CONFIG_GIRLINFO cONFIG_GIRLINFO = items[i];

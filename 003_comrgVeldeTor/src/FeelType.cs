@@ -9,6 +9,7 @@ namespace com.rg.VeldeTor
 	{
 		General = 0,
 		Happy = 1,
-		Sad = 2
+		Sad = 2,
+		Calm = General//平静
 	}
 }

@@ -6,6 +6,8 @@ namespace com.rg.VeldeTor
 	public enum FighterType
 	{
 		MagicGirl=0,
-		Enemy=1
+		Enemy=1,
+		Fighter=MagicGirl,//我方
+		My=MagicGirl
 	}
 }

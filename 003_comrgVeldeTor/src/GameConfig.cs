@@ -4,7 +4,7 @@ namespace com.rg.VeldeTor
 {
 	/** 配置信息类
      */
-    public static class GameConfig
+    public static class Cf
     {
         /// <summary>
         /// Several paths below begin with the RES_INT or RES_EXT text ("internal" / "external"), so
@@ -46,7 +46,7 @@ namespace com.rg.VeldeTor
         public const int UI_LESSON = 2500;
 
         /// <summary>
-        /// Evaluated once, when GameConfig is first touched, so Application.persistentDataPath is
+        /// Evaluated once, when Cf is first touched, so Application.persistentDataPath is
         /// read at that moment and never refreshed.
         /// </summary>
         public static string CLIENT_ASSET_DIR = Application.persistentDataPath + "/RgAssets/";
@@ -185,7 +185,7 @@ namespace com.rg.VeldeTor
         /// for three exact landscape sizes. A rotated report such as 768x1024 therefore gives
         /// false.
         /// </summary>
-        static GameConfig()
+        static Cf()
         {
             if (UnityEngine.Application.platform == RuntimePlatform.OSXEditor)
             {
@@ -231,16 +231,16 @@ namespace com.rg.VeldeTor
                 if (mScreenToAppWidth == 0 || mScreenToAppHeight == 0)
                 {
                     float _screenScale = (float)Screen.width / (float)Screen.height;
-                    float _APP_SCALE = (float)GameConfig.APP_WIDHT / GameConfig.APP_HEIGHT;
+                    float _APP_SCALE = (float)Cf.APP_WIDHT / Cf.APP_HEIGHT;
 
                     if (_screenScale > _APP_SCALE)
                     {
-                        mScreenToAppHeight = GameConfig.APP_HEIGHT;
+                        mScreenToAppHeight = Cf.APP_HEIGHT;
                         mScreenToAppWidth = (int)(mScreenToAppHeight * _screenScale);
                     }
                     else
                     {
-                        mScreenToAppWidth = GameConfig.APP_WIDHT;
+                        mScreenToAppWidth = Cf.APP_WIDHT;
                         mScreenToAppHeight = (int)(mScreenToAppWidth / _screenScale);
                     }
                 }
@@ -258,16 +258,16 @@ namespace com.rg.VeldeTor
                 if (mScreenToAppWidth == 0 || mScreenToAppHeight == 0)
                 {
                     float _screenScale = (float)Screen.width / (float)Screen.height;
-                    float _APP_SCALE = (float)GameConfig.APP_WIDHT / GameConfig.APP_HEIGHT;
+                    float _APP_SCALE = (float)Cf.APP_WIDHT / Cf.APP_HEIGHT;
 
                     if (_screenScale > _APP_SCALE)
                     {
-                        mScreenToAppHeight = GameConfig.APP_HEIGHT;
+                        mScreenToAppHeight = Cf.APP_HEIGHT;
                         mScreenToAppWidth = (int)(mScreenToAppHeight * _screenScale);
                     }
                     else
                     {
-                        mScreenToAppWidth = GameConfig.APP_WIDHT;
+                        mScreenToAppWidth = Cf.APP_WIDHT;
                         mScreenToAppHeight = (int)(mScreenToAppWidth / _screenScale);
                     }
                 }

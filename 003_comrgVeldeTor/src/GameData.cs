@@ -5,7 +5,7 @@ namespace com.rg.VeldeTor
 {
     /**数据类
      */
-    public class GameData
+    public class Dt
     {
         /// <summary>
         /// Every server-data field below starts null and stays null until its response is stored.
@@ -25,18 +25,18 @@ namespace com.rg.VeldeTor
         public string SessionKey = string.Empty;
 
         public string dUid = "59";
-        public string UserSecretKey = "USER_SECRET_KEY_PLACEHOLDER";
-        public string SessionId = string.Empty; 
+        public string dUsk = "USER_SECRET_KEY_PLACEHOLDER";
+        public string dSid = string.Empty; 
         public string dSgUid = string.Empty;//抽卡的uid
-        public string SignedUserSecretKey = string.Empty;//抽卡的usk
+        public string dSgUsk = string.Empty;//抽卡的usk
         public string dServerURL = string.Empty;
 
         //登陆状态
         public RDNetwork.Ts[] dlist = null;
         //人生信息
-        public DNetCub CubData = null;
-        public DNetCsb CsbData = null;
-        public DNetCbb CbbData = null;
+        public DNetCub dCub = null;
+        public DNetCsb dCsb = null;
+        public DNetCbb dCbb = null;
         public DNetFhome dFhome = null;
         public RDBShop dBShop = null;
         /// <summary>
@@ -84,7 +84,7 @@ namespace com.rg.VeldeTor
         /// <summary>
         /// 便当盒
         /// </summary>
-        public DNetBag BagData = null;
+        public DNetBag dBag = null;
         /// <summary>
         /// 地图
         /// </summary>
@@ -114,9 +114,9 @@ namespace com.rg.VeldeTor
         /// </summary>
         public DNetStall dStall = null;
         public DNetFriStall dFriStall = null;
-        public DNetNpcBuy NpcBuyData = null;
+        public DNetNpcBuy dNpcbuy = null;
         public DNetNpcSell dNpcsell = null;
-        public DNetNpcNeed NpcNeedData = null;
+        public DNetNpcNeed dNpcneed = null;
         public DNetNpcOrder dNpcorder = null;
         public DNetBuyRecord dBuyRecord = null;
         /// <summary>
@@ -152,7 +152,7 @@ namespace com.rg.VeldeTor
         /// <summary>
         /// 萌宠
         /// </summary>
-        public DNetPet PetData = null;
+        public DNetPet dPet = null;
         /// <summary>
         /// 洋娃娃
         /// </summary>
@@ -258,7 +258,7 @@ namespace com.rg.VeldeTor
         /// <summary>
         /// 闯关萌宠 
         /// </summary>
-        public DNetMgPet MgPetData = null;
+        public DNetMgPet dMgPet = null;
         /// <summary>
         /// These string results have no initializer and start null, not empty, so test them with
         /// string.IsNullOrEmpty.
@@ -305,7 +305,7 @@ namespace com.rg.VeldeTor
         /// 征税
         /// </summary>
         public DNetRewards dRewards = null;
-        public DNetTax TaxData = null;
+        public DNetTax dTax = null;
         /// <summary>
         /// 海报
         /// </summary>
@@ -349,21 +349,21 @@ namespace com.rg.VeldeTor
         /// 排行榜
         /// </summary>
         public DNetRank dRanking = null;
-        public string EventNpc;
+        public string evtnpc;
         public string npcPricers;
         public string needrs;
         public string friBoxrs;
         public string randnpc;
-        public string EnemyNpc;
+        public string enemynpc;
         /// <summary>
         /// Starts null rather than as an empty list; check for null before iterating.
         /// </summary>
         public List<RDReceive.Ts> itemReceive;
 
         /// <summary>
-        /// Private, so the only way to get an instance is through Instance.
+        /// Private, so the only way to get an instance is through inst.
         /// </summary>
-        private GameData()
+        private Dt()
         {
             // Seven product ids, in ascending order of their numeric suffix.
             this.PRODUCTINFO.Add("gakuen.ios.coin.1");
@@ -375,34 +375,46 @@ namespace com.rg.VeldeTor
             this.PRODUCTINFO.Add("gakuen.ios.coin.648");
         }
 
-        private static GameData mInstance = null;
+        private static Dt mInstance = null;
 
         /// <summary>
         /// Created on first read, with no locking. Assigning null through the setter makes the next
         /// read build a fresh instance, which resets every field to its default.
         /// </summary>
-        public static GameData Instance
+        public static Dt inst
         {
             get
             {
                 if (mInstance == null)
                 {
-                    mInstance = new GameData();
+                    mInstance = new Dt();
                 }
                 return mInstance;
             }
             set
             {
-                GameData.mInstance = value;
+                Dt.mInstance = value;
             }
         }
 
         /// <summary>
         /// Only forces creation; calling it again returns the same object.
         /// </summary>
-        public static GameData Init()
+        public static Dt Init()
         {
-            return Instance;
+            return inst;
+        }
+
+        /// <summary>
+        /// 魔法少女属性, 值与配置表的 nature 和队长技能的 leadera ("1"-"5") 相同
+        /// </summary>
+        public enum eMagicGirlType
+        {
+            Rh = 1,
+            Bh = 2,
+            Yh = 3,
+            Oh = 4,
+            Dh = 5
         }
     }
 }

@@ -1,4 +1,3 @@
-using com.net;
 
 namespace com.rg.VeldeTor
 {

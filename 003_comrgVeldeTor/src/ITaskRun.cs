@@ -1,4 +1,3 @@
-using Debug=RG.Debug;
 
 namespace com.rg.VeldeTor
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using TKUtils;
 
-using rg;
 
 namespace com.rg.VeldeTor
 {

@@ -1,5 +1,3 @@
-using com.net.http;
-using com.pfv.lib;
 using obdelin;
 using System;
 using UnityEngine;
@@ -130,7 +128,7 @@ namespace com.rg.VeldeTor
                 // at zero, which means that currency is not offered.
                 this.costGold = 0;
                 this.costGem = 0;
-                CONFIG_SHOP[] items = TableMgr.inst.ShopArray.items;
+                CONFIG_SHOP[] items = TableMgr.inst.ShopArray.items.ToArray();
                 for (int i = 0; i < items.Length; i++)
                 {
                     CONFIG_SHOP cONFIG_SHOP = items[i];
@@ -171,7 +169,7 @@ namespace com.rg.VeldeTor
         /// </summary>
         public CONFIG_ITEM GetItemDataByID(int id)
         {
-            CONFIG_ITEM[] items = TableMgr.inst.ItemArray.items;
+            CONFIG_ITEM[] items = TableMgr.inst.ItemArray.items.ToArray();
             for (int i = 0; i < items.Length; i++)
             {
                 CONFIG_ITEM cONFIG_ITEM = items[i];

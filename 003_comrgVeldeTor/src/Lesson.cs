@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using L2;
 using UnityEngine;
 namespace com.rg.VeldeTor
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ProtoBuf;
-using L2;
 using UnityEngine;
 namespace com.rg.VeldeTor
 {

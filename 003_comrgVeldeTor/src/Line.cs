@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using L2;
 using UnityEngine;
 namespace com.rg.VeldeTor
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.net.u3d;
 
 namespace com.rg.VeldeTor
 {

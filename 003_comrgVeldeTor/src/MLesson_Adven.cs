@@ -1,4 +1,3 @@
-using L2;
 using UnityEngine;
 namespace com.rg.VeldeTor
 {

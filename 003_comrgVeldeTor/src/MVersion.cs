@@ -3,22 +3,22 @@ using System;
 namespace com.rg.VeldeTor
 {
     /// <summary>
-    /// Every value is kept as a string, so numeric ones such as Size, Width and Offset must be
+    /// Every value is kept as a string, so numeric ones such as Size, w and o must be
     /// parsed by the reader. The two arrays are null until assigned.
     /// </summary>
     public class MVersion
     {
         //版本号
         public string Build;
-        public string Version;
+        public string v;
         //统计标识
         public string Size;
         //标记
-        public string Id;
+        public string i;
         public string Url;
         public string Description;
         public VersionItem[] VersionItems = null;
-        public FileItem[] FileItems = null;
+        public FileItem[] ts = null;
 
         public class VersionItem
         {
@@ -31,13 +31,13 @@ namespace com.rg.VeldeTor
         public class FileItem
         {
             public string Id;
-            public string File;
+            public string f;
             public string Name;
-            public string Width;
+            public string w;
             public string Type;
-            public string Offset;
-            public string Url;
-            public string Path;
+            public string o;
+            public string u;
+            public string p;
         }
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RG;
 using obdelin;
 
 namespace com.rg.VeldeTor

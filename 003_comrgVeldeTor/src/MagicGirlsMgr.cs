@@ -26,7 +26,7 @@ namespace com.rg.VeldeTor
 
         private static MagicGirlsMgr mInstance = null;
         
-		public static MagicGirlsMgr Instance
+		public static MagicGirlsMgr inst
         {
             get
             {
@@ -44,7 +44,7 @@ namespace com.rg.VeldeTor
 
         public static MagicGirlsMgr Init()
         {
-            return Instance;
+            return inst;
         }
 
         /// <summary>
@@ -55,22 +55,22 @@ namespace com.rg.VeldeTor
         public void Start(UsePlace usePlace)
         {
             mUsedPlace = usePlace;
-			for(int i = 0; i < GameData.Instance.dCard.ts.Count; i++) 
+			for(int i = 0; i < Dt.inst.dCard.ts.Count; i++) 
             {
-				mAllGirlList.Add(GameData.Instance.dCard.ts[i].zid, new MagicGirlForSelect(i, usePlace, GameData.Instance.dCard.ts[i].zid, false));
+				mAllGirlList.Add(Dt.inst.dCard.ts[i].zid, new MagicGirlForSelect(i, usePlace, Dt.inst.dCard.ts[i].zid, false));
 			}
 			
 			switch (mUsedPlace)
             {
                 case UsePlace.Teach:
-                     maxSelect = GameData.Instance.dBdata.gn;
+                     maxSelect = Dt.inst.dBdata.gn;
                      // Always five display slots; how many may be filled is limited separately by
                      // maxSelect.
                      mSelectGirlList = new MagicGirlForSelect[5];
-                     for (int i = 0; i < GameData.Instance.dBdata.gs.Count; i++)
+                     for (int i = 0; i < Dt.inst.dBdata.gs.Count; i++)
                      {
-						 mAllGirlList.Add(GameData.Instance.dBdata.gs[i].zid, new MagicGirlForSelect(i, usePlace, GameData.Instance.dBdata.gs[i].zid, false));
-                         perPara += GameData.Instance.dBdata.gs[i].cid + ",";
+						 mAllGirlList.Add(Dt.inst.dBdata.gs[i].zid, new MagicGirlForSelect(i, usePlace, Dt.inst.dBdata.gs[i].zid, false));
+                         perPara += Dt.inst.dBdata.gs[i].cid + ",";
                      }
                      if (string.IsNullOrEmpty(perPara) == false)
                      {
@@ -79,27 +79,27 @@ namespace com.rg.VeldeTor
                      }
                      // Runs only after every entry has been added, because SelectMagicGirl looks
                      // each id up in mAllGirlList. Slots are filled in the order of gs.
-                     for (int i = 0; i < GameData.Instance.dBdata.gs.Count; i++)
+                     for (int i = 0; i < Dt.inst.dBdata.gs.Count; i++)
                      {
-                         SelectMagicGirl(GameData.Instance.dBdata.gs[i].zid);
+                         SelectMagicGirl(Dt.inst.dBdata.gs[i].zid);
                      }
                      break;
 
                 case UsePlace.Dorm:
-                     maxSelect = GameData.Instance.dBresc.gn;
+                     maxSelect = Dt.inst.dBresc.gn;
                      mSelectGirlList = new MagicGirlForSelect[5];
-                     for (int i = 0; i < GameData.Instance.dBresc.gs.Count; i++)
+                     for (int i = 0; i < Dt.inst.dBresc.gs.Count; i++)
                      {
-						 mAllGirlList.Add(GameData.Instance.dBresc.gs[i].zid, new MagicGirlForSelect(i, usePlace, GameData.Instance.dBresc.gs[i].zid, false));
-                         perPara += GameData.Instance.dBresc.gs[i].cid + ",";
+						 mAllGirlList.Add(Dt.inst.dBresc.gs[i].zid, new MagicGirlForSelect(i, usePlace, Dt.inst.dBresc.gs[i].zid, false));
+                         perPara += Dt.inst.dBresc.gs[i].cid + ",";
                      }
                      if (string.IsNullOrEmpty(perPara) == false)
                      {
                          perPara = perPara.Substring(0, perPara.Length - 1);
                      }
-                     for (int i = 0; i < GameData.Instance.dBresc.gs.Count; i++)
+                     for (int i = 0; i < Dt.inst.dBresc.gs.Count; i++)
                      {
-                         SelectMagicGirl(GameData.Instance.dBresc.gs[i].zid);
+                         SelectMagicGirl(Dt.inst.dBresc.gs[i].zid);
                      }
                      break;
             }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
-using rgg;
 using UnityEngine;
 using obdelin;
 
@@ -361,7 +360,7 @@ namespace com.rg.VeldeTor {
 		/// 动作3 事件战斗失败（或者 事件条件未达到达到）
 		/// </summary>
 		public void CloseMaze(int actionCode = 0) {//Action 0胜利退出   1失败退出
-			if(BattleMgr.inst.mBattleForm == BattleForm.Sasou) {
+			if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle) {
 				RgNetwork.SendHttp(UMain.mr, "action", "&key=k9", actionCode);
 			} else {
 				RgNetwork.SendHttp(UMain.mr, "action", "&key=j9", actionCode);
@@ -767,7 +766,7 @@ namespace com.rg.VeldeTor {
 			if(mHasBattle && !mIsFriend && mIsMoveFinished && !BattleMgr.inst.mIsStartBattle && !mIsAutoMoving) {
 				//战斗引导
 				if(UtilG.ConvertToInt32(Dt.inst.mguide.Split(new char[] { ',' })[2]) > 26) {
-					if(BattleMgr.inst.mBattleForm == BattleForm.Sasou) {
+					if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle) {
 						RgNetwork.SendHttp(UMain.mr, "action", "&key=k5&b=" + mCurActorGrid.x + "," + mCurActorGrid.y + "&a=1", 1);
 					}else {
 						RgNetwork.SendHttp(UMain.mr, "action", "&key=j5&b=" + mCurActorGrid.x + "," + mCurActorGrid.y + "&a=1", 1);
@@ -1272,7 +1271,7 @@ namespace com.rg.VeldeTor {
 			mNowEventGrid = mMazeGridDic[vec2];
 			inst.CantInput();
 			UnityEngine.Debug.Log("事件点击K5/j5");
-			if(BattleMgr.inst.mBattleForm == BattleForm.Sasou) {
+			if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle) {
 				RgNetwork.SendHttp(UMain.mr, "action", "&key=k5&b=" + mCurActorGrid.x + "," + mCurActorGrid.y + "&d=" + vec2.x + "," + vec2.y, 0);
 			}else {
 				RgNetwork.SendHttp(UMain.mr, "action", "&key=j5&b=" + mCurActorGrid.x + "," + mCurActorGrid.y + "&d=" + vec2.x + "," + vec2.y, 0);

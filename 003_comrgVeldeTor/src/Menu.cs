@@ -737,7 +737,7 @@ namespace com.rg.VeldeTor
         }
 
 
-        public void BackShow(bool isOpenBook)
+        public void BackShow(bool isOpenBook = true)
         {
             if (isOpenBook)
             {
@@ -840,7 +840,7 @@ namespace com.rg.VeldeTor
             // at least three fields, or the index throws.
             if (Dt.inst.dCbb.tp4.Split(',')[0] == "1")
             {
-                if (UMain.mr.uWinShop != null && UMain.mr.uWinShop.mItemType == SHOP_ITEM_TYPE.BUILD && UMain.mr.uWinShop.TipForJianShe == null)
+                if (UMain.mr.uWinShop != null && UMain.mr.uWinShop.mItemType == ItemType.Shop && UMain.mr.uWinShop.TipForJianShe == null)
                 {
                     UMain.mr.uWinShop.TipForJianShe = RgCreator.CreateSprite(UMain.mr.uWinShop.mBtns[0].tf, "internalNGUI/Atlas/Base5/Base5", "new02", 40, 20, UMain.mr.uWinShop.mBtns[1].Depth + 1, UIWidget.Pivot.Center);
                 }
@@ -855,7 +855,7 @@ namespace com.rg.VeldeTor
 
             if (Dt.inst.dCbb.tp4.Split(',')[1] == "1" || LessonMgr.inst.lessonTipForMagicShop)
             {
-                if (UMain.mr.uWinShop != null && UMain.mr.uWinShop.mItemType == SHOP_ITEM_TYPE.BUILD && UMain.mr.uWinShop.TipForYuLe == null)
+                if (UMain.mr.uWinShop != null && UMain.mr.uWinShop.mItemType == ItemType.Shop && UMain.mr.uWinShop.TipForYuLe == null)
                 {
                     UMain.mr.uWinShop.TipForYuLe = RgCreator.CreateSprite(UMain.mr.uWinShop.mBtns[1].tf, "internalNGUI/Atlas/Base5/Base5", "new02", 40, 20, UMain.mr.uWinShop.mBtns[1].Depth + 1, UIWidget.Pivot.Center);
                 }
@@ -870,7 +870,7 @@ namespace com.rg.VeldeTor
 
             if (Dt.inst.dCbb.tp4.Split(',')[2] == "1")
             {
-                if (UMain.mr.uWinShop != null && UMain.mr.uWinShop.mItemType == SHOP_ITEM_TYPE.BUILD && UMain.mr.uWinShop.TipForJingGuan == null)
+                if (UMain.mr.uWinShop != null && UMain.mr.uWinShop.mItemType == ItemType.Shop && UMain.mr.uWinShop.TipForJingGuan == null)
                 {
                     UMain.mr.uWinShop.TipForJingGuan = RgCreator.CreateSprite(UMain.mr.uWinShop.mBtns[2].tf, "internalNGUI/Atlas/Base5/Base5", "new02", 40, 20, UMain.mr.uWinShop.mBtns[1].Depth + 1, UIWidget.Pivot.Center);
                 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.rg.VeldeTor.core;
 
 namespace com.rg.VeldeTor {
 	public class MenuBtns {

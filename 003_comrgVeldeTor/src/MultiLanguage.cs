@@ -38,7 +38,7 @@ namespace com.rg.VeldeTor
         }
         #endregion
 
-        public string Format(string id, object[] args = null)
+        public string Format(string id, params object[] args)
         {
             string format_str = string.Empty;
             // Both Chinese variants read the same table; any other language gives an empty string.
@@ -55,7 +55,7 @@ namespace com.rg.VeldeTor
             string mformat_str = format_str;
             // Without args the text is returned unformatted, so braces in it are not parsed; with
             // args, bad placeholders make string.Format throw.
-            if (args != null)
+            if (args != null && args.Length > 0)
             {
                 mformat_str = string.Format(format_str, args);
             }

@@ -793,7 +793,7 @@ namespace com.rg.VeldeTor
             this.CheckSignsNew();
         }
 
-        public void CloseRay(bool canRay)
+        public void CloseRay(bool canRay = false)
         {
             this.m_canRay = canRay;
         }

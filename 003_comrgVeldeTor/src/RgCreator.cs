@@ -53,7 +53,7 @@ namespace com.rg.VeldeTor
             t.Depth = _parent.Depth + _depth;
             return t;
         }
-        public static RgSprite CreateSprite(RgContainer _parent, String _path, string _name, float _x, float _y, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center)
+        public static RgSprite CreateSprite(this RgContainer _parent, String _path, string _name, float _x = 0, float _y = 0, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center)
         {
             RgSprite t = new RgSprite();
             t.SetParent(_parent);
@@ -67,7 +67,7 @@ namespace com.rg.VeldeTor
         /// Here _depth is absolute, because a bare Transform carries no RgContainer depth to add it
         /// to.
         /// </summary>
-        public static RgSprite CreateSprite(Transform _tf, String _path, string _name, float _x, float _y, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center)
+        public static RgSprite CreateSprite(this Transform _tf, String _path, string _name, float _x = 0, float _y = 0, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center)
         {
             RgSprite t = new RgSprite();
             t.SetParent(_tf);
@@ -79,7 +79,7 @@ namespace com.rg.VeldeTor
             return t;
         }
         //图片
-        public static RgTexture CreateTexture(RgContainer _parent, String _path, String _name, float _x, float _y, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center, Boolean isSetWH = false)
+        public static RgTexture CreateTexture(this RgContainer _parent, String _path, String _name, float _x = 0, float _y = 0, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center, Boolean isSetWH = false)
         {   
             RgTexture t = new RgTexture();
             t.SetParent(_parent);
@@ -124,7 +124,7 @@ namespace com.rg.VeldeTor
             }
             return t;
         }
-        public static RgTexture CreateTexture(Transform _tf, String _path, String _name, float _x, float _y, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center, Boolean isSetWH = false)
+        public static RgTexture CreateTexture(this Transform _tf, String _path, String _name, float _x = 0, float _y = 0, int _depth = 0, UIWidget.Pivot _align = UIWidget.Pivot.Center, Boolean isSetWH = false)
         {
             RgTexture t = new RgTexture();
             t.SetParent(_tf);
@@ -191,7 +191,7 @@ namespace com.rg.VeldeTor
             return container;
         }
         //实现合适的容器
-        public static RgContainer CreateContainer(RgContainer _parent, String _name = "", float _x = 0, float _y = 0, int _depth = 0, float _z = 0)
+        public static RgContainer CreateContainer(this RgContainer _parent, String _name = "", float _x = 0, float _y = 0, int _depth = 0, float _z = 0)
         {
             RgContainer view = new RgContainer();
             view.SetParent(_parent);

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.net.u3d;
 using LitJson;
 using System;
-using com.net.u3d.json;
 
 namespace com.rg.VeldeTor
 {

@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Pathfinding.Serialization.JsonFx;
-using BestHTTP;
 using UnityEngine;
 using ProtoBuf;
-using com.zenvalor.dorm.pkt;
-using com.zenvalor.team.ccpk;
-using com.zenvalor.cc.pkt.img;
-using com.rg.proto;
-using com.zenvalor.cc.pkt.home;
 namespace com.rg.VeldeTor
 {
 	/// <summary>

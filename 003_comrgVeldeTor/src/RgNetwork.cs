@@ -178,7 +178,7 @@ namespace com.rg.VeldeTor
 
 			}
 		}
-            public static void SendHttp (UMain _uMain, string _ac, string _param, int _actionCode)
+            public static void SendHttp (UMain _uMain, string _ac, string _param = "", int _actionCode = 0)
             {
                  var tRequest = new Dictionary <object, object> ();
                 tRequest.Add (REQUEST_AC,    _ac);

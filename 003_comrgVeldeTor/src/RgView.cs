@@ -41,7 +41,7 @@ namespace com.rg.VeldeTor
 			mTf.localPosition = Vector3.zero;
 			mTf.localScale = Vector3.one;
 			mTf.localRotation = Quaternion.identity;
-			ajy = GetType().Name + "_";
+			mNamePrefix = GetType().Name + "_";
 			mGo.layer = LayerMask.NameToLayer("Layer_UI");
 		}
 
@@ -134,7 +134,7 @@ namespace com.rg.VeldeTor
 			}
 		}
 
-		protected string ajy = string.Empty;
+		protected string mNamePrefix = string.Empty;
 
 		protected virtual UIWidget GetUIWidget()
 		{
@@ -360,7 +360,7 @@ namespace com.rg.VeldeTor
 			}
 		}
 
-		public void SetPos(float _x, float _y, float _z, bool _world = false)
+		public void SetPos(float _x, float _y, float _z = 0, bool _world = false)
 		{
 			if(_world)
 			{
@@ -811,7 +811,7 @@ namespace com.rg.VeldeTor
 			return mDrag;
 		}
 
-		public UIScrollView SetDragScrollView(UIScrollView.Movement dragDirection, UIWidget.Pivot pivot = UIWidget.Pivot.Top, float force = 5f, bool withinPanel = true, UIScrollView.DragEffect dragEffect = UIScrollView.DragEffect.MomentumAndSpring)
+		public UIScrollView SetDragScrollView(UIScrollView.Movement dragDirection = UIScrollView.Movement.Vertical, UIWidget.Pivot pivot = UIWidget.Pivot.Top, float force = 5f, bool withinPanel = true, UIScrollView.DragEffect dragEffect = UIScrollView.DragEffect.MomentumAndSpring)
 		{
 			if(mGo != null)
 			{

@@ -13,11 +13,18 @@ namespace com.rg.VeldeTor
         private Selection mCurSelection;
         private Dictionary<int, Talk> mTalkers = new Dictionary<int, Talk>();
         private bool mSelectionStarted;
-        private int selection1ID;
-        private int selection2ID;
+        protected int selection1ID;
+        protected int selection2ID;
+        //对话显示跳过按钮(对话组用)
+        protected bool mCanSkip;
         private RgContainer mCont;
         private QuestType mQuestType;
         public obdelin.CONFIG_CHOOSE mChooseData;
+
+        //子类(对话组)自己填对话和选项
+        protected Selection()
+        {
+        }
 
         /// <summary>
         /// Looks up the matching choose row; all side effects (talk list, reward, battle event)
@@ -409,7 +416,7 @@ namespace com.rg.VeldeTor
                     this.mCurTalk.mHasSelection = true;
                 }
                 this.CreateNpcTexture();
-                this.mCurTalk.Run(false);
+                this.mCurTalk.Run(this.mCanSkip);
             }
         }
 
@@ -521,7 +528,7 @@ namespace com.rg.VeldeTor
                         this.mCurTalk.mHasSelection = true;
                     }
                     this.CreateNpcTexture();
-                    this.mCurTalk.Run(false);
+                    this.mCurTalk.Run(this.mCanSkip);
                 }
             }
             if (this.mCurTalk != null)

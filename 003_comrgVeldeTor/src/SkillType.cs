@@ -6,6 +6,7 @@ namespace com.rg.VeldeTor
 	public enum SkillType
 	{
 		Damage=1,
-		Revive=2
+		Revive=2,
+		Heal=Revive//回复
 	}
 }

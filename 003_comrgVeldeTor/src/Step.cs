@@ -59,7 +59,7 @@ namespace com.rg.VeldeTor
     private bool mIsShow = false;
     private bool mIsSprite = false;
 
-    public Step(MDele.MCallback callBack, int talkGroupID = -1, int finishTalkGroupID = -1)
+    public Step(MDele.MCallback callBack = null, int talkGroupID = -1, int finishTalkGroupID = -1)
     {
       // An empty step shows no highlight; its callback runs as soon as its UI would appear.
       mIsEmpty = true;

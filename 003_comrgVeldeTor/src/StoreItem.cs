@@ -1,4 +1,3 @@
-using com.rg.VeldeTor.core;
 
 namespace com.rg.VeldeTor {
 	/// <summary>

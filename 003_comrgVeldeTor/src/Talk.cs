@@ -1,5 +1,4 @@
 using obdelin;
-using rg_proto;
 using System;
 using System.Collections;
 using System.Collections.Generic;

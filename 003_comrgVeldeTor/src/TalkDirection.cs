@@ -9,6 +9,7 @@ namespace com.rg.VeldeTor
 	{
 		Right = 0,
 		Left = 1,
-		Middle = 2
+		Middle = 2,
+		LeftToRight = 3
 	}
 }

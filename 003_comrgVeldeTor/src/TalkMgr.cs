@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using obdelin;
-using fastJSON;
 using UnityEngine;
 namespace com.rg.VeldeTor
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using com.bs.net.share;
-using com.evrivia.fk;
 using UnityEngine;
 
 namespace com.rg.VeldeTor
@@ -523,7 +521,7 @@ namespace com.rg.VeldeTor
 			this.mStartLoingImg.SetTweenTowardColor(4294967142U, 0.5f, UITweener.Style.PingPong);
 		}
 
-		public void ProcessLoginOrReg(bool _sucess, string _tip)
+		public void ProcessLoginOrReg(bool _sucess, string _tip = "")
 		{
 			if (_sucess)
 			{

@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using com.rg.Util;
-using com.rg.NGUI;
-using rg;
 
 namespace com.rg.VeldeTor
 {

@@ -1,4 +1,3 @@
-using com.proto;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -453,7 +452,7 @@ namespace com.rg.VeldeTor
 		/// <summary>
 		/// setMenuBtns defaults to false when a caller passes only isFriend.
 		/// </summary>
-		public void UpdateMenu(bool isFriend, bool setMenuBtns = false)
+		public void UpdateMenu(bool isFriend = false, bool setMenuBtns = false)
 		{
 			this.RemoveMenu();
 			this.AddMenu(isFriend, setMenuBtns);
@@ -1064,9 +1063,9 @@ namespace com.rg.VeldeTor
 		}
 
 		/// <summary>
-		/// With no argument, the item shop opens on the Decorate tab.
+		/// With no argument, the item shop opens on the Shop tab.
 		/// </summary>
-		public void UpdateWinItemShop(UWinItemShop.ShopType type = UWinItemShop.ShopType.Decorate)
+		public void UpdateWinItemShop(UWinItemShop.ShopType type = UWinItemShop.ShopType.Shop)
 		{
 			this.RemoveWinItemShop();
 			this.AddWinItemShop(type);
@@ -1662,7 +1661,7 @@ namespace com.rg.VeldeTor
 		public void AddWinPet(ShopType type)
 		{
 			this.uWinPet = RgCreator.Create<UWinPet>(this, 300);
-			this.uWinPet.Init(this, type);
+			this.uWinPet.Init(this, (UWinPet.ShopType)type);
 		}
 
 		public void RemoveWinPet()

@@ -4,6 +4,7 @@ namespace com.rg.VeldeTor {
 	public abstract class UWin : RgContainer {
 		RgMono mRgMono;
 		bool mCloseSceneCam = false; 
+		protected const int BASE_DEPTH = 1; // 窗口底图层级, 在遮罩层之上
 
 		/// <summary>
 		/// Registering Dispose on the RgMono destroy event ties this window's cleanup to the

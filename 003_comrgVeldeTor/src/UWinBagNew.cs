@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 using System;
-using com.net.http;
-using PMain;
-using UnityEngine.SocialPlatforms;
 using obdelin;
 
 namespace com.rg.VeldeTor

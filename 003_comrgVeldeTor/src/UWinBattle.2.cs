@@ -28,12 +28,12 @@ namespace com.rg.VeldeTor
 			// Keeps the scene background just beneath the result container, which takes panel
 			// depth 10 above.
 			this.tSceneeBg.Depth = this.mResultCont.Depth - 1;
-			global::RgTexture rgTexture = RgCreator.CreateTexture(this.mResultCont, "externalNGUI/Textures/bg_01", "bg_01", 0f, 0f, this.mResultCont.Depth + 1, global::UIWidget.Pivot.Center, false);
-			global::RgTexture rgTexture2 = RgCreator.CreateTexture(rgTexture.tf, "externalNGUI/Textures/battle_lose", "battle_lose", 0f, 53f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center, false);
+			RgTexture rgTexture = RgCreator.CreateTexture(this.mResultCont, "externalNGUI/Textures/bg_01", "bg_01", 0f, 0f, this.mResultCont.Depth + 1, global::UIWidget.Pivot.Center, false);
+			RgTexture rgTexture2 = RgCreator.CreateTexture(rgTexture.tf, "externalNGUI/Textures/battle_lose", "battle_lose", 0f, 53f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center, false);
 			RgCreator.CreateText(rgTexture2.tf, "学园长,魔女们实力还不够强大,快去提升队伍战斗力吧", 0f, 0f, rgTexture2.Depth + 1, 25, global::UIWidget.Pivot.Center);
 			RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Text/Text", "battle_baibei", 0f, 100f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
-			global::RgSprite backButton = RgCreator.CreateSprite(rgTexture.tf, "internalNGUI/Atlas/Base2/Base2", "binfo_10", 0f, -200f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center);
-			global::RgLabel backLabel = RgCreator.CreateText(backButton.tf, "返回", 0f, 0f, backButton.Depth + 1, 35, global::UIWidget.Pivot.Center);
+			RgSprite backButton = RgCreator.CreateSprite(rgTexture.tf, "internalNGUI/Atlas/Base2/Base2", "binfo_10", 0f, -200f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center);
+			RgLabel backLabel = RgCreator.CreateText(backButton.tf, "返回", 0f, 0f, backButton.Depth + 1, 35, global::UIWidget.Pivot.Center);
 			backLabel.SetOutline(460434431u, 1f, 1f);
 			backLabel.SpacingX = 15;
 			backButton.GetEventLis(true, false, true).onClick += delegate(GameObject _go)
@@ -50,7 +50,7 @@ namespace com.rg.VeldeTor
 			{
 				this.mRt.uWinFriendHome.SetContActive(false);
 			}
-			global::RgSprite rgSprite = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_05", -200f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
+			RgSprite rgSprite = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_05", -200f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
 			rgSprite.GetEventLis(true, false, true).onClick += delegate(GameObject _go)
 			{
 				// Outside a friend's maze these buttons close the maze with a code (2 or 3); in a
@@ -65,7 +65,7 @@ namespace com.rg.VeldeTor
 				MazeMgr.inst.MazeIsEnd();
 				RgNetwork.SendHttp(this.mRt, "home", string.Empty, 5);
 			};
-			global::RgSprite rgSprite2 = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_06", 0f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
+			RgSprite rgSprite2 = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_06", 0f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
 			rgSprite2.GetEventLis(true, false, true).onClick += delegate(GameObject _go)
 			{
 				if (!MazeMgr.inst.mIsFriend)
@@ -78,7 +78,7 @@ namespace com.rg.VeldeTor
 				RgNetwork.SendHttp(this.mRt, "home", string.Empty, 6);
 			};
 			// This button does exactly what the middle one does.
-			global::RgSprite rgSprite3 = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_07", 200f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
+			RgSprite rgSprite3 = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_07", 200f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
 			rgSprite3.GetEventLis(true, false, true).onClick += delegate(GameObject _go)
 			{
 				if (!MazeMgr.inst.mIsFriend)
@@ -158,14 +158,14 @@ namespace com.rg.VeldeTor
 			// in.
 			this.mMapsMask = UtilUI.CreateMask(this.mMapsCont, new Vector3(0f, 0f, 0f), new Vector4(0f, 0f, 960f, 515f), 1, UIDrawCall.Clipping.SoftClip);
 			UIScrollView scrollView = this.mMapsMask.parent.SetDragScrollView(UIScrollView.Movement.Vertical, UIWidget.Pivot.Top, 5f, true, UIScrollView.DragEffect.MomentumAndSpring);
-			global::RgTexture rgTexture = RgCreator.CreateTexture(this.mMapsCont, "externalNGUI/Textures/battle_field", "battle_field", 0f, 0f, 1, global::UIWidget.Pivot.Center, false);
-			if (BattleMgr.inst.mBattleForm == BattleForm.normal)
+			RgTexture rgTexture = RgCreator.CreateTexture(this.mMapsCont, "externalNGUI/Textures/battle_field", "battle_field", 0f, 0f, 1, global::UIWidget.Pivot.Center, false);
+			if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
 			{
-				global::RgSprite rgSprite = RgCreator.CreateSprite(rgTexture.tf, "internalNGUI/Atlas/Text/Text", "field", 0f, 290f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center);
+				RgSprite rgSprite = RgCreator.CreateSprite(rgTexture.tf, "internalNGUI/Atlas/Text/Text", "field", 0f, 290f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center);
 			}
 			else
 			{
-				global::RgSprite rgSprite2 = RgCreator.CreateSprite(rgTexture.tf, "internalNGUI/Atlas/Text/Text", "field_1", 0f, 290f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center);
+				RgSprite rgSprite2 = RgCreator.CreateSprite(rgTexture.tf, "internalNGUI/Atlas/Text/Text", "field_1", 0f, 290f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center);
 			}
 			RgCreator.CreateSprite(rgTexture.tf, "internalNGUI/Atlas/Base2/Base2", "beibao_05", 500f, 270f, rgTexture.Depth + 1, global::UIWidget.Pivot.Center).GetEventLis(true, false, true).onClick += new global::UIEventListener.VoidDelegate(this.CloseWin);
 			// One map per field entry; an empty list leaves an empty scroll view.
@@ -179,7 +179,7 @@ namespace com.rg.VeldeTor
 				// Each map and, in normal form, its gift bar must forward drags, or touches on
 				// them would not scroll the list.
 				this.mMaps[j].mMapCont.SetDrag(scrollView);
-				if (BattleMgr.inst.mBattleForm == BattleForm.normal)
+				if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
 				{
 					this.mMaps[j].tGiftBot.SetDrag(scrollView);
 				}

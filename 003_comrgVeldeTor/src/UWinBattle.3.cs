@@ -1,12 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Dialog;
-using Dialog.Maze;
-using UnityEngine.UI;
-using RGUI.Beam;
 using com.rg.VeldeTor;
-using rg_proto;
 using obdelin;
 
 namespace com.rg.VeldeTor
@@ -222,7 +217,7 @@ namespace com.rg.VeldeTor
             if (mFieldNetData.f != 3)
             {
                 int tBossID;
-                if (BattleMgr.inst.mBattleForm == BattleFormType.NORMAL)
+                if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
                     tBossID = int.Parse(mFieldData.boss);
                 else
                     tBossID = int.Parse(mActFieldData.boss);
@@ -233,7 +228,7 @@ namespace com.rg.VeldeTor
             else
             {
                 int tBossID;
-                if (BattleMgr.inst.mBattleForm == BattleFormType.NORMAL)
+                if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
                     tBossID = int.Parse(mFieldData.boss);
                 else
                     tBossID = int.Parse(mActFieldData.boss);
@@ -400,7 +395,7 @@ namespace com.rg.VeldeTor
                 }
                 else
                 {
-                    RgSprite tAddSp = RgCreator.CreateSprite(tDefCardBg.tf, "internalNGUI/Atlas/Base2/Base2", "ready_plus", depth: tDefCardBg.Depth + 1, uiPivot: UIWidget.Pivot.Center);
+                    RgSprite tAddSp = RgCreator.CreateSprite(tDefCardBg.tf, "internalNGUI/Atlas/Base2/Base2", "ready_plus", _depth: tDefCardBg.Depth + 1, _align: UIWidget.Pivot.Center);
                     tDefCardBg.GetEventLis(false, false, true).onClick += (go) => { OpenGirls(); };
                 }
 
@@ -553,7 +548,7 @@ namespace com.rg.VeldeTor
                 // Two rows of three supply slots. Slot i is at x = -65 + 65·(i%3) and y = 65 -
                 // 65·(i/3); for example, slot 4 is at (0, 0).
                 RgSprite tItemCont = RgCreator.CreateSprite(tItemBg.tf, "internalNGUI/Atlas/Base3/Base3", "maze_item",-65 + 65 * (i % 3), (65 - 65 * (i / 3)) , tItemBg.Depth + 1, UIWidget.Pivot.Center);
-                RgSprite tAdd = RgCreator.CreateSprite(tItemCont.tf, "internalNGUI/Atlas/Base2/Base2", "ready_plus", depth: tItemCont.Depth + 1, uiPivot: UIWidget.Pivot.Center);
+                RgSprite tAdd = RgCreator.CreateSprite(tItemCont.tf, "internalNGUI/Atlas/Base2/Base2", "ready_plus", _depth: tItemCont.Depth + 1, _align: UIWidget.Pivot.Center);
                 mItemPluses.Add(tAdd);
                 tAdd.SetScale(0.5f);
                 tItemCont.GetEventLis(true, false, true).onClick += (go) => { OpenItems(); };
@@ -565,7 +560,7 @@ namespace com.rg.VeldeTor
             tBreadNum = RgCreator.CreateText(tBreadBg.tf, mBreadNum.ToString(), 20, -20, tBreadBg.Depth + 2, 18, UIWidget.Pivot.Right);
             tBreadNum.SetColor(0x555555FF);
             tBreadNum.SetOutline(Color.white, 1, 1);
-            RgSprite tBreadItem = RgCreator.CreateSprite(tBreadBg.tf, "externalNGUI/Atlas/Item/Item", "bread", depth: tBreadBg.Depth + 1, uiPivot: UIWidget.Pivot.Center);
+            RgSprite tBreadItem = RgCreator.CreateSprite(tBreadBg.tf, "externalNGUI/Atlas/Item/Item", "bread", _depth: tBreadBg.Depth + 1, _align: UIWidget.Pivot.Center);
             tBreadItem.SetScale(0.7f);
 
 

@@ -8,7 +8,6 @@ namespace com.rg.VeldeTor
 {
     public partial class UWinBattle : UWin
     {
-        public int mCurShowFieldIdx;
 
 
         /// <summary>

@@ -1,8 +1,6 @@
 using System;
-using com.proto;
 using System.Collections.Generic;
 using UnityEngine;
-using google.protobuf;
 
 namespace com.rg.VeldeTor
 {
@@ -208,7 +206,7 @@ namespace com.rg.VeldeTor
             mItemsBg.active = false;
         }
 
-        public void CloseMakeTeam(GameObject _go)
+        public void CloseMakeTeam(GameObject _go = null)
         {
             // Teardown first stops the blink, float and timer tasks that point at the monster
             // display, and only then destroys the monster and the team container.
@@ -879,7 +877,7 @@ namespace com.rg.VeldeTor
                 tGetGift.mUISprite.spriteName = "redBtn_bg";
                 tGetGift.GetEventLis(true, false, true).onClick += delegate(GameObject go) 
                 {
-                    if (BattleMgr.inst.mBattleForm == BattleMgr.eAdventureType.MAIN)
+                    if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
                         RgNetwork.SendHttp(UMain.mr, "action", "&key=k13&a=" + mMapData.mData.id, 0);
                     else
                         RgNetwork.SendHttp(UMain.mr, "action", "&key=j13&a=" + mMapData.mActData.id, 0);

@@ -146,7 +146,7 @@ namespace com.rg.VeldeTor
             {
                 // Field battles send key k4 with mFieldData, and every other mode sends j4 with
                 // mActFieldData, so the matching data object must not be null.
-                if (BattleMgr.inst.mBattleForm == BattleForm.Field)
+                if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
                 {
                     RgNetwork.SendHttp(mRt, "action", "&key=k4" + "&a=" + mFieldData.id + "&b=" + selectItemsStr + "&d=" + selectMagicGirlsStr);
                 }

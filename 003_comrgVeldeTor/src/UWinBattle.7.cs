@@ -1,13 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.welritec.UI;
-using com.rg.RgEnum;
-using com.rg.RgEnum.Grid;
 using obdelin;
 using System;
-using Google.ProtocolBuffers.Collections;
-using Google.ProtocolBuffers;
-using com.rg.Lib;
 
 namespace com.rg.VeldeTor
 {

@@ -31,34 +31,34 @@ namespace com.rg.VeldeTor {
             this.mSoundTask = TaskManager.inst.RunSimpleTask(Sound.instance.PlaySoundByFadeOut(3f, "internalSound/bgm_pvp_page"), 0);
             // The background is placed one depth level above the scene background; every later
             // widget's depth is counted from it.
-            this.tBattleBg = RgCreator.CreateTexture(this.mWinCont, "externalNGUI/Textures/battle2_mesh", "battle2_mesh", 0f, 0f, (float) (this.tSceneeBg.Depth + 1), UIWidget.Pivot.Center, false);
+            this.tBattleBg = RgCreator.CreateTexture(this.mWinCont, "externalNGUI/Textures/battle2_mesh", "battle2_mesh", 0f, 0f, (this.tSceneeBg.Depth + 1), UIWidget.Pivot.Center, false);
             this.tBattleBg.SetAlpha(0.01f);
             TweenColor col = this.tBattleBg.SetTweenTowardAlpha(1f, 0.5f, UITweener.Style.Once);
             EventDelegate.Add(col.onFinished, delegate {
-                RgSprite _sprite = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base2/Base2", "battle2_msgbot", -50f, -205f, (float) (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
+                RgSprite _sprite = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base2/Base2", "battle2_msgbot", -50f, -205f, (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
                 _sprite.SetStyle(UIBasicSprite.Type.Sliced);
                 _sprite.SetWH(700f, 210f);
-                RgSprite _sprite2 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_numbot", -225f, -65f, (float) (_sprite.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _label = RgCreator.CreateText(_sprite2.tf, "HP : " + this.mSendMonster.mHp, 0f, 0f, (float) (_sprite2.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite _sprite2 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_numbot", -225f, -65f, (_sprite.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _label = RgCreator.CreateText(_sprite2.tf, "HP : " + this.mSendMonster.mHp, 0f, 0f, (_sprite2.Depth + 1), 0x19, UIWidget.Pivot.Center);
                 _label.SetColor(0xfb4146ff);
                 _label.SetOutline(Color.white, 2f, 2f);
-                RgSprite _sprite3 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_numbot", 0f, -65f, (float) (_sprite.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _label2 = RgCreator.CreateText(_sprite3.tf, "ATK : " + this.mSendMonster.mAtk, 0f, 0f, (float) (_sprite2.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite _sprite3 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_numbot", 0f, -65f, (_sprite.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _label2 = RgCreator.CreateText(_sprite3.tf, "ATK : " + this.mSendMonster.mAtk, 0f, 0f, (_sprite2.Depth + 1), 0x19, UIWidget.Pivot.Center);
                 _label2.SetColor(0xfb4146ff);
                 _label2.SetOutline(Color.white, 2f, 2f);
-                RgSprite _sprite4 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_numbot", 225f, -65f, (float) (_sprite.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _label3 = RgCreator.CreateText(_sprite4.tf, "SPD : " + this.mSendMonster.mSpd, 0f, 0f, (float) (_sprite2.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite _sprite4 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_numbot", 225f, -65f, (_sprite.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _label3 = RgCreator.CreateText(_sprite4.tf, "SPD : " + this.mSendMonster.mSpd, 0f, 0f, (_sprite2.Depth + 1), 0x19, UIWidget.Pivot.Center);
                 _label3.SetColor(0xfb4146ff);
                 _label3.SetOutline(Color.white, 2f, 2f);
-                RgLabel _label4 = RgCreator.CreateText(_sprite.tf, MultiLanguage.inst.Format(this.mSendMonster.mdata.name, null), -330f, 70f, (float) (_sprite.Depth + 1), 30, UIWidget.Pivot.Left);
+                RgLabel _label4 = RgCreator.CreateText(_sprite.tf, MultiLanguage.inst.Format(this.mSendMonster.mdata.name, null), -330f, 70f, (_sprite.Depth + 1), 30, UIWidget.Pivot.Left);
                 _label4.SetColor(0x2596cbff);
                 _label4.SetOutline(Color.white, 2f, 2f);
                 // Seven star slots are always drawn; a gold star is laid over each slot below
                 // mstar, so an mstar above 7 still shows seven.
                 for (int i = 0; i < 7; i++) {
-                    RgSprite _sprite5 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base3/Base3", "battle_blackstar", (float) (-80 + (i * 0x2d)), 70f, (float) (_sprite.Depth + 1), UIWidget.Pivot.Center);
+                    RgSprite _sprite5 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base3/Base3", "battle_blackstar", (float) (-80 + (i * 0x2d)), 70f, (_sprite.Depth + 1), UIWidget.Pivot.Center);
                     if (i < this.mSendMonster.mstar) {
-                        RgSprite _sprite6 = RgCreator.CreateSprite(_sprite5.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_stars", 0f, 0f, (float) (_sprite5.Depth + 1), UIWidget.Pivot.Center);
+                        RgSprite _sprite6 = RgCreator.CreateSprite(_sprite5.tf, "internalNGUI/Atlas/Base2/Base2", "battle2_stars", 0f, 0f, (_sprite5.Depth + 1), UIWidget.Pivot.Center);
                     }
                 }
                 int itemLength = 0;
@@ -79,15 +79,15 @@ namespace com.rg.VeldeTor {
                     // ';' yields an empty entry that still gets parsed.
                     string[] tStringArray = this.mNowE.item.Split(new char[] { ';' })[j].Split(new char[] { ',' });
                     CONFIG_ITEM tCI = TableMgr.inst.GetItemData(UtilG.ConvertToInt32(tStringArray[0]));
-                    RgSprite _sprite7 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "binfo_03", (float) (-280 + (j * 100)), 5f, (float) (_sprite.Depth + 1), UIWidget.Pivot.Center);
-                    RgSprite _sprite8 = RgCreator.CreateSprite(_sprite7.tf, "externalNGUI/Atlas/Item/Item" + tCI.iconteam, tCI.icon, 0f, 0f, (float) (_sprite7.Depth + 1), UIWidget.Pivot.Center);
+                    RgSprite _sprite7 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "binfo_03", (float) (-280 + (j * 100)), 5f, (_sprite.Depth + 1), UIWidget.Pivot.Center);
+                    RgSprite _sprite8 = RgCreator.CreateSprite(_sprite7.tf, "externalNGUI/Atlas/Item/Item" + tCI.iconteam, tCI.icon, 0f, 0f, (_sprite7.Depth + 1), UIWidget.Pivot.Center);
                     _sprite8.SetScale(0.6f);
                 }
                 CONFIG_ITEM tCI3 = TableMgr.inst.GetItemData(UtilG.ConvertToInt32(this.mNowE.elseitem));
-                RgSprite _sprite9 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "binfo_03", (float) (-280 + ((itemLength - 1) * 100)), 5f, (float) (_sprite.Depth + 1), UIWidget.Pivot.Center);
-                RgSprite _sprite10 = RgCreator.CreateSprite(_sprite9.tf, "externalNGUI/Atlas/Item/Item" + tCI3.iconteam, tCI3.icon, 0f, 0f, (float) (_sprite9.Depth + 1), UIWidget.Pivot.Center);
+                RgSprite _sprite9 = RgCreator.CreateSprite(_sprite.tf, "internalNGUI/Atlas/Base2/Base2", "binfo_03", (float) (-280 + ((itemLength - 1) * 100)), 5f, (_sprite.Depth + 1), UIWidget.Pivot.Center);
+                RgSprite _sprite10 = RgCreator.CreateSprite(_sprite9.tf, "externalNGUI/Atlas/Item/Item" + tCI3.iconteam, tCI3.icon, 0f, 0f, (_sprite9.Depth + 1), UIWidget.Pivot.Center);
                 _sprite10.SetScale(0.6f);
-                RgSprite _sprite11 = BattleMgr.inst.CreateProSprite(_sprite.tf, this.mSendMonster.mdata.type.ToString(), this.mSendMonster.mdata.nature, 300f, 55f, (float) (_sprite.Depth + 1));
+                RgSprite _sprite11 = BattleMgr.inst.CreateProSprite(_sprite.tf, this.mSendMonster.mdata.type.ToString(), this.mSendMonster.mdata.nature, 300f, 55f, (_sprite.Depth + 1));
                 // In a friend's maze the team comes from the friend-home selection list and the
                 // local list is rebuilt from it; if that window is null, mTeamGirls keeps whatever
                 // value it had before.
@@ -117,7 +117,7 @@ namespace com.rg.VeldeTor {
                 if (!string.IsNullOrEmpty(this.mSendMonster.mdata.animgroup)) {
                     CONFIG_ACTER tActerD = this.GetActerDataByID(this.mSendMonster.mdata.animgroup);
                     string tMosterPath = "ActorTalk/" + tActerD.route + "/" + tActerD.route;
-                    this.mSendMonster.mActor = RgCreator.CreateSprite(this.mTeamMsgCont, "externalNGUI/Atlas/" + tMosterPath, tActerD.route, 0f, 0f, (float) (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
+                    this.mSendMonster.mActor = RgCreator.CreateSprite(this.mTeamMsgCont, "externalNGUI/Atlas/" + tMosterPath, tActerD.route, 0f, 0f, (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
                     // The mirror scale is set before the uniform 0.5 scale; whether that second
                     // call keeps the flip depends on how SetScale(float) treats the sign.
                     if (tActerD.flip == "1") {
@@ -126,30 +126,30 @@ namespace com.rg.VeldeTor {
                     this.mSendMonster.mActor.SetScale(0.5f);
                 }
                 else {
-                    this.mSendMonster.mActor = UtilUI.CreateStaticActor(this.mTeamMsgCont.tf, -50f, 0f, (float) (this.tBattleBg.Depth + 1), null, ref this.mWinkTasks, UtilG.ConvertToInt32(this.mSendMonster.mcdata.acter), 2);
+                    this.mSendMonster.mActor = UtilUI.CreateStaticActor(this.mTeamMsgCont.tf, -50f, 0f, (this.tBattleBg.Depth + 1), null, ref this.mWinkTasks, UtilG.ConvertToInt32(this.mSendMonster.mcdata.acter), 2);
                     this.mSendMonster.mActor.SetScale(0.5f);
                 }
-                RgSprite _sprite12 = RgCreator.CreateSprite(this.mTeamMsgCont, "externalNGUI/Atlas/Names/Names", this.mSendMonster.mdata.iconname, 300f, -50f, (float) (this.tBattleBg.Depth + 2), UIWidget.Pivot.Right);
-                RgSprite _sprite13 = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base/Base", "blueBtn_bg", 430f, -175f, (float) (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _lab = RgCreator.CreateText(_sprite13.tf, "队形调整", 0f, 0f, (float) (_sprite13.Depth + 1), 0x18, UIWidget.Pivot.Center);
+                RgSprite _sprite12 = RgCreator.CreateSprite(this.mTeamMsgCont, "externalNGUI/Atlas/Names/Names", this.mSendMonster.mdata.iconname, 300f, -50f, (this.tBattleBg.Depth + 2), UIWidget.Pivot.Right);
+                RgSprite _sprite13 = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base/Base", "blueBtn_bg", 430f, -175f, (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _lab = RgCreator.CreateText(_sprite13.tf, "队形调整", 0f, 0f, (_sprite13.Depth + 1), 0x18, UIWidget.Pivot.Center);
                 _lab.SetOutline(0x1b71abff, 1f, 1f);
                 _sprite13.GetEventLis(true, false, true).onClick += (_go) => {
                     this.OpenTeam();
                 };
-                RgSprite _sprite14 = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base2/Base2", "battle2_startbtn", 430f, -260f, (float) (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
+                RgSprite _sprite14 = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base2/Base2", "battle2_startbtn", 430f, -260f, (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
                 RgLabel _label5;
                 // The bread cost is shown only for ordinary maze fights; mIsAnLei fights and
                 // friend-request fights get a larger centred label with no cost.
                 if (!(this.mIsAnLei || ((UMain.mr.uHomeInfo != null) && UMain.mr.uHomeInfo.IsAskFriend))) {
-                    _label5 = RgCreator.CreateText(_sprite14.tf, "开始战斗", 50f, 0f, (float) (_sprite14.Depth + 1), 0x19, UIWidget.Pivot.Center);
-                    RgSprite _sprite15 = RgCreator.CreateSprite(_sprite14.tf, "internalNGUI/Atlas/Base5/Base5", "mbd", -50f, 0f, (float) (_sprite14.Depth + 1), UIWidget.Pivot.Center);
-                    RgSprite _sprite16 = RgCreator.CreateSprite(_sprite15.tf, "externalNGUI/Atlas/Item/Item", "bread", -20f, 0f, (float) (_sprite15.Depth + 1), UIWidget.Pivot.Center);
-                    RgLabel _label6 = RgCreator.CreateText(_sprite15.tf, "×" + this.mNowE.cost, 20f, -2f, (float) (_sprite15.Depth + 2), 20, UIWidget.Pivot.Center);
+                    _label5 = RgCreator.CreateText(_sprite14.tf, "开始战斗", 50f, 0f, (_sprite14.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                    RgSprite _sprite15 = RgCreator.CreateSprite(_sprite14.tf, "internalNGUI/Atlas/Base5/Base5", "mbd", -50f, 0f, (_sprite14.Depth + 1), UIWidget.Pivot.Center);
+                    RgSprite _sprite16 = RgCreator.CreateSprite(_sprite15.tf, "externalNGUI/Atlas/Item/Item", "bread", -20f, 0f, (_sprite15.Depth + 1), UIWidget.Pivot.Center);
+                    RgLabel _label6 = RgCreator.CreateText(_sprite15.tf, "×" + this.mNowE.cost, 20f, -2f, (_sprite15.Depth + 2), 20, UIWidget.Pivot.Center);
                     _label6.SetColor(0xf0739bff);
                     _sprite16.SetScale(0.7f);
                 }
                 else {
-                    _label5 = RgCreator.CreateText(_sprite14.tf, "开始战斗", 0f, 0f, (float) (_sprite14.Depth + 1), 30, UIWidget.Pivot.Center);
+                    _label5 = RgCreator.CreateText(_sprite14.tf, "开始战斗", 0f, 0f, (_sprite14.Depth + 1), 30, UIWidget.Pivot.Center);
                 }
                 _label5.SetOutline(0xac4451ff, 2f, 2f);
                 _sprite14.GetEventLis(true, false, true).onClick += delegate (GameObject _go) {
@@ -172,19 +172,19 @@ namespace com.rg.VeldeTor {
                 RgSprite propertyRestrain = null;
                 this.mRestrainCont = UtilG.Destory<RgContainer>(this.mRestrainCont);
                 this.mRestrainCont = RgCreator.CreateContainer(this.mTeamMsgCont, "mRestrainCont", -720f, 0f, 3, 0f);
-                RgSprite propertyBg = RgCreator.CreateSprite(this.mRestrainCont, "internalNGUI/Atlas/Base4/Base4", "restrain_01", 0f, 80f, (float) (this.mRestrainCont.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _lab2 = RgCreator.CreateText(propertyBg.tf, "属性克制", 0f, 155f, (float) (propertyBg.Depth + 1), 0x19, UIWidget.Pivot.Center);
-                RgSprite restrain = RgCreator.CreateSprite(propertyBg.tf, "internalNGUI/Atlas/Base4/Base4", "restrain_02", 0f, -20f, (float) (propertyBg.Depth + 1), UIWidget.Pivot.Center);
-                RgSprite restrain_shui = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "shui", 4f, 77f, (float) (restrain.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _lab3 = RgCreator.CreateText(restrain_shui.tf, "水", 0f, 0f, (float) (restrain_shui.Depth + 1), 0x19, UIWidget.Pivot.Center);
-                RgSprite restrain_huo = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "huo", 92.5f, 1f, (float) (restrain.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _lab4 = RgCreator.CreateText(restrain_huo.tf, "火", 0f, 0f, (float) (restrain_huo.Depth + 1), 0x19, UIWidget.Pivot.Center);
-                RgSprite restrain_feng = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "feng", 4f, -77f, (float) (restrain.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _lab5 = RgCreator.CreateText(restrain_feng.tf, "风", 0f, 0f, (float) (restrain_feng.Depth + 1), 0x19, UIWidget.Pivot.Center);
-                RgSprite restrain_tu = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "tu", -93f, 1f, (float) (restrain.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _lab6 = RgCreator.CreateText(restrain_tu.tf, "土", 0f, 0f, (float) (restrain_tu.Depth + 1), 0x19, UIWidget.Pivot.Center);
-                RgSprite check = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base2/Base2", "btn_yellow", -475f, -210f, (float) (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel tRestrainTxt = RgCreator.CreateText(check.tf, "属性克制", 0f, 0f, (float) (check.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite propertyBg = RgCreator.CreateSprite(this.mRestrainCont, "internalNGUI/Atlas/Base4/Base4", "restrain_01", 0f, 80f, (this.mRestrainCont.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _lab2 = RgCreator.CreateText(propertyBg.tf, "属性克制", 0f, 155f, (propertyBg.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite restrain = RgCreator.CreateSprite(propertyBg.tf, "internalNGUI/Atlas/Base4/Base4", "restrain_02", 0f, -20f, (propertyBg.Depth + 1), UIWidget.Pivot.Center);
+                RgSprite restrain_shui = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "shui", 4f, 77f, (restrain.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _lab3 = RgCreator.CreateText(restrain_shui.tf, "水", 0f, 0f, (restrain_shui.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite restrain_huo = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "huo", 92.5f, 1f, (restrain.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _lab4 = RgCreator.CreateText(restrain_huo.tf, "火", 0f, 0f, (restrain_huo.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite restrain_feng = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "feng", 4f, -77f, (restrain.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _lab5 = RgCreator.CreateText(restrain_feng.tf, "风", 0f, 0f, (restrain_feng.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite restrain_tu = RgCreator.CreateSprite(restrain.tf, "internalNGUI/Atlas/Base2/Base2", "tu", -93f, 1f, (restrain.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _lab6 = RgCreator.CreateText(restrain_tu.tf, "土", 0f, 0f, (restrain_tu.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite check = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base2/Base2", "btn_yellow", -475f, -210f, (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel tRestrainTxt = RgCreator.CreateText(check.tf, "属性克制", 0f, 0f, (check.Depth + 1), 0x19, UIWidget.Pivot.Center);
                 tRestrainTxt.SetOutline(0x877231ff, 1f, 1f);
                 check.GetEventLis(true, false, true).onClick += delegate (GameObject _go) {
                     // The first click only slides the chart panel in from x = -720 to -430; later
@@ -205,12 +205,12 @@ namespace com.rg.VeldeTor {
                                 // The class chart is built lazily the first time it is shown and
                                 // reused after that.
                                 if (propertyRestrain == null) {
-                                    propertyRestrain = RgCreator.CreateSprite(propertyBg.tf, "internalNGUI/Atlas/Base4/Base4", "restrain_03", 0f, -20f, (float) (propertyBg.Depth + 1), UIWidget.Pivot.Center);
-                                    RgSprite _sprite23 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "jian", 0f, 96f, (float) (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
-                                    RgSprite _sprite24 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "fa", 102f, 11f, (float) (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
-                                    RgSprite _sprite25 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "dun", 61f, -96f, (float) (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
-                                    RgSprite _sprite26 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "long", -58f, -100f, (float) (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
-                                    RgSprite _sprite27 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "gong", -102f, 11f, (float) (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
+                                    propertyRestrain = RgCreator.CreateSprite(propertyBg.tf, "internalNGUI/Atlas/Base4/Base4", "restrain_03", 0f, -20f, (propertyBg.Depth + 1), UIWidget.Pivot.Center);
+                                    RgSprite _sprite23 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "jian", 0f, 96f, (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
+                                    RgSprite _sprite24 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "fa", 102f, 11f, (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
+                                    RgSprite _sprite25 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "dun", 61f, -96f, (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
+                                    RgSprite _sprite26 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "long", -58f, -100f, (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
+                                    RgSprite _sprite27 = RgCreator.CreateSprite(propertyRestrain.tf, "internalNGUI/Atlas/Base2/Base2", "gong", -102f, 11f, (propertyRestrain.Depth + 1), UIWidget.Pivot.Center);
                                     propertyRestrain.SetScale(0.1f);
                                     TweenScale _tws2 = propertyRestrain.SetTweenTowardScale(1f, 0.3f, UITweener.Style.Once, UITweener.Method.EaseOut);
                                     EventDelegate.Add(_tws2.onFinished, () => isCanChange = true, true);
@@ -239,8 +239,8 @@ namespace com.rg.VeldeTor {
                         }
                     }
                 };
-                RgSprite _sprite17 = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base/Base", "blueBtn_bg", -475f, -275f, (float) (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
-                RgLabel _label9 = RgCreator.CreateText(_sprite17.tf, "返 回", 0f, 0f, (float) (_sprite17.Depth + 1), 0x19, UIWidget.Pivot.Center);
+                RgSprite _sprite17 = RgCreator.CreateSprite(this.mTeamMsgCont, "internalNGUI/Atlas/Base/Base", "blueBtn_bg", -475f, -275f, (this.tBattleBg.Depth + 1), UIWidget.Pivot.Center);
+                RgLabel _label9 = RgCreator.CreateText(_sprite17.tf, "返 回", 0f, 0f, (_sprite17.Depth + 1), 0x19, UIWidget.Pivot.Center);
                 _label9.SetOutline(0x1b71abff, 1f, 1f);
                 // isBattleOver is set true here; SureToStartBattle runs only while that flag is
                 // true.
@@ -257,7 +257,7 @@ namespace com.rg.VeldeTor {
             this.mRestrainCont = UtilG.Destory<RgContainer>(this.mRestrainCont);
             this.mRestrainCont = RgCreator.CreateContainer(this.mTeamMsgCont, "mRestrainCont", -720f, 0f, 3, 0f);
             this.mRestrainCont.SetTweenTowardPos(-430f, 0f, 0.5f, UITweener.Style.Once, UITweener.Method.EaseOut);
-            RgSprite _sprite = RgCreator.CreateSprite(this.mRestrainCont, "internalNGUI/Atlas/Base4/Base4", "restrain_01", 0f, 80f, (float) (this.mRestrainCont.Depth + 1), UIWidget.Pivot.Center);
+            RgSprite _sprite = RgCreator.CreateSprite(this.mRestrainCont, "internalNGUI/Atlas/Base4/Base4", "restrain_01", 0f, 80f, (this.mRestrainCont.Depth + 1), UIWidget.Pivot.Center);
         }
 
         /// <summary>
@@ -314,14 +314,14 @@ namespace com.rg.VeldeTor {
                     RgNetwork.SendHttp(this.mRt, "action", "&key=i12&fid=" + Dt.inst.dFhome.fid + "&a=" + UMain.mr.uWinFriendHome.mBid + "&d=" + _bid, 0);
                 }
                 else if (this.mIsAnLei) {
-                    if (BattleMgr.inst.mBattleForm == BattleForm.pve) {
+                    if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle) {
                         RgNetwork.SendHttp(this.mRt, "action", "&key=k14&d=" + _bid, 0);
                     }
                     else {
                         RgNetwork.SendHttp(this.mRt, "action", "&key=j14&d=" + _bid, 0);
                     }
                 }
-                else if (BattleMgr.inst.mBattleForm == BattleForm.pve) {
+                else if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle) {
                     RgNetwork.SendHttp(this.mRt, "action", "&key=k1&b=" + MazeMgr.inst.mNowEventGrid.mCoordinate.x + "," + MazeMgr.inst.mNowEventGrid.mCoordinate.y + "&d=" + _bid, 0);
                 }
                 else {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LPCFramework;
 using obdelin;
 
 namespace com.rg.VeldeTor

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using obdelin = com.rg.obdelin;
-using rg_proto = com.rg.rg_proto;
 using Pivot = UIWidget.Pivot;
 
 namespace com.rg.VeldeTor
@@ -524,7 +522,7 @@ namespace com.rg.VeldeTor
                 string[] _str = GetLeavePara();
                 if (mIsAnLei == false)
                 {
-                    if (BattleMgr.inst.mBattleForm == BattleForm.Maze)
+                    if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
                     {
                         // Parameter d carries the resource and key string, and f carries the item
                         // string.
@@ -537,7 +535,7 @@ namespace com.rg.VeldeTor
                 }
                 else
                 {
-                    if (BattleMgr.inst.mBattleForm == BattleForm.Maze)
+                    if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
                     {
                         RgNetwork.SendHttp(UMain.mr, "action", "&key=k16" + "&d=" + _str[1] + "&f=" + _str[0], 0);
                     }
@@ -627,7 +625,7 @@ namespace com.rg.VeldeTor
                 // mNowEventGrid must be set at this point, because it is dereferenced without a
                 // check.
                 Vector2 _vec = MazeMgr.inst.mNowEventGrid.mCoordinate;
-                if (BattleMgr.inst.mBattleForm == BattleForm.Maze)
+                if (BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
                 {
                     RgNetwork.SendHttp(UMain.mr, "action", "&key=k8" + "&b=" + _vec.x + "," + _vec.y + "&d=" + _str4 + "&f=" + _str3, 0);
                 }

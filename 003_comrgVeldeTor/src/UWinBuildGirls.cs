@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using com.u3d.bases.display.character;
-using rg_proto;
 using UnityEngine;
-using com.u3d.bases.debug;
 
 namespace com.rg.VeldeTor
 {

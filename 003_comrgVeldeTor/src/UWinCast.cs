@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using sg;
-using com.road.rallero;
-using PCustomDataType;
 
 namespace com.rg.VeldeTor
 {
@@ -13,6 +10,8 @@ namespace com.rg.VeldeTor
 		const int MAX_X = 456;
 		const int MIN_Y = 110;
 		const int MAX_Y = 270;
+		const string BASE_PATH = "internalNGUI/Atlas/Base/";
+		const string TEXTURE_PATH = "externalNGUI/Textures/";
 
 		private int mEventType = 1;
 		private int mBlackType = 2;

@@ -1,7 +1,4 @@
 using UnityEngine;
-using RedefConfig = obdelin.RedefConfig;
-using rg_proto;
-using Newtonsoft.Json;
 
 namespace com.rg.VeldeTor
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using rg_tools;
-using rg_proto;
 
 namespace com.rg.VeldeTor
 {

@@ -1,4 +1,3 @@
-using RG;
 using obdelin;
 using UnityEngine;
 

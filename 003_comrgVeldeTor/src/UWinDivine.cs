@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using System.Collections;
-using com.nucleus;
 using System;
 
 namespace com.rg.VeldeTor

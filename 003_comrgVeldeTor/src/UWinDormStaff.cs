@@ -1,10 +1,7 @@
 using UnityEngine;
 using obdelin;
-using DataLoc;
 using com.rg.VeldeTor;
 using System.Collections.Generic;
-using CSV;
-using CMath;
 using System;
 
 namespace com.rg.VeldeTor

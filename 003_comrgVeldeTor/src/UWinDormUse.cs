@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Arkanoid;
 using UnityEngine;
 using com.rg.VeldeTor;
 using obdelin;
-using MDele;
-using rg_proto;
 namespace com.rg.VeldeTor
 {
 	/// <summary>

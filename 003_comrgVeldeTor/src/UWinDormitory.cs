@@ -1293,7 +1293,7 @@ namespace com.rg.VeldeTor {
             yield return null;
         }
         //退出关闭
-        public override void CloseWin(GameObject _go)
+        public override void CloseWin(GameObject _go = null)
         {           
             // Every blink task and coroutine is stopped, and its blink entry removed, before the
             // containers are destroyed. Otherwise they would keep running on sprites that no

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using obdelin;
-using rg_internal;
 
 namespace com.rg.VeldeTor
 {

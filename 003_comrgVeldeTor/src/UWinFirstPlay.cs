@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using rg_proto;
 
 namespace com.rg.VeldeTor
 {
@@ -556,7 +555,7 @@ namespace com.rg.VeldeTor
 					tBack = RgCreator.CreateTexture (tMazeBg.tf, "internalNGUI/Textures/FirstPlay/battle2_mesh", "battle2_mesh", 0, 0, tBlackBg.Depth + 1, UIWidget.Pivot.Center);
 					// The battle window is opened inside the maze container, so destroying that
 					// container later also removes anything it left behind.
-					BattleMgr.inst.ShowVS (mMazeSceneCont, mng_list, monster);				
+					BattleMgr.inst.ShowVS (mMazeSceneCont, mng_list, monster, 200, tBack.Depth + 1); //200: 上面五人 mHp 之和				
 				}
 				// The prompt is removed after the first tap so the battle cannot be started twice.
 				tClick = UtilG.Destory (tClick);

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using obdelin;
-using rg_proto;
 
 namespace com.rg.VeldeTor {
 	public class UWinFriStall : UWin {

@@ -1,4 +1,3 @@
-using com.rg.rgCommon;
 using System;
 using System.Collections.Generic;
 using System.Text;

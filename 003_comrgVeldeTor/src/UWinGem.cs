@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
 using obdelin;
-using UnityEngine.SocialPlatforms;
 
 namespace com.rg.VeldeTor
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using RgEx;
 
 namespace com.rg.VeldeTor
 {
@@ -812,7 +811,7 @@ namespace com.rg.VeldeTor
 			base.Dispose();		
 		}
 		
-		public override void CloseWin(GameObject _go)
+		public override void CloseWin(GameObject _go = null)
 		{			
 			// Dispose stops the countdown before the base close. The music task is stopped after
 			// base.CloseWin runs.

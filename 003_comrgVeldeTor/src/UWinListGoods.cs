@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using RG;
-using RGNetwork;
 using UnityEngine;
 
 namespace com.rg.VeldeTor
@@ -281,7 +279,7 @@ namespace com.rg.VeldeTor
 			mWaitCDCont = UtilG.Destory<RgContainer>(mWaitCDCont);
 			mIsCDCont = UtilG.Destory<RgContainer>(mIsCDCont);
 			mIsCDCont = RgCreator.CreateContainer(mListCont, "iscdcont", 280f, -40f, 5);
-			RgLabel rgLabel = RgCreator.CreateText(mIsCDCont, "发布三小时广告", -45f, -78f, tInfoBg.Depth + 1, 23, UIWidget.Pivot.Center, booS: true);
+			RgLabel rgLabel = RgCreator.CreateText(mIsCDCont, "发布三小时广告", -45f, -78f, tInfoBg.Depth + 1, 23, UIWidget.Pivot.Center, _isBold: true);
 			rgLabel.SetColor(2050364415u);
 			RgSprite rgSprite = RgCreator.CreateSprite(mIsCDCont, "internalNGUI/Atlas/Base3/Base3", "order_17", 88f, -80f, tInfoBg.Depth + 1);
 			RgSprite tRight = RgCreator.CreateSprite(rgSprite.tf, "internalNGUI/Atlas/Base4/Base4", "order_08", 0f, 0f, rgSprite.Depth + 1);
@@ -316,7 +314,7 @@ namespace com.rg.VeldeTor
 					UWinTool.ShowTextPrompt(mRt, "水晶不足", 10);
 				}
 			};
-			RgLabel rgLabel = RgCreator.CreateText(mWaitCDCont, "免费广告:", -60f, -100f, tInfoBg.Depth + 1, 25, UIWidget.Pivot.Center, booS: true);
+			RgLabel rgLabel = RgCreator.CreateText(mWaitCDCont, "免费广告:", -60f, -100f, tInfoBg.Depth + 1, 25, UIWidget.Pivot.Center, _isBold: true);
 			rgLabel.SetOutline(1296911871u, 1f, 1f);
 			// This label is created before mCurCountDownTime is updated from pt, so its starting
 			// text comes from the earlier value. The countdown task is then started with the new

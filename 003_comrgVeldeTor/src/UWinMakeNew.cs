@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using rg_proto;
-using hg;
 
 namespace com.rg.VeldeTor
 {

@@ -260,7 +260,7 @@ namespace com.rg.VeldeTor
             mGridDic.Add(go, eg);
         }
 
-        public void AutoMoveToTargetPos(Vector2 target, bool toBuild)
+        public void AutoMoveToTargetPos(Vector2 target, bool toBuild = true)
         {
             movingToBuild = toBuild;
             List<Vector2> pathes = MazeMgr.inst.FindRoad(target);
@@ -335,7 +335,7 @@ namespace com.rg.VeldeTor
         /// //
         public void BuildPress(GameObject _go, bool onPress)
         {
-            MazeGrid g = _go.GetListener().parameter as MazeGrid;
+            MazeGrid g = RgView.GetListener(_go).parameter as MazeGrid;
             if (onPress && g.mFogState == 1)
                 MazeMgr.inst.SetClickBtn(true);
         }
@@ -530,7 +530,7 @@ namespace com.rg.VeldeTor
         {
         }
 
-        public void ChangeBigFogAlpha(MoveDirection moveDir, float alpha)
+        public void ChangeBigFogAlpha(MoveDirection moveDir, float alpha = 0f)
         {
         }
         public override void Dispose()

@@ -97,7 +97,7 @@ namespace com.rg.VeldeTor
 		
 		public obdelin.CONFIG_MAPMINE GetMapMineData(int id)
 		{
-			for (int i = 0; i < TableMgr.inst.MapMineArray.items.Length; i++)
+			for (int i = 0; i < TableMgr.inst.MapMineArray.items.Count; i++)
 			{
 				if (TableMgr.inst.MapMineArray.items[i].ID == id)
 				{
@@ -112,7 +112,7 @@ namespace com.rg.VeldeTor
 		/// </summary>
 		public obdelin.CONFIG_BUILDLV GetBuildlvData(int id)
 		{
-			for (int i = 0; i < TableMgr.inst.BuildlvArray.items.Length; i++)
+			for (int i = 0; i < TableMgr.inst.BuildlvArray.items.Count; i++)
 			{
 				if (TableMgr.inst.BuildlvArray.items[i].lv == id)
 				{
@@ -189,7 +189,7 @@ namespace com.rg.VeldeTor
 			{
 				if(Dt.inst.dMain.e > 0 && mCanGetItem)
 				{
-					if(BattleMgr.inst.mBattleForm == BattleType.atkbase)
+					if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
 					{
 						RgNetwork.SendHttp(mRt, "action", "&key=k12&b=" + Dt.inst.dMain.coord.Split(',')[0] + ',' + Dt.inst.dMain.coord.Split(',')[1], 0);
 					}
@@ -276,7 +276,7 @@ namespace com.rg.VeldeTor
 			mGetItemCDTask = null;
 			// atkbase sends the k-prefixed request and every other mode sends the j-prefixed one;
 			// the same split is used by the collect, dig and hire requests.
-			if(BattleMgr.inst.mBattleForm == BattleType.atkbase)
+			if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
 			{
 				RgNetwork.SendHttp(UMain.mr, "action", "&key=k5&b=" + MazeMgr.inst.mCurActorGrid.x + "," + MazeMgr.inst.mCurActorGrid.y + "&d=" + MazeMgr.inst.mNowEventGrid.mCoordinate.x + "," + MazeMgr.inst.mNowEventGrid.mCoordinate.y, 10);
 			}else
@@ -346,7 +346,7 @@ namespace com.rg.VeldeTor
 				// running; otherwise the click does nothing.
 				if(Dt.inst.dMain.e > 0 && mCurCountDownTime <= 0 && !mFinishDig)
 				{
-					if(BattleMgr.inst.mBattleForm == BattleType.atkbase)
+					if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
 					{
 						RgNetwork.SendHttp(mRt, "action", "&key=k11&b=" + Dt.inst.dMain.coord.Split(',')[0] + ',' + Dt.inst.dMain.coord.Split(',')[1], 0);
 					}
@@ -595,7 +595,7 @@ namespace com.rg.VeldeTor
 				{
 					UWinTool.ConfirmWinNew(mMineCont, "雇佣", "是否确认消耗道具雇佣工人生产", delegate
 					{
-						if(BattleMgr.inst.mBattleForm == BattleType.atkbase)
+						if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
 						{
 							RgNetwork.SendHttp(mRt, "action", "&key=k10&b=" + Dt.inst.dMain.coord.Split(',')[0] + ',' + Dt.inst.dMain.coord.Split(',')[1], 0);
 						}

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using rg;
 using UnityEngine;
-using UnityEngine.UI;
-using TKUtils;
 
 namespace com.rg.VeldeTor
 {

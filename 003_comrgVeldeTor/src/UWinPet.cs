@@ -1,20 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using com.wd.free.item;
-using com.wd.free.action;
-using com.wd.free.map;
-using com.wd.free.par;
-using com.wd.free.unit;
-using com.wd.free.util;
-using com.wd.free.jump;
-using com.wd.free.event2;
-using com.wd.free.util.loader;
-using com.wd.free.util.lang;
-using com.wd.free.skill;
-using com.wd.free.train;
-using com.wd.free.task;
-using com.rg.proto;
 using com.rg.VeldeTor;
 
 namespace com.rg.VeldeTor

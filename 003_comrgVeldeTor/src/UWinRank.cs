@@ -1,7 +1,6 @@
 using com.rg.VeldeTor;
 using UnityEngine;
 using System.Collections.Generic;
-using rg_proto;
 using System;
 
 namespace com.rg.VeldeTor {

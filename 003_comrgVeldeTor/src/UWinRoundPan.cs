@@ -2,7 +2,6 @@ using com.rg.VeldeTor;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using rg_proto;
 
 namespace com.rg.VeldeTor {
 /// <summary>

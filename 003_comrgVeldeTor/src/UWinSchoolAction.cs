@@ -1,6 +1,5 @@
 using com.rg.VeldeTor;
 using UnityEngine;
-using rg_proto;
 using System;
 
 namespace com.rg.VeldeTor {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using obdelin;
-using rg_proto;
 
 namespace com.rg.VeldeTor
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;using obdelin;
 using System;
-using rg_proto;namespace com.rg.VeldeTor
+namespace com.rg.VeldeTor
 {
 	/// <summary>
 	/// Shop window with two tabs: Shop lists buildings to buy and Depot lists owned buildings to
@@ -111,7 +111,7 @@ using rg_proto;namespace com.rg.VeldeTor
 		
 		public void AddStatic()
 		{
-			mWinCont = RgCreator.CreateContainer(this, "mBagMain", 0, 0,parDepth:0);
+			mWinCont = RgCreator.CreateContainer(this, "mBagMain", 0, 0,_depth:0);
 
             UtilUI.CreateCoverLayer(mWinCont, 255, 0.5f, -1);
 
@@ -718,7 +718,7 @@ using rg_proto;namespace com.rg.VeldeTor
 
 			mItemMesCont = UtilG.Destory(mItemMesCont);
 			
-			mItemMesCont = RgCreator.CreateContainer(mWinCont, "mItemMesCont", 0, 0, parDepth:0);
+			mItemMesCont = RgCreator.CreateContainer(mWinCont, "mItemMesCont", 0, 0, _depth:0);
 			
 			CONFIG_BUILD config = Dt.inst.dBShop.ts[mItemIndex].mData;
 			// 1.添加建筑名称：

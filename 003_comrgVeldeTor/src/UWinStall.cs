@@ -1,11 +1,7 @@
 using UnityEngine;
 using System;
-using UnityTool;
 using System.Collections.Generic;
 using LitJson;
-using Fogs.Item;
-using HT;
-using DeviceInfo;
 
 
 namespace com.rg.VeldeTor

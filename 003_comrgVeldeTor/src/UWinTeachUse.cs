@@ -1,4 +1,3 @@
-using com.rg.rd;
 using obdelin;
 using System;
 using System.Collections;

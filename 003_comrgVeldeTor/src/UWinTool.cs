@@ -3,13 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using com.rg.rgnet.message;
-using com.rg.rginterface.protocol;
 using obdelin;
-using CitySimulation;
-using RM;
-using RootMotion;
-using RootMotion.FinalIK;
 
 namespace com.rg.VeldeTor
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.rg.net;
 using System.Net.Sockets;
 namespace com.rg.VeldeTor
 {

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using com.rg.VeldeTor;
-using rg_proto;
 using UnityEngine;
-using com.rg.Game;
-using com.rg.Tut;
 
 namespace com.rg.VeldeTor
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using rg_proto;
-using com.rg.Game;
-using com.rg.Tut;
 using com.rg.VeldeTor;
 #if UNITY_5
 using com.rg.ImageFilter;

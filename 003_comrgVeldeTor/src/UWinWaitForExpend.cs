@@ -1,5 +1,3 @@
-using com.rg.Game;
-using rg_proto;
 using UnityEngine;
 
 namespace com.rg.VeldeTor

@@ -5,7 +5,6 @@ namespace com.rg.VeldeTor
 	using System.IO;
 	using UnityEngine;
 
-	using RsData;
 	using obdelin;
 
 	/// <summary>
@@ -18,7 +17,7 @@ namespace com.rg.VeldeTor
 		/// Always returns null so callers can write x = UtilG.Destory(x) and drop their reference
 		/// in one step.
 		/// </summary>
-		public static T Destory<T>(T _t) where T : RgView
+		public static T Destory<T>(this T _t) where T : RgView
 		{
 			if (_t == null)
 			{
@@ -163,7 +162,7 @@ namespace com.rg.VeldeTor
 		/// <summary>
 		/// 转换为整数
 		/// </summary>
-		public static int ConvertToInt32(object _obj)
+		public static int ConvertToInt32(this object _obj)
 		{
 			int _result = 0;
 
@@ -202,7 +201,7 @@ namespace com.rg.VeldeTor
 		/// <summary>
 		/// 转换为浮点数
 		/// </summary>
-		public static float ConvertToFloat(object _obj)
+		public static float ConvertToFloat(this object _obj)
 		{
 			float _result = 0.0f;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using com.rg.VeldeTor;
-using rg_proto;
 using obdelin;
 namespace com.rg.VeldeTor
 {
@@ -19,7 +18,7 @@ namespace com.rg.VeldeTor
 		/// <summary>
 		/// 创建遮罩
 		/// </summary>
-		public static RgContainer CreateMask (RgContainer _parent, Vector3 _panelTfPos, Vector4 _region, int _defaultDepth, UIDrawCall.Clipping clip = UIDrawCall.Clipping.SoftClip)
+		public static RgContainer CreateMask (RgContainer _parent, Vector3 _panelTfPos, Vector4 _region, int _defaultDepth = -1, UIDrawCall.Clipping clip = UIDrawCall.Clipping.SoftClip)
 		{
 			// Returns the inner sub-container, so callers add content under the clipped panel
 			// rather than beside it.

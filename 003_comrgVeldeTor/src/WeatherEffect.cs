@@ -1,5 +1,4 @@
 using com.rg.VeldeTor;
-using proto;
 using System.Collections.Generic;
 using UnityEngine;
 namespace com.rg.VeldeTor

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using obdelin;
-using rg_internal;
 
 namespace com.rg.VeldeTor
 {

@@ -1,18 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using com.rg.rguihelper;
-using Rengine;
-using Jparse;
-using DG.Tweening;
-using name.torvatia.metalshell.common;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using com.talderia.platform;
-using name.torvatia.r2.ShowTime.ShowTimeCards;
-using name.torvatia.gd.gamedata;
-using name.torvatia.gd.gamedata.process;
-using name.torvatia.english.plugin.trans;
 using obdelin;
 
 
