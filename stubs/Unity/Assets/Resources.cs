@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine): Resources, ResourceRequest and AssetBundle reading the
 // game's Resources folder (<program folder>/Resources; the env var UNITY_RESOURCES_PATH overrides).
 // A path has no extension; the file may have any. A TextAsset is the file's bytes and text. A prefab
-// (asked as GameObject) is a blank placeholder GameObject; a "<path>.prefab.txt" file names in one
-// line the component type to put on it (e.g. UIAtlas). A texture/audio/material path gives a blank
+// (asked as GameObject) is a blank placeholder GameObject; a "<path>.prefab.txt" file names in its
+// first line the component type to put on it (e.g. UIAtlas), and in the next lines "member=value"
+// pairs to set on it (e.g. a frame animation's first spriteName). A texture/audio/material path gives a blank
 // object of that type. A missing file gives null, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -209,7 +210,7 @@ namespace UnityEngine
             if (Texture2D.ImageSize(b, out w, out h)) return typeof(Texture2D);
             if (b.Length >= 4 && ((b[0] == 'O' && b[1] == 'g' && b[2] == 'g' && b[3] == 'S') || (b[0] == 'R' && b[1] == 'I' && b[2] == 'F' && b[3] == 'F') || (b[0] == 'I' && b[1] == 'D' && b[2] == '3')))
                 return typeof(AudioClip);
-            if (ComponentTypeNamed(b) != null) return typeof(GameObject);
+            if (b.Length > 0 && b.Length <= 256 && ComponentTypeNamed(TextAsset.Decode(b).Trim().Split('\n')[0]) != null) return typeof(GameObject);
             return typeof(TextAsset);
         }
 
@@ -221,8 +222,9 @@ namespace UnityEngine
             if (typeof(GameObject).IsAssignableFrom(type) || typeof(Component).IsAssignableFrom(type))
             {
                 GameObject go = GameObject.CreateAsset(assetName);
-                Type comp = contentMayNameComponent ? ComponentTypeNamed(bytes) : null;
-                if (comp != null) go.AddComponent(comp);
+                string[] lines = contentMayNameComponent && bytes.Length <= 256 ? TextAsset.Decode(bytes).Trim().Split('\n') : new string[0];
+                Type comp = lines.Length > 0 ? ComponentTypeNamed(lines[0]) : null;
+                if (comp != null) SetMembers(go.AddComponent(comp), lines);
                 if (typeof(GameObject).IsAssignableFrom(type)) return go;
                 return go.GetComponent(type);
             }
@@ -243,12 +245,29 @@ namespace UnityEngine
         }
 
         // 占位文件的一行内容若是某个已加载的组件类型名，就返回该类型
-        static Type ComponentTypeNamed(byte[] bytes)
+        static Type ComponentTypeNamed(string line)
         {
-            if (bytes.Length == 0 || bytes.Length > 256) return null;
-            string s = TextAsset.Decode(bytes).Trim();
-            if (s.Length == 0 || s.IndexOfAny(new[] { '\n', '\r', ' ', '\t' }) >= 0) return null;
+            string s = line.Trim();
+            if (s.Length == 0 || s.IndexOfAny(new[] { ' ', '\t' }) >= 0) return null;
             return ResolveType(s);
+        }
+
+        // 之后每行 "成员=值"（如 spriteName=LogEye1_01）设到组件上，代替预制体里存的值
+        static void SetMembers(Component c, string[] lines)
+        {
+            for (int i = 1; i < lines.Length; i++)
+            {
+                int eq = lines[i].IndexOf('=');
+                if (eq <= 0) continue;
+                string name = lines[i].Substring(0, eq).Trim(), value = lines[i].Substring(eq + 1).Trim();
+                const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+                PropertyInfo p = c.GetType().GetProperty(name, flags);
+                FieldInfo f = p == null ? c.GetType().GetField(name, flags) : null;
+                Type t = p != null ? p.PropertyType : f != null ? f.FieldType : null;
+                if (t == null) { Debug.LogWarning("placeholder: " + c.GetType().Name + " has no member " + name); continue; }
+                object v = t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
+                if (p != null) p.SetValue(c, v); else f.SetValue(c, v);
+            }
         }
 
         public static Type ResolveType(string typeName)
