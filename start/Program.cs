@@ -1,6 +1,7 @@
 // Start: does Unity's part and no more. Unity starts the game from its scene: a GameObject with
-// VeldeTor (and the ShareSDK component beside it) and the BSCallbackListerner object the sign-in
-// SDK calls back by name; then it runs frames. Here the Unity stand-in (stubs/Unity) runs them,
+// VeldeTor and the components the scene set beside it (ShareSDK, TimeEffectConfig,
+// HalfScreenHitTime), and the BSCallbackListerner object the sign-in SDK calls back by name; then
+// it runs frames. Here the Unity stand-in (stubs/Unity) runs them,
 // about 30 a second, until the game quits, Ctrl+C, or the number of frames given as argument.
 using System.Threading;
 using UnityEngine;
@@ -13,6 +14,8 @@ public static class Program
         new GameObject("BSCallbackListerner").AddComponent<BSCallbackListerner>();
         GameObject tGo = new GameObject("VeldeTor");
         tGo.AddComponent<cn.sharesdk.unity3d.ShareSDK>();
+        tGo.AddComponent<com.rg.VeldeTor.TimeEffectConfig>();
+        tGo.AddComponent<com.rg.VeldeTor.HalfScreenHitTime>();
         return tGo.AddComponent<com.rg.VeldeTor.VeldeTor>();
     }
 
