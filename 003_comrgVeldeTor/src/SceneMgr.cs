@@ -10,7 +10,8 @@ namespace com.rg.VeldeTor
 	public class SceneMgr
 	{
 		// VeldeTor 不单独初始化, 第一次用到时即有
-		public static SceneMgr inst = new SceneMgr();
+		private static SceneMgr mInstance = null;
+		public static SceneMgr inst { get { if(mInstance == null) mInstance = new SceneMgr(); return mInstance; } }
 
 		/// <summary>
 		/// 载入进度满格的值, UWinLoad 按它换算进度条.

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The game and the Unity stand-in keep their state in statics: its tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Boots the game the way start/ does, against the server stand-in (in this process, on a free
+    /// port of 127.0.0.1, reached through http_proxy as the README's start does), with a fresh
+    /// persistent folder. Each boot first clears what the last one left: the engine's objects and
+    /// the game's singletons (every static field that holds its own class).
+    /// </summary>
+    public static class Harness
+    {
+        public static readonly GameServer.Game Server;
+
+        static Harness()
+        {
+            string tDir = AppContext.BaseDirectory;
+            Server = new GameServer.Game(Path.Combine(tDir, "replies"), new GameServer.ResourceFiles(Path.Combine(tDir, "files")), 500);
+            GameServer.HttpServer tHttp = new GameServer.HttpServer(0, Server.Handle);
+            Server.BaseUrl = "http://127.0.0.1:" + tHttp.Port + "/";
+            tHttp.Start();
+            Environment.SetEnvironmentVariable("http_proxy", Server.BaseUrl);
+            Environment.SetEnvironmentVariable("no_proxy", "");
+        }
+
+        public static com.rg.VeldeTor.VeldeTor Boot()
+        {
+            EngineLoop.Reset();
+            foreach (Type t in typeof(com.rg.VeldeTor.VeldeTor).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (f.FieldType == t && !f.IsInitOnly && !f.IsLiteral) f.SetValue(null, null);
+            string tPersist = Path.Combine(Path.GetTempPath(), "veldetor-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", tPersist);
+            return Program.Boot();
+        }
+
+        /// <summary>Runs frames until the condition holds; fails the test if it never does.</summary>
+        public static void RunUntil(Func<bool> _cond, string _what, int _maxFrames = 900)
+        {
+            Assert.True(EngineLoop.RunUntil(_cond, _maxFrames), "never reached: " + _what + " (last error: " + EngineLoop.LastError + ")");
+        }
+    }
+}
