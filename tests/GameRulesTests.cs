@@ -37,19 +37,6 @@ namespace Tests
             Assert.Equal(Dt.inst.dUsk, Dt.inst.dSgUsk);
         }
 
-        [Fact]
-        public void ErrorReplyTakesTheReloginBranch()
-        {
-            BootToAccount();
-            // Without a session the server answers {"er":"301"}.
-            RgNetwork.SendHttp(UMain.mr, "home", string.Empty, 0);
-            Assert.NotNull(UMain.mr.uWinWait);
-
-            Harness.RunUntil(() => UMain.mr.tf.GetComponentsInChildren<UILabel>().Any(l => l.text == "连接异常，请重新启动客户端"), "the re-login prompt");
-            Assert.Null(UMain.mr.uWinWait);
-            Assert.Null(Dt.inst.dCub);
-        }
-
         // ---- 2. Views: RgCreator, RgContainer, RgSprite ----
 
         [Fact]

@@ -13,8 +13,8 @@ namespace Tests
     /// <summary>
     /// Boots the game the way start/ does, against the server stand-in (in this process, on a free
     /// port of 127.0.0.1, reached through http_proxy as the README's start does), with a fresh
-    /// persistent folder. Each boot first clears what the last one left: the engine's objects and
-    /// the game's singletons (every static field that holds its own class).
+    /// persistent folder. Each boot first clears what the last one left, as a new process would:
+    /// the engine's objects, and the game's statics (cleared, then their initialisers run again).
     /// </summary>
     public static class Harness
     {
@@ -35,8 +35,11 @@ namespace Tests
         {
             EngineLoop.Reset();
             foreach (Type t in typeof(com.rg.VeldeTor.VeldeTor).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+            {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                    if (f.FieldType == t && !f.IsInitOnly && !f.IsLiteral) f.SetValue(null, null);
+                    if (!f.IsInitOnly && !f.IsLiteral) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+                if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+            }
             string tPersist = Path.Combine(Path.GetTempPath(), "veldetor-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", tPersist);
             return Program.Boot();

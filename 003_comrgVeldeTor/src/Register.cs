@@ -212,7 +212,7 @@ namespace com.rg.VeldeTor {
 					mTip.Text = "得输入QQ号哦..";
 					return;
 				}
-				RgNetwork.SendHttp(mRt, "server", "type=register&username=" + WWW.EscapeURL(nameTxt) + "&&password=" + WWW.EscapeURL(pwdTxt) + "&qq=" + mailTxt);
+				RgNetwork.SendHttp(mRt, "server", "&type=register&username=" + WWW.EscapeURL(nameTxt) + "&password=" + WWW.EscapeURL(pwdTxt) + "&qq=" + mailTxt);
 
 			}
 		}

@@ -434,7 +434,7 @@ namespace com.rg.VeldeTor
             {
                 if (mDownLoad != null)
                 {
-                    VeldeTor.instance.StopCoroutine(mDownLoad);
+                    RgNetwork.instance.StopCoroutine(mDownLoad);
                 }
 
                 if (mUncompress != null)

@@ -32,7 +32,8 @@ namespace GameServer
             public string Sgusk;  // sgusk: from the login reply, sent back to ac.php
         }
 
-        class Seen
+        /// <summary>One request the server saw, as GET /__requests lists it.</summary>
+        public class Seen
         {
             public int n;
             public string time;
@@ -331,6 +332,18 @@ namespace GameServer
                 reply = _res.Note,
             });
             while (mSeen.Count > mKeep) mSeen.RemoveFirst();
+        }
+
+        /// <summary>Ends every session, as a server restart does: later requests answer er 301.</summary>
+        public void EndSessions()
+        {
+            lock (mLock) foreach (Player tPlayer in mPlayers) tPlayer.Usk = tPlayer.Sgusk = null;
+        }
+
+        /// <summary>The last requests seen, oldest first.</summary>
+        public List<Seen> SeenRequests()
+        {
+            lock (mLock) return mSeen.ToList();
         }
 
         /// <summary>GET /__requests: the last requests, oldest first; ?clear=1 forgets them after.</summary>

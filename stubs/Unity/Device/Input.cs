@@ -36,11 +36,10 @@ namespace UnityEngine
         public static void SetMousePosition(Vector3 position) { sMousePosition = position; }
         public static void SetMouseButton(int button, bool held) { Set(kMouseBase + button, held); }
         public static void SetKey(KeyCode key, bool held) { Set((int)key, held); }
+        // 下一帧起生效：那一帧的 Down/Up 对照上一帧
         static void Set(int k, bool held)
         {
             if (held) sHeld.Add(k); else sHeld.Remove(k);
-            // 帧外设置时本帧立刻可见（Down/Up 仍对照上一帧）
-            if (!EngineLoop.InFrame) { if (held) sFrame.Add(k); else sFrame.Remove(k); }
         }
 
         internal static void BeginFrame()
