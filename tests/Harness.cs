@@ -45,6 +45,26 @@ namespace Tests
             return Program.Boot();
         }
 
+        /// <summary>
+        /// Boots and enters the main screen as a player past the first play does: taps the start
+        /// screen, which signs in through the SDK (its stand-in's default account is the server's
+        /// seeded player, who has a name), updates the resources, logs in and loads home.
+        /// </summary>
+        public static void EnterHome()
+        {
+            Boot();
+            RunUntil(() => com.rg.VeldeTor.UMain.mr != null && com.rg.VeldeTor.UMain.mr.uAccount != null && com.rg.VeldeTor.Dt.inst.dlist != null, "the network reply");
+            PlayerPrefs.SetInt("FIRSTPLAY_KEY", 1);
+            Click(com.rg.VeldeTor.UMain.mr.uAccount.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgTexture_login_bg01").gameObject);
+            RunUntil(() => com.rg.VeldeTor.SceneMgr.inst.isFinished, "the main screen");
+        }
+
+        /// <summary>A tap on a button, as NGUI hands it to the button's listener.</summary>
+        public static void Click(GameObject _go)
+        {
+            UIEventListener.Get(_go).onClick(_go);
+        }
+
         /// <summary>Runs frames until the condition holds; fails the test if it never does.</summary>
         public static void RunUntil(Func<bool> _cond, string _what, int _maxFrames = 900)
         {
