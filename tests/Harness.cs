@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -33,16 +34,29 @@ namespace Tests
 
         public static com.rg.VeldeTor.VeldeTor Boot()
         {
+            string tPersist = Path.Combine(Path.GetTempPath(), "veldetor-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", tPersist);
             EngineLoop.Reset();
             foreach (Type t in typeof(com.rg.VeldeTor.VeldeTor).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                     if (!f.IsInitOnly && !f.IsLiteral) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+                if (t.TypeInitializer != null) RunInitializerAgain(t);
             }
-            string tPersist = Path.Combine(Path.GetTempPath(), "veldetor-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", tPersist);
             return Program.Boot();
+        }
+
+        // A type initializer runs once per process (ConstructorInfo.Invoke won't run it again): call
+        // its code directly.
+        static void RunInitializerAgain(Type _type)
+        {
+            DynamicMethod tCall = new DynamicMethod("cctor", null, Type.EmptyTypes, _type.Module, true);
+            ILGenerator tIl = tCall.GetILGenerator();
+            tIl.Emit(OpCodes.Ldc_I8, (long)_type.TypeInitializer.MethodHandle.GetFunctionPointer());
+            tIl.Emit(OpCodes.Conv_I);
+            tIl.EmitCalli(OpCodes.Calli, CallingConventions.Standard, null, Type.EmptyTypes, null);
+            tIl.Emit(OpCodes.Ret);
+            tCall.Invoke(null, null);
         }
 
         /// <summary>
@@ -56,7 +70,7 @@ namespace Tests
             RunUntil(() => com.rg.VeldeTor.UMain.mr != null && com.rg.VeldeTor.UMain.mr.uAccount != null && com.rg.VeldeTor.Dt.inst.dlist != null, "the network reply");
             PlayerPrefs.SetInt("FIRSTPLAY_KEY", 1);
             Click(com.rg.VeldeTor.UMain.mr.uAccount.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgTexture_login_bg01").gameObject);
-            RunUntil(() => com.rg.VeldeTor.SceneMgr.inst.isFinished, "the main screen");
+            RunUntil(() => com.rg.VeldeTor.SceneMgr.inst.isFinished, "the main screen", 3000);
         }
 
         /// <summary>A tap on a button, as NGUI hands it to the button's listener.</summary>
@@ -66,9 +80,12 @@ namespace Tests
         }
 
         /// <summary>Runs frames until the condition holds; fails the test if it never does.</summary>
+        /// Past the first 100 frames each frame also gives a millisecond of real time, so work on
+        /// other threads (downloads, unpacking) keeps up with the frames.
         public static void RunUntil(Func<bool> _cond, string _what, int _maxFrames = 900)
         {
-            Assert.True(EngineLoop.RunUntil(_cond, _maxFrames), "never reached: " + _what + " (last error: " + EngineLoop.LastError + ")");
+            int tFrames = 0;
+            Assert.True(EngineLoop.RunUntil(() => { if (++tFrames > 100) System.Threading.Thread.Sleep(1); return _cond(); }, _maxFrames), "never reached: " + _what + " (last error: " + EngineLoop.LastError + ")");
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Tests
             // build, move, friend, dorm, ranking, and with the reply's guide progress make and draw
             Assert.Equal(7, UMain.mr.menu.tMenuBtns.Count);
             NewBoard tBoard = UMain.mr.newBoard;
-            Assert.Equal(new[] { 1, 2, 3, 4 }, tBoard.mDicHadBuild.Keys);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, tBoard.mDicHadBuild.Keys);
             Assert.Equal(1, tBoard.mainBid);
             Assert.Equal(2, tBoard.plazeBid);
             Assert.Contains(new Vector2(17, 7), tBoard.mDicHadBuild[3].mUseGrids);

@@ -389,7 +389,7 @@ namespace com.rg.VeldeTor {
 
 			if(!mIsFriend) {
 				parentsDic.Clear();
-				UMain.mr.UpdateMenu();
+				UMain.mr.UpdateMenu(false, true);
 				UMain.mr.UpdateHomeInfo(false);
 
 				Cam.instance.DestroyMazeCamera();//迷宫界面

@@ -76,11 +76,13 @@ namespace com.rg.VeldeTor
         }
    
         /// <summary>
-        /// Both effect sources must already exist, because this method does not create them. One
-        /// level drives both effect channels.
+        /// One level drives both effect channels. Like the voice, the sources are added first, so
+        /// the level can be set before any effect has played.
         /// </summary>
         public void SetSoundEffectVolume (int volume)
         {
+            if (mOneShotAudioSource == null) mOneShotAudioSource = mGo.AddComponent<AudioSource>();
+            if (mSpecialShotAudioSource == null) mSpecialShotAudioSource = mGo.AddComponent<AudioSource>();
             OnshotVolume = volume;
             mOneShotAudioSource.volume = OnshotVolume * 0.2f;
 

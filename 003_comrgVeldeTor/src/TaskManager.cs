@@ -6,8 +6,8 @@ using UnityEngine;
 namespace com.rg.VeldeTor
 {
 	/// <summary>
-	/// 协程任务管理器. RunSimpleTask 当场把协程执行到第一个 yield, 之后 VeldeTor.Update 每帧
-	/// Tick 推进一次, LateUpdate 的 PostTick 移除已结束的任务.
+	/// 协程任务管理器. RunSimpleTask 开的任务从下一帧的 Tick 起执行 (调用者可以先把任务要用的
+	/// 东西建好), VeldeTor.Update 每帧 Tick 推进一次, LateUpdate 的 PostTick 移除已结束的任务.
 	/// yield return null 等一帧, new _Wait(秒) 按帧时间等待, new _WaitTask(任务或协程) 等它结束.
 	/// </summary>
 	public class TaskManager
@@ -93,7 +93,7 @@ namespace com.rg.VeldeTor
 			bool mIsFinished;
 			bool mIsStepping;
 			object mUserData;
-			//开始的那一帧已经执行过第一段, 不再推进
+			//开始的那一帧不推进, 下一帧起执行
 			int mStartFrame;
 
 			public SimpleTask(IEnumerator _routine, object _userData)
@@ -123,7 +123,6 @@ namespace com.rg.VeldeTor
 			public void Start()
 			{
 				mStartFrame = Time.frameCount;
-				Step();
 			}
 
 			public void Tick()

@@ -222,10 +222,10 @@ namespace com.rg.VeldeTor
 		/// </summary>
 		public void ChangeShow(ShopType type)
 		{
-			var tp = tItemsBg.SetTweenTowardPos(850, 0);
+			var tp = tItemsBg.SetTweenTowardPos(850, 0, 1f, UITweener.Style.Once);
 			EventDelegate.Add(tp.onFinished,()=>{				
 				ShowShopMsg(type);				
-				tItemsBg.SetTweenTowardPos(260, 0);
+				tItemsBg.SetTweenTowardPos(260, 0, 1f, UITweener.Style.Once);
 			}, true);
 		}
 		

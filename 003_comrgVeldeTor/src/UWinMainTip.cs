@@ -242,7 +242,7 @@ namespace com.rg.VeldeTor
             }
             // Starts a countdown if the row has none, for example after TimeUp has stopped at
             // timemax.
-            if (mTimeTask == null)
+            if (mTimeTask == null || mTimeTask.IsFinished)
             {
                 mTimeTask = TaskManager.inst.RunSimpleTask(TimeUp(), 0);
             }

@@ -5,7 +5,7 @@
 //   others   <ser><w>ac.php?t=..&rgsid=..&uid=..&usk=..&type=<type>[&key=<key>]...  -> v=<json>
 // with <ser> the server address of the network reply (this server) and <w> the folder of the
 // server reply's version.ts[0].w. A reply is "v=" + URL-escaped JSON that RgDataDecode reads as
-// RgModel, taken from the reply folder: <type>.json, for type=action action_<key>.json, and
+// RgModel, taken from the reply folder: <type>_a<a>.json or <type>.json, for type=action action_<key>.json, and
 // {"s":"1","type":..} when there is no file. {{name}}-style placeholders in a file are filled
 // from the player's state. Accounts live in memory, seeded from accounts.json.
 using System;
@@ -30,6 +30,9 @@ namespace GameServer
             public string Name = string.Empty;
             public string Usk;    // rgusk: from the server reply, sent back to login.php
             public string Sgusk;  // sgusk: from the login reply, sent back to ac.php
+            public string Replies; // the account's own reply files, <Replies>_<name>.json, read before <name>.json (a player at another point of the guide, ...)
+            public HashSet<string> MailsTaken = new HashSet<string>();  // mail ids taken or deleted (action h1, a=<id>)
+            public string EvtNpc;  // the board's event NPCs (evtnpc), as the last reply naming them left them
         }
 
         /// <summary>One request the server saw, as GET /__requests lists it.</summary>
@@ -59,6 +62,7 @@ namespace GameServer
 
         public string BaseUrl = "http://127.0.0.1/";
         public bool Maintenance;
+        private string mA = "0"; // {{a}} of the reply files: the a of the ac.php request (a building id, ...)
 
         public Game(string _repliesDir, ResourceFiles _files, int _keep)
         {
@@ -81,6 +85,7 @@ namespace GameServer
                     tPlayer.Password = Str(tAcc, "password");
                     tPlayer.Token = Str(tAcc, "token");
                     tPlayer.Name = Str(tAcc, "name") ?? string.Empty;
+                    tPlayer.Replies = Str(tAcc, "replies");
                 }
             }
         }
@@ -233,9 +238,13 @@ namespace GameServer
             string tType = _req.Get("type") ?? string.Empty;
             string tKey = _req.Get("key");
             var tExtra = new Dictionary<string, string> { { "type", tType } };
+            mA = _req.Get("a") ?? "0";
+            // every reply carries the board's event NPCs: a reply without evtnpc takes them all off the board
+            if (tPlayer.EvtNpc != null) tExtra["evtnpc"] = tPlayer.EvtNpc;
             if (tType == "action")
             {
                 tExtra["key"] = tKey ?? string.Empty;
+                if (tKey == "h1") tPlayer.MailsTaken.Add(_req.Get("a") ?? string.Empty);
                 if (tKey == "h5")
                 {
                     // UWinSetName: b is the name's UTF-8 bytes, each as "%" and hex without padding.
@@ -244,7 +253,8 @@ namespace GameServer
                 }
                 return Reply("action_" + tKey, tPlayer, tExtra) ?? Generic(tExtra);
             }
-            return Reply(tType, tPlayer, tExtra) ?? Generic(tExtra);
+            // <type>_a<a>.json, when there is one, answers that a of the type (a task category, ...)
+            return Reply(tType + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply(tType, tPlayer, tExtra) ?? Generic(tExtra);
         }
 
         /// <summary>
@@ -293,9 +303,30 @@ namespace GameServer
             if (_extra != null)
             {
                 foreach (var kv in _extra) tVars[kv.Key] = kv.Value;
+                tVars["a"] = mA;
             }
-            string tJson = Fill(_name, tVars);
+            string tJson = (_player != null && _player.Replies != null ? Fill(_player.Replies + "_" + _name, tVars) : null) ?? Fill(_name, tVars);
+            if (tJson != null && _name == "mail" && _player != null) tJson = WithoutTaken(tJson, _player.MailsTaken);
+            if (tJson != null && _player != null && _extra != null) tJson = WithEvtNpc(tJson, _player);
             return tJson == null ? null : V(tJson, _name + ".json");
+        }
+
+        /// <summary>The reply's evtnpc becomes the player's; a reply without one gets the player's.</summary>
+        private static string WithEvtNpc(string _json, Player _player)
+        {
+            System.Text.Json.Nodes.JsonNode tRoot = System.Text.Json.Nodes.JsonNode.Parse(_json);
+            if (tRoot["evtnpc"] != null) _player.EvtNpc = tRoot["evtnpc"].ToString();
+            else if (_player.EvtNpc != null) tRoot["evtnpc"] = _player.EvtNpc;
+            return tRoot.ToJsonString(sJson);
+        }
+
+        /// <summary>The mail reply less the mails (mail.ts[].i) the player has taken or deleted.</summary>
+        private static string WithoutTaken(string _json, HashSet<string> _taken)
+        {
+            System.Text.Json.Nodes.JsonNode tRoot = System.Text.Json.Nodes.JsonNode.Parse(_json);
+            System.Text.Json.Nodes.JsonArray tTs = tRoot["mail"]["ts"].AsArray();
+            foreach (System.Text.Json.Nodes.JsonNode tMail in tTs.Where(m => _taken.Contains(m["i"].ToString())).ToList()) tTs.Remove(tMail);
+            return tRoot.ToJsonString(sJson);
         }
 
         /// <summary>

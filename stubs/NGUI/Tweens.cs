@@ -2,7 +2,8 @@
 // the game starts (TweenPosition, TweenScale, TweenColor, TweenAlpha, TweenWidth, TweenHeight,
 // TweenVolume) and SpringPosition. They run on the Unity stand-in's frames (Update), from `from`
 // to `to` over `duration` after `delay`, shaped by `method` and `animationCurve`, in the `style`
-// Once, Loop or PingPong, and call onFinished (EventDelegate) when a Once tween ends.
+// Once, Loop or PingPong, and call onFinished (EventDelegate) when a Once tween ends, or a PingPong
+// tween reaches its "to" end.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -115,6 +116,10 @@ public abstract class UITweener : MonoBehaviour
 		{
 			if (mFactor > 1f)
 			{
+				// This game's NGUI finishes a PingPong leg at its "to" end too: the game's callers
+				// wait on onFinished after a move made with RgView's PingPong default.
+				Sample(1f, false);
+				Finished();
 				mFactor = 1f - (mFactor - Mathf.Floor(mFactor));
 				mAmountPerDelta = -mAmountPerDelta;
 			}
@@ -131,7 +136,16 @@ public abstract class UITweener : MonoBehaviour
 			mFactor = Mathf.Clamp01(mFactor);
 			Sample(mFactor, true);
 			enabled = false;
+			Finished();
+		}
+		else
+		{
+			Sample(mFactor, false);
+		}
+	}
 
+	void Finished()
+	{
 			if (current != this)
 			{
 				UITweener before = current;
@@ -155,11 +169,6 @@ public abstract class UITweener : MonoBehaviour
 				}
 				current = before;
 			}
-		}
-		else
-		{
-			Sample(mFactor, false);
-		}
 	}
 
 	protected virtual void OnDisable()

@@ -3,7 +3,7 @@
 // A path has no extension; the file may have any. A TextAsset is the file's bytes and text. A prefab
 // (asked as GameObject) is a blank placeholder GameObject; a "<path>.prefab.txt" file names in its
 // first line the component type to put on it (e.g. UIAtlas), and in the next lines "member=value"
-// pairs to set on it (e.g. a frame animation's first spriteName). A texture/audio/material path gives a blank
+// pairs to set on it (e.g. a frame animation's first spriteName; "child=UISprite" adds a child holding one). A texture/audio/material path gives a blank
 // object of that type. A missing file gives null, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -225,6 +225,9 @@ namespace UnityEngine
                 string[] lines = contentMayNameComponent && bytes.Length <= 256 ? TextAsset.Decode(bytes).Trim().Split('\n') : new string[0];
                 Type comp = lines.Length > 0 ? ComponentTypeNamed(lines[0]) : null;
                 if (comp != null) SetMembers(go.AddComponent(comp), lines);
+                // "child=UISprite": a child object holding that component (an effect whose sprite is its first child)
+                foreach (string l in lines)
+                    if (l.StartsWith("child=")) { GameObject c = GameObject.CreateAsset(assetName); c.transform.parent = go.transform; c.AddComponent(ComponentTypeNamed(l.Substring(6))); }
                 if (typeof(GameObject).IsAssignableFrom(type)) return go;
                 return go.GetComponent(type);
             }
@@ -260,6 +263,7 @@ namespace UnityEngine
                 int eq = lines[i].IndexOf('=');
                 if (eq <= 0) continue;
                 string name = lines[i].Substring(0, eq).Trim(), value = lines[i].Substring(eq + 1).Trim();
+                if (name == "child") continue;
                 const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
                 PropertyInfo p = c.GetType().GetProperty(name, flags);
                 FieldInfo f = p == null ? c.GetType().GetField(name, flags) : null;

@@ -1,0 +1,147 @@
+using System.Collections.Generic;
+using System.Linq;
+using com.rg.VeldeTor;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Adventure and battle (issue 19) against the server stand-in.</summary>
+    public class AdventureTests
+    {
+        static GameObject Sprite(RgContainer _win, string _spriteName)
+        {
+            return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _spriteName).gameObject;
+        }
+
+        static List<string> Labels(RgContainer _win)
+        {
+            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
+        }
+
+        static int sErrors;
+
+        /// <summary>Waits for the button whose label reads _text and taps it.</summary>
+        static void Tap(string _text)
+        {
+            Harness.RunUntil(() => UMain.mr.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == _text), _text);
+            Harness.Click(UMain.mr.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == _text).transform.parent.gameObject);
+        }
+
+        /// <summary>The main building's menu, its adventure entry (10010), then the field's first map.</summary>
+        static UWinAdventurer OpenAdventureMap()
+        {
+            Harness.EnterHome();
+            sErrors = EngineLoop.ErrorCount;
+            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
+            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
+            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => "10010".Equals(l.parameter)).gameObject);
+            Harness.RunUntil(() => UMain.mr.uWinAdven != null, "the adventure window");
+            UWinAdventurer tWin = UMain.mr.uWinAdven;
+            Harness.Click(tWin.mMaps[0].mCont.go);
+            Harness.RunUntil(() => tWin.mMapCont != null, "the map");
+            return tWin;
+        }
+
+        [Fact]
+        public void HiringAFriendAndStartingSendsC23AndShowsTheRun()
+        {
+            UWinAdventurer tWin = OpenAdventureMap();
+            Assert.Contains("幽暗森林", Labels(tWin));
+            Harness.Click(tWin.tHdBg.go);
+            Harness.RunUntil(() => tWin.mFriends.Count == 2, "the friends to hire");
+            Harness.Click(tWin.mFriends.First(f => f.fid == "200001").mCont.go);
+            Assert.Equal("好友甲", tWin.tName.Text);
+            Harness.Click(Sprite(tWin, "redBtn_bg"));
+            Harness.RunUntil(() => tWin.mCurMap.f == 3, "the run started");
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "c23" && r.query.GetValueOrDefault("fid") == "200001");
+            Assert.Contains("出击中", Labels(tWin));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void AFriendDearerThanThePlayersGoldIsNotHired()
+        {
+            UWinAdventurer tWin = OpenAdventureMap();
+            Harness.Click(tWin.tHdBg.go);
+            Harness.RunUntil(() => tWin.mFriends.Count == 2, "the friends to hire");
+            Harness.Click(tWin.mFriends.First(f => f.p > Dt.inst.dCub.s).mCont.go);
+            Assert.Contains("金钱不足", Labels(UMain.mr));
+            Assert.Equal("", tWin.tName.Text);
+            Assert.NotNull(tWin.mFriendsCont);
+        }
+
+        /// <summary>The attack door on the board, then the field's first map (choose) and the team made.</summary>
+        static UWinBattle OpenMakeTeam()
+        {
+            Harness.EnterHome();
+            sErrors = EngineLoop.ErrorCount;
+            Harness.Click(UMain.mr.newBoard.tAttack.go);
+            Harness.RunUntil(() => UMain.mr.uWinBattle != null && UMain.mr.uWinBattle.mMaps != null, "the battle maps");
+            UWinBattle tWin = UMain.mr.uWinBattle;
+            Harness.Click(tWin.mMaps[0].mMapCont.go);
+            Harness.RunUntil(() => tWin.mBossEffect != null, "the team");
+            return tWin;
+        }
+
+        [Fact]
+        public void EnteringAFieldWithATeamSendsK4AndStartsTheMaze()
+        {
+            UWinBattle tWin = OpenMakeTeam();
+            Assert.Equal(2, tWin.mGirls.Count);
+            Harness.Click(Sprite(tWin, "ready_plus").transform.parent.gameObject);
+            Harness.Click(tWin.mGirls[0].mBg.go);
+            Assert.Equal(1, tWin.mNowHadMagicGirlNum);
+            Harness.Click(Sprite(tWin, "ready_btn"));
+            Harness.RunUntil(() => MazeMgr.inst.mIsMazeStart, "the maze");
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k4");
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        /// <summary>The team made (the first girl put up), then 进入地区 until the maze runs.</summary>
+        static UWinBattle EnterMaze()
+        {
+            UWinBattle tWin = OpenMakeTeam();
+            Harness.Click(Sprite(tWin, "ready_plus").transform.parent.gameObject);
+            Harness.Click(tWin.mGirls[0].mBg.go);
+            Harness.Click(Sprite(tWin, "ready_btn"));
+            Harness.RunUntil(() => MazeMgr.inst.mIsMazeStart, "the maze");
+            return tWin;
+        }
+
+        [Fact]
+        public void ClickingAFarEventWalksTheAStarPathThenSendsK5()
+        {
+            EnterMaze();
+            MazeGrid tEvent = MazeMgr.inst.mMazeGridDic[new Vector2(7, 7)];
+            Assert.False(tEvent.mCanClick);
+            Harness.Click(tEvent.grid.go);
+            Harness.RunUntil(() => tEvent.mCanClick && MazeMgr.inst.mIsMoveFinished && !MazeMgr.inst.mIsAutoMoving, "the walk to the event");
+            Assert.NotEqual(new Vector2(5, 5), MazeMgr.inst.mCurActorGrid);
+            Harness.Click(tEvent.grid.go);
+            Harness.RunUntil(() => UMain.mr.uWinBattle.mEventCont != null, "the event");
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k5" && r.query.GetValueOrDefault("d") == "7,7");
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void ABattleIsFoughtTurnByTurnToItsEndAndTheWinSentAndShown()
+        {
+            UWinBattle tWin = EnterMaze();
+            MazeGrid tEvent = MazeMgr.inst.mMazeGridDic[new Vector2(7, 7)];
+            Harness.Click(tEvent.grid.go);
+            Harness.RunUntil(() => tEvent.mCanClick && MazeMgr.inst.mIsMoveFinished && !MazeMgr.inst.mIsAutoMoving, "the walk to the event");
+            Harness.Click(tEvent.grid.go);
+            Harness.RunUntil(() => tWin.mEventCont != null, "the event");
+            Tap("进入");
+            Tap("跳过对话");
+            Tap(MultiLanguage.inst.Format("90020"));
+            Tap("开始战斗");
+            Harness.RunUntil(() => BattleMgr.inst.mIsStartBattle, "the fight");
+            Harness.RunUntil(() => tWin.mResultCont != null, "the win", 20000);
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k1" && r.query.GetValueOrDefault("d") == "100001");
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k2");
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+    }
+}

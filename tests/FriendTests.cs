@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using System.Linq;
+using com.rg.VeldeTor;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The friends window and a friend's home (issue 14) against the server stand-in.</summary>
+    public class FriendTests
+    {
+        static List<string> Labels(RgContainer _win)
+        {
+            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
+        }
+
+        /// <summary>The button of a card (its label's parent), found by the label text.</summary>
+        static GameObject Button(RgContainer _win, string _label, int _index = 0)
+        {
+            return _win.go.GetComponentsInChildren<UILabel>(true).Where(l => l.text == _label).ElementAt(_index).transform.parent.gameObject;
+        }
+
+        /// <summary>The left (0) or right (1) tab at the top.</summary>
+        static GameObject Tab(UWinFriend _win, int _index)
+        {
+            return _win.go.GetComponentsInChildren<UISprite>(true).Where(s => s.spriteName == "shop03").ElementAt(_index).gameObject;
+        }
+
+        static Dictionary<string, string> LastAction(string _key)
+        {
+            return Harness.Server.SeenRequests().Last(r => r.query.GetValueOrDefault("key") == _key).query;
+        }
+
+        /// <summary>The menu's friend button on the main screen, as a player taps it.</summary>
+        static UWinFriend OpenFriends()
+        {
+            Harness.EnterHome();
+            Harness.Click(UMain.mr.menu.tMenuFriend.go);
+            Harness.RunUntil(() => UMain.mr.uWinFriend != null && UMain.mr.uWinFriend.mFriends != null, "the friends window");
+            return UMain.mr.uWinFriend;
+        }
+
+        [Fact]
+        public void FriendListInvitesAndRequestsGoThroughTheirTabs()
+        {
+            UWinFriend tWin = OpenFriends();
+            Assert.Equal(UWinFriend.ShowType.LieBiao, tWin.mCurShowType);
+            Assert.Equal(new[] { "20001", "20002" }, tWin.mFriends.Select(f => f.friendid));
+            Assert.Contains("莉莉", Labels(tWin));
+
+            // 好友请求: the invite, accepted
+            Harness.Click(Tab(tWin, 1));
+            Harness.RunUntil(() => tWin.mCurShowType == UWinFriend.ShowType.QingQiu, "the invites tab");
+            Assert.Equal("20003", tWin.mFriends.Single().friendid);
+            Harness.Click(Button(tWin, "接受"));
+            Harness.RunUntil(() => !tWin.mFriends[0].tCont.active, "the accepted card leaving");
+            Assert.Equal("20003", LastAction("i2")["fid"]);
+            Assert.Empty(Dt.inst.dFriendInvite.ts);
+
+            // back to the list, then the add button: the recommended players, one sent a request
+            Harness.Click(Tab(tWin, 0));
+            Harness.RunUntil(() => tWin.mCurShowType == UWinFriend.ShowType.LieBiao, "the list tab");
+            Harness.Click(tWin.go.GetComponentsInChildren<UITexture>(true).First(t => t.mainTexture != null && t.name.Contains("friend_add") && !t.name.Contains("bot")).gameObject);
+            Harness.RunUntil(() => tWin.mCurShowType == UWinFriend.ShowType.TuiJian, "the recommended tab");
+            Assert.Equal(new[] { "20004", "20005" }, tWin.mFriends.Select(f => f.friendid));
+            Harness.Click(Button(tWin, "发送申请"));
+            Harness.RunUntil(() => !tWin.mFriends[0].tCont.active, "the card leaving");
+            Assert.Equal("20004", LastAction("i1")["fid"]);
+            Harness.Click(Tab(tWin, 1));
+            Harness.RunUntil(() => tWin.mCurShowType == UWinFriend.ShowType.YiFa, "the sent tab");
+            Assert.Equal("20004", tWin.mFriends.Single().friendid);
+        }
+    
+        [Fact]
+        public void VisitingAFriendOpensHerHomeAndTheBackButtonReturnsHome()
+        {
+            UWinFriend tWin = OpenFriends();
+            // 米娅 was visited today (flag 0): her grey button refuses and sends nothing
+            Harness.Click(Button(tWin, "访问", 1));
+            Assert.Contains("每天只能送礼一次", Labels(tWin));
+            Harness.Click(Button(tWin, "访问", 0));
+            Harness.RunUntil(() => UMain.mr.uWinFriendHome != null && SceneMgr.inst.isFinished, "the friend's home");
+            Assert.Equal("20001", Harness.Server.SeenRequests().Single(r => r.query.GetValueOrDefault("type") == "fhome").query["fid"]);
+            Assert.Equal("莉莉", Dt.inst.dFhome.fname);
+            Assert.True(UMain.mr.uHomeInfo.IsAskFriend);
+
+            // back home
+            Harness.Click(UMain.mr.uWinFriendHome.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "fight_31").gameObject);
+            Harness.RunUntil(() => !UMain.mr.uHomeInfo.IsAskFriend && SceneMgr.inst.isFinished, "the player's own home");
+            Assert.Equal("测试玩家", Dt.inst.dCub.nn);
+            Assert.Null(UMain.mr.uWinFriendHome);
+        }
+    }
+}

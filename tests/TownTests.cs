@@ -1,0 +1,155 @@
+using System.Collections.Generic;
+using System.Linq;
+using com.rg.VeldeTor;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The town board and its buildings' windows (issue 9) against the server stand-in.</summary>
+    public class TownTests
+    {
+        static GameObject Find(GameObject _root, string _name)
+        {
+            return _root.GetComponentsInChildren<Transform>(true).First(t => t.name == _name).gameObject;
+        }
+
+        static string[] Labels(UWin _win)
+        {
+            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToArray();
+        }
+
+        static int sFrom;
+
+        /// <summary>Enters the main screen; later requests are the test's own.</summary>
+        static void EnterHome()
+        {
+            Harness.EnterHome();
+            sFrom = Harness.Server.SeenRequests().Select(s => s.n).DefaultIfEmpty(0).Last();
+        }
+
+        /// <summary>The requests of a type (and action key) the stand-in saw since, as their query.</summary>
+        static List<Dictionary<string, string>> Seen(string _type, string _key = null)
+        {
+            return Harness.Server.SeenRequests().Where(s => s.n > sFrom).Select(s => s.query)
+                .Where(q => q.GetValueOrDefault("type") == _type && (_key == null || q.GetValueOrDefault("key") == _key)).ToList();
+        }
+
+        /// <summary>Taps 确定 on the confirm box that is showing.</summary>
+        static void Confirm()
+        {
+            Harness.Click(UMain.mr.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "确定").transform.parent.gameObject);
+        }
+
+        static void TapBuilding(int _bid)
+        {
+            Harness.Click(UMain.mr.newBoard.mDicHadBuild[_bid].mBuild.go);
+        }
+
+        [Fact]
+        public void ABuildingsWindowOpensOnATapAndItsLevelTabUpgradesIt()
+        {
+            EnterHome();
+            // the workshop (bid 5) is still producing, so a tap opens its functions: make first
+            TapBuilding(5);
+            Harness.RunUntil(() => UMain.mr.uWinBuildFunction != null, "the building's window");
+            Assert.Equal("5", Seen("bdata").Single()["a"]);
+            Assert.Equal("10002", UMain.mr.uWinBuildFunction.mCurShowFuncId);
+
+            GameObject tLevelTab = Find(UMain.mr.uWinBuildFunction.go, "RgSprite_buildfunc_01");
+            Harness.Click(tLevelTab);
+            Harness.RunUntil(() => UMain.mr.uWinBuildLevel != null, "the level tab");
+            // the tab shown again asks nothing more
+            Harness.Click(tLevelTab);
+            Assert.Single(Seen("binfo"));
+            Assert.Contains("5000/100", Labels(UMain.mr.uWinBuildFunction));
+            Assert.Contains("lv.2", Labels(UMain.mr.uWinBuildFunction));
+
+            Harness.Click(Find(UMain.mr.uWinBuildFunction.go, "RgSprite_redBtn_bg"));
+            Confirm();
+            Harness.RunUntil(() => Dt.inst.dBInfo.l == 2, "the upgrade");
+            Assert.Equal("5", Seen("action", "b8").Single()["a"]);
+            Assert.Equal(4900, Dt.inst.dCub.s);
+            Assert.Equal(2, UMain.mr.newBoard.mDicHadBuild[5].mLevel);
+            Assert.Contains("lv.3", Labels(UMain.mr.uWinBuildFunction));
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void TheMainBuildingOpensAMenuOfItsFunctions()
+        {
+            EnterHome();
+            TapBuilding(1);
+            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the function menu");
+            // every function of the building that the player's level has unlocked
+            Assert.Contains(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UISprite>(true), s => s.spriteName == "menu_10002");
+            GameObject tMake = UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<Transform>(true)
+                .First(t => UIEventListener.Get(t.gameObject).parameter as string == "10002").gameObject;
+            Harness.Click(tMake);
+            Assert.Null(UMain.mr.uSetHadBuildMenu);
+            Harness.RunUntil(() => UMain.mr.uWinBuildFunction != null, "the building's window");
+            Assert.Equal("1", Seen("bdata").Single()["a"]);
+            Assert.Same(UMain.mr.newBoard.mDicHadBuild[1], UMain.mr.uWinBuildFunction.mBuild);
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void AReadyBuildingIsCollectedAndOneOffTheRoadsIsNot()
+        {
+            EnterHome();
+            // the shop far from any road only tells the player so
+            TapBuilding(4);
+            Assert.Empty(Harness.Server.SeenRequests().Where(s => s.n > sFrom));
+
+            Build tShop = UMain.mr.newBoard.mDicHadBuild[6];
+            Harness.RunUntil(() => tShop.mCollect != null, "the workshop's collect bubble");
+            TapBuilding(6);
+            Harness.RunUntil(() => Dt.inst.dBuildReceive != null, "the collect reply");
+            Assert.Equal("6", Seen("action", "b6").Single()["a"]);
+            // the next round of production has started: its countdown instead of the bubble
+            Assert.Null(tShop.mCollect);
+            Assert.True(tShop.mCurTime > 0);
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void TheLandIsNotExpandedWithoutTheGemsItCosts()
+        {
+            EnterHome();
+            Harness.Click(Find(UMain.mr.newBoard.go, "RgSprite_expend"));
+            Harness.RunUntil(() => UMain.mr.uWinExpand != null, "the expand window");
+            // 24 cells a side now, so 25x25 costs 125 gems or 250000 gold; the player has 100 gems
+            Assert.Contains("125", Labels(UMain.mr.uWinExpand));
+            Assert.Contains("250000", Labels(UMain.mr.uWinExpand));
+            Harness.Click(Find(UMain.mr.uWinExpand.go, "RgSprite_expand_01"));
+            Confirm();
+            Assert.Contains("钻石不足", UMain.mr.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+            Assert.NotNull(UMain.mr.uWinExpand);
+            Assert.Empty(Seen("action", "b12"));
+        }
+
+        [Fact]
+        public void AGirlSetToWorkInABuildingIsSentWhenItsWindowCloses()
+        {
+            EnterHome();
+            TapBuilding(5);
+            Harness.RunUntil(() => UMain.mr.uWinBuildFunction != null, "the building's window");
+            Harness.Click(UMain.mr.uWinBuildFunction.go.GetComponentsInChildren<Transform>(true).Last(t => t.name == "RgSprite_buildfunc_03").gameObject);
+            Harness.RunUntil(() => UMain.mr.uWinBuildGirls != null, "the girls tab");
+            // the player's girls from the card reply, and one free place to work in (drawn in the building's window)
+            Assert.Equal(2, UMain.mr.uWinBuildFunction.go.GetComponentsInChildren<Transform>(true).Count(t => t.name == "RgContainer_mGirlCont"));
+            Assert.Contains("空闲", Labels(UMain.mr.uWinBuildFunction));
+
+            Harness.Click(UMain.mr.uWinBuildFunction.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgContainer_mGirlCont").gameObject);
+            Confirm();
+            Harness.Click(Find(UMain.mr.uWinBuildFunction.go, "RgSprite_maintip_close"));
+            Harness.RunUntil(() => UMain.mr.uWinBuildFunction == null, "the window closed");
+            Dictionary<string, string> tSent = Seen("action", "c16").Single();
+            Assert.Equal("5", tSent["a"]);
+            Assert.Equal("100001", tSent["b"]);
+            Assert.Equal(100101, Dt.inst.dBdata.gs.Single().zid);
+            Assert.Null(UMain.mr.uWinBuildGirls);
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+    }
+}
