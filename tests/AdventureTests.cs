@@ -20,6 +20,13 @@ namespace Tests
         }
 
         static int sErrors;
+        static int sSeen;
+
+        /// <summary>Whether the stand-in got an action with this key (and d) since the window was opened.</summary>
+        static bool Sent(string _key, string _d = null)
+        {
+            return Harness.Server.SeenRequests().Any(r => r.n > sSeen && r.query.GetValueOrDefault("key") == _key && (_d == null || r.query.GetValueOrDefault("d") == _d));
+        }
 
         /// <summary>Waits for the button whose label reads _text and taps it.</summary>
         static void Tap(string _text)
@@ -76,6 +83,7 @@ namespace Tests
         {
             Harness.EnterHome();
             sErrors = EngineLoop.ErrorCount;
+            sSeen = Harness.Server.SeenRequests().Last().n;
             Harness.Click(UMain.mr.newBoard.tAttack.go);
             Harness.RunUntil(() => UMain.mr.uWinBattle != null && UMain.mr.uWinBattle.mMaps != null, "the battle maps");
             UWinBattle tWin = UMain.mr.uWinBattle;
@@ -87,14 +95,11 @@ namespace Tests
         [Fact]
         public void EnteringAFieldWithATeamSendsK4AndStartsTheMaze()
         {
-            UWinBattle tWin = OpenMakeTeam();
+            UWinBattle tWin = EnterMaze();
             Assert.Equal(2, tWin.mGirls.Count);
-            Harness.Click(Sprite(tWin, "ready_plus").transform.parent.gameObject);
-            Harness.Click(tWin.mGirls[0].mBg.go);
             Assert.Equal(1, tWin.mNowHadMagicGirlNum);
-            Harness.Click(Sprite(tWin, "ready_btn"));
-            Harness.RunUntil(() => MazeMgr.inst.mIsMazeStart, "the maze");
-            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k4");
+            Assert.True(Sent("k4", "100001"));
+            Assert.NotNull(UMain.mr.uWinMaze);
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
 
@@ -110,6 +115,16 @@ namespace Tests
         }
 
         [Fact]
+        public void EnteringWithoutAGirlIsRefused()
+        {
+            UWinBattle tWin = OpenMakeTeam();
+            Harness.Click(Sprite(tWin, "ready_btn"));
+            Assert.Contains("需要至少一个魔女", Labels(UMain.mr));
+            Assert.False(Sent("k4"));
+            Assert.False(MazeMgr.inst.mIsMazeStart);
+        }
+
+        [Fact]
         public void ClickingAFarEventWalksTheAStarPathThenSendsK5()
         {
             EnterMaze();
@@ -120,27 +135,82 @@ namespace Tests
             Assert.NotEqual(new Vector2(5, 5), MazeMgr.inst.mCurActorGrid);
             Harness.Click(tEvent.grid.go);
             Harness.RunUntil(() => UMain.mr.uWinBattle.mEventCont != null, "the event");
-            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k5" && r.query.GetValueOrDefault("d") == "7,7");
+            Assert.True(Sent("k5", "7,7"));
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        /// <summary>In the maze: taps the event at (_x, _y) (walking there first when it is far), enters it,
+        /// skips the talk, chooses to fight and starts the fight with the team.</summary>
+        static UWinBattle Fight(int _x, int _y)
+        {
+            UWinBattle tWin = EnterMaze();
+            MazeGrid tEvent = MazeMgr.inst.mMazeGridDic[new Vector2(_x, _y)];
+            if (!tEvent.mCanClick)
+            {
+                Harness.Click(tEvent.grid.go);
+                Harness.RunUntil(() => tEvent.mCanClick && MazeMgr.inst.mIsMoveFinished && !MazeMgr.inst.mIsAutoMoving, "the walk to the event");
+            }
+            Harness.Click(tEvent.grid.go);
+            Tap("进入");
+            FightThrough();
+            return tWin;
+        }
+
+        /// <summary>Skips the talk before a fight, chooses to fight and starts it with the team.</summary>
+        static void FightThrough()
+        {
+            Tap("跳过对话");
+            string tFight = MultiLanguage.inst.Format("90020");
+            for (int i = 0; i < 20 && !UMain.mr.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == tFight); i++)
+            {
+                // a tap on the screen shows the whole line, the next one closes it
+                Input.SetMouseButton(0, true);
+                EngineLoop.Run(1);
+                Input.SetMouseButton(0, false);
+                EngineLoop.Run(1);
+            }
+            Tap(tFight);
+            Tap("开始战斗");
+            Harness.RunUntil(() => BattleMgr.inst.mIsStartBattle, "the fight");
         }
 
         [Fact]
         public void ABattleIsFoughtTurnByTurnToItsEndAndTheWinSentAndShown()
         {
-            UWinBattle tWin = EnterMaze();
-            MazeGrid tEvent = MazeMgr.inst.mMazeGridDic[new Vector2(7, 7)];
-            Harness.Click(tEvent.grid.go);
-            Harness.RunUntil(() => tEvent.mCanClick && MazeMgr.inst.mIsMoveFinished && !MazeMgr.inst.mIsAutoMoving, "the walk to the event");
-            Harness.Click(tEvent.grid.go);
-            Harness.RunUntil(() => tWin.mEventCont != null, "the event");
-            Tap("进入");
-            Tap("跳过对话");
-            Tap(MultiLanguage.inst.Format("90020"));
-            Tap("开始战斗");
-            Harness.RunUntil(() => BattleMgr.inst.mIsStartBattle, "the fight");
+            UWinBattle tWin = Fight(7, 7);
+            Assert.True(Sent("k1", "100001"));
             Harness.RunUntil(() => tWin.mResultCont != null, "the win", 20000);
-            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k1" && r.query.GetValueOrDefault("d") == "100001");
-            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k2");
+            Assert.False(BattleMgr.inst.mIsStartBattle);
+            Assert.True(Sent("k2"));
+            Assert.Equal(2, tWin.mEventItems["1001i"].mBattleData.mNum);
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void StandingStillInTheMazeMeetsAHiddenFoeAndItsWinIsSentAsK15()
+        {
+            UWinBattle tWin = EnterMaze();
+            // 15 seconds without a step: the timed k5 (a=1) answers with the foe's entrust id
+            Harness.RunUntil(() => tWin.mIsAnLei, "the hidden foe", 900);
+            Assert.True(Harness.Server.SeenRequests().Any(r => r.n > sSeen && r.query.GetValueOrDefault("key") == "k5" && r.query.GetValueOrDefault("a") == "1"));
+            FightThrough();
+            Assert.True(Sent("k14", "100001"));
+            Harness.RunUntil(() => tWin.mResultCont != null, "the win", 20000);
+            Assert.True(Sent("k15"));
+            Assert.False(Sent("k2"));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void ALostBattleEndsInBattleEndAndShowsTheLossNotTheWin()
+        {
+            UWinBattle tWin = Fight(3, 3);
+            Harness.RunUntil(() => tWin.mResultCont != null, "the loss", 20000);
+            Assert.False(BattleMgr.inst.mIsStartBattle);
+            Assert.False(Sent("k2"));
+            Assert.Contains("学园长,魔女们实力还不够强大,快去提升队伍战斗力吧", Labels(tWin));
+            Tap("返回");
+            Assert.True(MazeMgr.inst.mCanInput);
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
     }

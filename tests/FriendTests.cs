@@ -31,6 +31,25 @@ namespace Tests
             return Harness.Server.SeenRequests().Last(r => r.query.GetValueOrDefault("key") == _key).query;
         }
 
+        /// <summary>The delete / refuse cross at the top of a card.</summary>
+        static GameObject Cross(UWinFriend _win)
+        {
+            return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "item_close").gameObject;
+        }
+
+        /// <summary>The 确定 button of the confirm box (UWinTool.ConfirmWin) over the window.</summary>
+        static void Confirm(RgContainer _win)
+        {
+            Harness.Click(Button(_win, "确定"));
+        }
+
+        /// <summary>The add button left of the list: the recommended players.</summary>
+        static void OpenRecommended(UWinFriend _win)
+        {
+            Harness.Click(_win.go.GetComponentsInChildren<UITexture>(true).First(t => t.mainTexture != null && t.name.Contains("friend_add") && !t.name.Contains("bot")).gameObject);
+            Harness.RunUntil(() => _win.mCurShowType == UWinFriend.ShowType.TuiJian, "the recommended tab");
+        }
+
         /// <summary>The menu's friend button on the main screen, as a player taps it.</summary>
         static UWinFriend OpenFriends()
         {
@@ -89,6 +108,73 @@ namespace Tests
             Harness.RunUntil(() => !UMain.mr.uHomeInfo.IsAskFriend && SceneMgr.inst.isFinished, "the player's own home");
             Assert.Equal("测试玩家", Dt.inst.dCub.nn);
             Assert.Null(UMain.mr.uWinFriendHome);
+        }
+
+        [Fact]
+        public void RemovingRefusingAndCancellingTakeTheCardOffItsTab()
+        {
+            UWinFriend tWin = OpenFriends();
+            // 删除好友: only 米娅's card has a cross (never the first), behind a confirm box
+            Harness.Click(Cross(tWin));
+            Assert.Contains("是否确认删除好友？", Labels(tWin));
+            Confirm(tWin);
+            Harness.RunUntil(() => !tWin.mFriends[1].tCont.active, "the removed card leaving");
+            Assert.Equal("20002", LastAction("i4")["fid"]);
+            Assert.Equal(new[] { "20001" }, Dt.inst.dFriendList.ts.Select(f => f.id));
+
+            // 拒绝 the invite
+            Harness.Click(Tab(tWin, 1));
+            Harness.RunUntil(() => tWin.mCurShowType == UWinFriend.ShowType.QingQiu, "the invites tab");
+            Harness.Click(Cross(tWin));
+            Confirm(tWin);
+            Harness.RunUntil(() => !tWin.mFriends[0].tCont.active, "the refused card leaving");
+            Assert.Equal("20003", LastAction("i3")["b"]);
+            Assert.Empty(Dt.inst.dFriendInvite.ts);
+
+            // 解除申请: a request sent from the recommended tab, cancelled on the sent tab
+            Harness.Click(Tab(tWin, 0));
+            Harness.RunUntil(() => tWin.mCurShowType == UWinFriend.ShowType.LieBiao, "the list tab");
+            OpenRecommended(tWin);
+            Harness.Click(Button(tWin, "发送申请"));
+            Harness.RunUntil(() => Dt.inst.dFriendAdd.ts.Count == 1, "the sent request");
+            Harness.Click(Tab(tWin, 1));
+            Harness.RunUntil(() => tWin.mCurShowType == UWinFriend.ShowType.YiFa, "the sent tab");
+            Harness.Click(Button(tWin, "解除申请"));
+            Harness.RunUntil(() => !tWin.mFriends[0].tCont.active, "the cancelled card leaving");
+            Assert.Equal("20004", LastAction("i5")["fid"]);
+            Assert.Empty(Dt.inst.dFriendAdd.ts);
+        }
+
+        [Fact]
+        public void SearchingANameAsksToSendTheFoundPlayerARequest()
+        {
+            UWinFriend tWin = OpenFriends();
+            OpenRecommended(tWin);
+            tWin.go.GetComponentInChildren<UIInput>(true).value = "小雪";
+            Harness.Click(tWin.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "sign_find").gameObject);
+            Harness.RunUntil(() => Labels(tWin).Contains("确定"), "the found player's confirm box");
+            Assert.Equal("小雪", LastAction("i7")["b"]);
+            Confirm(tWin);
+            Harness.RunUntil(() => Harness.Server.SeenRequests().Any(r => r.query.GetValueOrDefault("key") == "i1"), "the request to the found player");
+            Assert.Equal("20006", LastAction("i1")["fid"]);
+        }
+
+        [Fact]
+        public void AFriendsGiftBoxOpensForFreeAndShowsItsItem()
+        {
+            UWinFriend tWin = OpenFriends();
+            Harness.Click(Button(tWin, "访问", 0));
+            Harness.RunUntil(() => UMain.mr.uWinFriendHome != null && UMain.mr.uWinFriendHome.tBox != null, "the friend's gift box (bf 1)");
+            Harness.Click(UMain.mr.uWinFriendHome.tBox.go);
+            Harness.RunUntil(() => UMain.mr.uWinFriendBox != null, "the gift box window");
+            UWinFriendBox tBox = UMain.mr.uWinFriendBox;
+            Harness.Click(Button(tBox, "免费"));
+            Harness.RunUntil(() => Labels(tBox).Contains("确认"), "the opened box");
+            Assert.Equal("20001", LastAction("i14")["fid"]);
+            Assert.Equal("1001", Dt.inst.friBoxrs);
+            Assert.Contains(MultiLanguage.inst.Format("90189"), Labels(tBox));
+            Harness.Click(Button(tBox, "确认"));
+            Harness.RunUntil(() => UMain.mr.uWinFriendBox == null && UMain.mr.uWinFriendHome.tBox == null, "the box closing");
         }
     }
 }

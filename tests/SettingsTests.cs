@@ -59,7 +59,29 @@ namespace Tests
             Harness.RunUntil(() => Labels(tWin).Contains("12"), "the first tab's rows");
             Assert.Same(tWin, UMain.mr.uWinRank);
             Assert.DoesNotContain("花子", Labels(tWin));
+            // an empty ranking: no rows, and the player's own rank keeps its last text
+            Harness.Click(Sprite(tWin, "rank_03"));
+            Harness.RunUntil(() => !tWin.go.GetComponentsInChildren<UISprite>(true).Any(r => r.spriteName == "rank_04"), "the empty ranking");
+            Assert.Contains("12", Labels(tWin));
             Assert.True(EngineLoop.ErrorCount == 0, EngineLoop.LastError);
+        }
+
+        [Fact]
+        public void LoadingShowsProgressAndTipsUntilTheMainScreenIsBuilt()
+        {
+            Harness.Boot();
+            Harness.RunUntil(() => UMain.mr != null && UMain.mr.uAccount != null && Dt.inst.dlist != null, "the network reply");
+            PlayerPrefs.SetInt("FIRSTPLAY_KEY", 1);
+            Harness.Click(UMain.mr.uAccount.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgTexture_login_bg01").gameObject);
+            Harness.RunUntil(() => UMain.mr.uWinLoad != null, "the loading window");
+            UWinLoad tWin = UMain.mr.uWinLoad;
+            Assert.StartsWith("载入中", tWin.mLoading.Text);
+            Assert.StartsWith("小提示", tWin.mAdvice.Text);
+            Assert.Equal(5, tWin.mids.Distinct().Count());
+            Harness.RunUntil(() => tWin.tProgressPer.Text != "0%" || SceneMgr.inst.isFinished, "some progress");
+            Harness.RunUntil(() => SceneMgr.inst.isFinished, "the main screen");
+            Assert.Null(UMain.mr.uWinLoad);
+            Assert.Equal(SceneMgr.LOAD_FINISHED, SceneMgr.inst.progress);
         }
 
         [Fact]

@@ -60,6 +60,21 @@ namespace Tests
         }
 
         [Fact]
+        public void BuildShopDepotTabListsTheDepotAndPutsABuildingDown()
+        {
+            UWinShop tShop = OpenBuildShop();
+            int tMark = Mark();
+            Harness.Click(Button(tShop, "仓库"));
+            Harness.RunUntil(() => Labels(tShop).Contains("放置"), "the depot list");
+            Assert.Equal("2", Sent(tMark, "depot")["a"]);
+            Harness.Click(Button(tShop, "放置"));
+            Assert.Null(UMain.mr.uWinShop);
+            Assert.True(UMain.mr.newBoard.mCurMoveBuild.mIsDepot);
+            Assert.Equal(7, UMain.mr.newBoard.mCurMoveBuild.mBid);
+            Assert.Equal(2, Dt.inst.dDepot.RemainBuildNum);
+        }
+
+        [Fact]
         public void BuildShopRefusesABuildingThePlayerHasNotTheCrystalsFor()
         {
             UWinShop tShop = OpenBuildShop();

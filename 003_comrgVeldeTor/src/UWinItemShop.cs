@@ -222,10 +222,10 @@ namespace com.rg.VeldeTor
 		/// </summary>
 		public void ChangeShow(ShopType type)
 		{
-			var tp = tItemsBg.SetTweenTowardPos(850, 0, 1f, UITweener.Style.Once);
+			var tp = tItemsBg.SetTweenTowardPos(850, 0);
 			EventDelegate.Add(tp.onFinished,()=>{				
 				ShowShopMsg(type);				
-				tItemsBg.SetTweenTowardPos(260, 0, 1f, UITweener.Style.Once);
+				tItemsBg.SetTweenTowardPos(260, 0);
 			}, true);
 		}
 		

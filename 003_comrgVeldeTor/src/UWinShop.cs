@@ -209,9 +209,9 @@ namespace com.rg.VeldeTor
 					mItemType = ItemType.Shop;
 					mItemNameArr = new string[3]{MultiLanguage.inst.Format("571"),"娱乐",MultiLanguage.inst.Format("572")};
 					// Only the buttons are rebuilt here. The item rows are rebuilt once the server
-					// reply arrives, presumably through UpdateSellBuildInfo or AddItem.
+					// reply arrives: action code 2 makes SetBShopData/SetDepotData call AddItem.
 					AddTypeBtn(mItemType);
-					RgNetwork.SendHttp(mRt, "bshop", "&a=" + (mLabelBtnIndex + 2));
+					RgNetwork.SendHttp(mRt, "bshop", "&a=" + (mLabelBtnIndex + 2), 2);
 				}
 			};
 			// 从shop切换到Depot
@@ -230,7 +230,7 @@ namespace com.rg.VeldeTor
 					mItemType = ItemType.Depot;
 					mItemNameArr = new string[4]{MultiLanguage.inst.Format("571"),"娱乐",MultiLanguage.inst.Format("572"),MultiLanguage.inst.Format("575")};
 					AddTypeBtn(mItemType);
-					RgNetwork.SendHttp(mRt, "depot", "&a=" + (mLabelBtnIndex + 2));
+					RgNetwork.SendHttp(mRt, "depot", "&a=" + (mLabelBtnIndex + 2), 2);
 				}
 			};
 
@@ -362,11 +362,11 @@ namespace com.rg.VeldeTor
 			}
 			if ((int)mItemType == (int)ItemType.Shop)
 			{
-				RgNetwork.SendHttp(mRt, "bshop", "&a=" + selectIndex);
+				RgNetwork.SendHttp(mRt, "bshop", "&a=" + selectIndex, 2);
 			}
 			else if (mItemType == ItemType.Depot)
 			{
-				RgNetwork.SendHttp(mRt, "depot", "&a=" + selectIndex);
+				RgNetwork.SendHttp(mRt, "depot", "&a=" + selectIndex, 2);
 			}	
 		}
 

@@ -5,7 +5,7 @@
 //   others   <ser><w>ac.php?t=..&rgsid=..&uid=..&usk=..&type=<type>[&key=<key>]...  -> v=<json>
 // with <ser> the server address of the network reply (this server) and <w> the folder of the
 // server reply's version.ts[0].w. A reply is "v=" + URL-escaped JSON that RgDataDecode reads as
-// RgModel, taken from the reply folder: <type>_a<a>.json or <type>.json, for type=action action_<key>.json, and
+// RgModel, taken from the reply folder: <type>_a<a>.json or <type>.json, for type=action action_<key>_a<a>.json or action_<key>.json, and
 // {"s":"1","type":..} when there is no file. {{name}}-style placeholders in a file are filled
 // from the player's state. Accounts live in memory, seeded from accounts.json.
 using System;
@@ -251,7 +251,8 @@ namespace GameServer
                     string tName = SetNameValue(_req.RawQuery);
                     if (!string.IsNullOrEmpty(tName)) tPlayer.Name = tName;
                 }
-                return Reply("action_" + tKey, tPlayer, tExtra) ?? Generic(tExtra);
+                // action_<key>_a<a>.json, when there is one, answers that a of the key (k5's timed foe, ...)
+                return Reply("action_" + tKey + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply("action_" + tKey, tPlayer, tExtra) ?? Generic(tExtra);
             }
             // <type>_a<a>.json, when there is one, answers that a of the type (a task category, ...)
             return Reply(tType + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply(tType, tPlayer, tExtra) ?? Generic(tExtra);
