@@ -213,5 +213,57 @@ namespace Tests
             Assert.True(MazeMgr.inst.mCanInput);
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
+
+        /// <summary>The menu's card album (menu_choose): gacha, then the album window.</summary>
+        static UWinChooseCard OpenChooseCard()
+        {
+            Harness.EnterHome();
+            sErrors = EngineLoop.ErrorCount;
+            sSeen = Harness.Server.SeenRequests().Last().n;
+            Harness.Click(UMain.mr.menu.tMenuChoose.go);
+            Harness.RunUntil(() => UMain.mr.uWinChooseCard != null, "the card album");
+            return UMain.mr.uWinChooseCard;
+        }
+
+        /// <summary>Picks the album's pool in slot _slot and, once its face has slid in, taps 招募.</summary>
+        static void Recruit(UWinChooseCard _win, int _slot)
+        {
+            Settle(_win);
+            Harness.Click(_win.mMaskCont.go.GetComponentsInChildren<UIEventListener>(true).First(l => _slot.Equals(l.parameter)).gameObject);
+            Settle(_win);
+            Harness.Click(Sprite(_win, "choose_btn"));
+        }
+
+        /// <summary>Waits until the album's panels have stopped sliding (it drops taps while they move).</summary>
+        static void Settle(UWinChooseCard _win)
+        {
+            Harness.RunUntil(() => Labels(_win).Contains("详细信息") && !_win.mLeftCont.go.GetComponent<TweenPosition>().enabled && !_win.mRightCont.go.GetComponent<TweenPosition>().enabled, "the album settled");
+        }
+
+        [Fact]
+        public void ACardDrawnFromTheAlbumSendsC9AndShowsTheCard()
+        {
+            UWinChooseCard tWin = OpenChooseCard();
+            // the first pool: one pull item (i1) and 1000 gold
+            Recruit(tWin, 0);
+            Tap("确定");
+            Harness.RunUntil(() => tWin.mCardCont != null && Labels(tWin).Contains("确定"), "the card drawn");
+            Assert.True(Sent("c9", null) && Harness.Server.SeenRequests().Last(r => r.query.GetValueOrDefault("key") == "c9").query["a"] == "1");
+            Assert.Equal(2, Dt.inst.dGacha.i1);
+            Assert.Equal(100601, Dt.inst.dCallresult.ts[0].id);
+            Assert.Contains(tWin.mCardCont.go.GetComponentsInChildren<UITexture>(true), t => t.name.EndsWith("cloth_100601"));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void AGemPullDearerThanThePlayersGemsSendsNoC9AndOffersATopUp()
+        {
+            UWinChooseCard tWin = OpenChooseCard();
+            // the third pool: 300 gems, the player has 100
+            Recruit(tWin, 2);
+            Assert.Contains("充值", Labels(UMain.mr));
+            Assert.DoesNotContain("发布招募信息", string.Join("", Labels(UMain.mr)));
+            Assert.False(Sent("c9"));
+        }
     }
 }

@@ -29,17 +29,41 @@ namespace Tests
             return UMain.mr.uWinDormitory;
         }
 
-        /// <summary>Into the dorm, the first girl's room, and its interaction (pats and gifts).</summary>
-        static UWinDormitory OpenInteraction()
+        /// <summary>Into the dorm, the first girl's room, and the room menu's button _idx (0 interaction, 1 clothes, 2 staff).</summary>
+        static UWinDormitory OpenRoom(int _idx)
         {
             UWinDormitory tWin = OpenDorm();
             Harness.Click(Sprite(tWin, "dorm_01"));
             Harness.RunUntil(() => tWin.go.GetComponentsInChildren<UIEventListener>(true).Any(l => l.onClick != null && l.onClick.Method.Name == "OnClickNpc"), "the girl list");
             Harness.Click(tWin.go.GetComponentsInChildren<UIEventListener>(true).First(l => l.onClick != null && l.onClick.Method.Name == "OnClickNpc" && (int)l.parameter == 0).gameObject);
             Harness.RunUntil(() => tWin.mRoomBtnCont != null && Labels(tWin).Contains("互动"), "the room menu");
-            Harness.Click(Sprite(tWin.mRoomBtnCont, "dorm_12"));
+            Harness.Click(tWin.mRoomBtnCont.go.GetComponentsInChildren<UIEventListener>(true).First(l => (int)l.parameter == _idx).gameObject);
+            return tWin;
+        }
+
+        /// <summary>The girl's interaction (pats and gifts).</summary>
+        static UWinDormitory OpenInteraction()
+        {
+            UWinDormitory tWin = OpenRoom(0);
             Harness.RunUntil(() => tWin.mDormInteration != null, "the interaction");
             return tWin;
+        }
+
+        /// <summary>The dorm's quick-menu button _idx (0 the girls, 1 the girls' shops, 3 close).</summary>
+        static void TapTypeBtn(UWinDormitory _win, int _idx)
+        {
+            Harness.Click(_win.mTypeBtnCont.go.GetComponentsInChildren<UIEventListener>(true).First(l => l.onClick != null && (int)l.parameter == _idx).gameObject);
+        }
+
+        /// <summary>Taps 确定 on the confirm box that is showing.</summary>
+        static void Confirm()
+        {
+            Harness.Click(UMain.mr.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "确定").transform.parent.gameObject);
+        }
+
+        static List<string> Keys(string _key)
+        {
+            return Harness.Server.SeenRequests().Where(r => r.query.GetValueOrDefault("key") == _key).Select(r => r.query.GetValueOrDefault("c")).ToList();
         }
 
         [Fact]
@@ -71,6 +95,94 @@ namespace Tests
             Assert.DoesNotContain(Harness.Server.SeenRequests().Skip(tFrom), r => r.query.GetValueOrDefault("key") == "f1");
             Assert.True(tWin.mDormInteration.mCanSend);
             Assert.Equal("1200/4000", Dt.inst.dDorm.ts[0].q);
+        }
+
+        [Fact]
+        public void TheClothesWindowSendsTheGirlIntoBattleOnceAndRefusesTheSameOutfitAgain()
+        {
+            UWinDormitory tWin = OpenRoom(1);
+            Harness.RunUntil(() => tWin.mClothesWin != null, "the clothes window");
+            Assert.Equal("100001", Harness.Server.SeenRequests().Last(r => r.query.GetValueOrDefault("type") == "dormclothes").query["a"]);
+            Assert.Contains("该服装已达最大等级", Labels(tWin));
+            // the outfit is at its highest tier: advancing (f6) asks nothing and sends nothing
+            Harness.Click(tWin.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "进阶").transform.parent.gameObject);
+            Assert.DoesNotContain("少女进阶", Labels(tWin));
+            GameObject tBattle = tWin.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "出战" && l.transform.parent.GetComponent<UISprite>()?.spriteName == "redBtn_bg").transform.parent.gameObject;
+            Harness.Click(tBattle);
+            Confirm();
+            Harness.RunUntil(() => tWin.currentBattleID == 100101, "the battle outfit");
+            Assert.Equal(new[] { "100101" }, Keys("f2"));
+            Assert.Contains("已参战", Labels(tWin));
+            Harness.Click(tBattle);
+            Confirm();
+            Harness.RunUntil(() => UMain.mr.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "当前服装"), "the prompt");
+            Assert.Single(Keys("f2"));
+            Assert.Empty(Keys("f6"));
+        }
+
+        [Fact]
+        public void TheGirlsShopOpensAShopForGoldAndRefusesOneBeyondTheGold()
+        {
+            UWinDormitory tWin = OpenDorm();
+            TapTypeBtn(tWin, 1);
+            Harness.RunUntil(() => UMain.mr.uWinDormShop != null && Labels(UMain.mr.uWinDormShop).Count(t => t == "开店") == 2, "the girls' shops");
+            UWinDormShop tShop = UMain.mr.uWinDormShop;
+            List<GameObject> tBtns = tShop.go.GetComponentsInChildren<UILabel>(true).Where(l => l.text == "开店").Select(l => l.transform.parent.gameObject).ToList();
+            Harness.Click(tBtns[0]);
+            Confirm();
+            Harness.RunUntil(() => Labels(tShop).Contains("已开店"), "the opened shop");
+            Assert.Equal("100001", Harness.Server.SeenRequests().Single(r => r.query.GetValueOrDefault("key") == "f5").query["a"]);
+            Assert.Equal(4700, Dt.inst.dCub.s);
+            Assert.Contains("4700", Labels(tShop));
+            Harness.Click(tBtns[1]);
+            Confirm();
+            Harness.RunUntil(() => Labels(tShop).Contains("金钱不足"), "the prompt");
+            Assert.Single(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "f5");
+        }
+
+        [Fact]
+        public void TheStaffWindowShowsEachTiersCostAndNoneForTheHighest()
+        {
+            UWinDormitory tWin = OpenRoom(2);
+            Harness.RunUntil(() => UMain.mr.uWinDormStaff != null, "the staff window");
+            UWinDormStaff tStaff = UMain.mr.uWinDormStaff;
+            List<UIEventListener> tTiers = tStaff.go.GetComponentsInChildren<UIEventListener>(true).Where(l => l.onClick != null && l.onClick.Method.Name == "ClickStaffBtn").ToList();
+            Assert.Equal(7, tTiers.Count);
+            Assert.Contains("10", Labels(tStaff));
+            Harness.Click(tTiers.First(l => (int)l.parameter == 1).gameObject);
+            Assert.Contains("战斗力：15", Labels(tStaff));
+            Assert.Contains("进阶需要：", Labels(tStaff));
+            Harness.Click(tTiers.First(l => (int)l.parameter == 6).gameObject);
+            Harness.RunUntil(() => !Labels(tStaff).Contains("进阶需要："), "the old popup gone");
+            Assert.Contains("战斗力：40", Labels(tStaff));
+            Assert.Contains("此为最高阶数！", Labels(tStaff));
+        }
+
+        /// <summary>Presses on the girl's portrait high on the screen and strokes it until the pat's bar fills.</summary>
+        static void Pat(UWinDormitory _win)
+        {
+            GameObject tActor = _win.tNpcActor.go;
+            Input.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2 + 200, 0));
+            UIEventListener.Get(tActor).onPress(tActor, true);
+            Input.SetMousePosition(new Vector3(Screen.width / 2 + 20, Screen.height / 2 + 200, 0));
+            Harness.RunUntil(() => !_win.mDormInteration.mIsPress, "the pat's bar", 120);
+            UIEventListener.Get(tActor).onPress(tActor, false);
+        }
+
+        [Fact]
+        public void APatRaisesTheHeartAndNoneIsSentWithNoPatsLeft()
+        {
+            UWinDormitory tWin = OpenInteraction();
+            Assert.Equal("3", tWin.mDormInteration.mTouchTime.Text);
+            Pat(tWin);
+            Harness.RunUntil(() => Dt.inst.dDorm.ts[0].q == "1300/4000", "the pat's heart");
+            Assert.Equal("100001", Harness.Server.SeenRequests().Single(r => r.query.GetValueOrDefault("key") == "f8").query["a"]);
+            Assert.Equal("1300/4000", tWin.mHeartValue.Text);
+            Assert.Equal("0", tWin.mDormInteration.mTouchTime.Text);
+            UIEventListener.Get(tWin.tNpcActor.go).onPress(tWin.tNpcActor.go, true);
+            Assert.False(tWin.mDormInteration.mIsPress);
+            Harness.RunUntil(() => true, "a frame");
+            Assert.Single(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "f8");
         }
     }
 }

@@ -25,6 +25,8 @@ namespace Tests
         static void EnterHome()
         {
             Harness.EnterHome();
+            // the daily sign-in the main screen asks for on entering has answered (its reply locks the board's input)
+            Harness.RunUntil(() => Dt.inst.dSign != null, "the sign-in reply");
             sFrom = Harness.Server.SeenRequests().Select(s => s.n).DefaultIfEmpty(0).Last();
         }
 
@@ -149,6 +151,125 @@ namespace Tests
             Assert.Equal("100001", tSent["b"]);
             Assert.Equal(100101, Dt.inst.dBdata.gs.Single().zid);
             Assert.Null(UMain.mr.uWinBuildGirls);
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        /// <summary>Buys the flower bed (100005) in the menu's build shop: the board holds it where the shop sets it down.</summary>
+        static Build BuyABuilding()
+        {
+            EnterHome();
+            Harness.Click(UMain.mr.menu.tMenuBuild.go);
+            Harness.RunUntil(() => UMain.mr.uWinShop != null, "the build shop");
+            Harness.Click(UMain.mr.uWinShop.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "购买").transform.parent.gameObject);
+            return UMain.mr.newBoard.mCurMoveBuild;
+        }
+
+        [Fact]
+        public void ABoughtBuildingIsPlacedWhereTheHookConfirmsIt()
+        {
+            Build tNew = BuyABuilding();
+            Harness.Click(tNew.tHook.go);
+            Harness.RunUntil(() => UMain.mr.newBoard.mDicHadBuild.ContainsKey(8), "the placed building");
+            Dictionary<string, string> tSent = Seen("action", "b1").Single();
+            Assert.Equal("100005", tSent["a"]);
+            Assert.Equal("9,3;9,3;9,3;9,3", tSent["b"]);
+            Assert.Contains(Dt.inst.dCsb.ts, t => t.bid == 8 && t.z == "9,3");
+            Assert.Equal(100005, UMain.mr.newBoard.mDicHadBuild[8].mId);
+            // a decoration: the next copy is held for placing on the cell beside it
+            Assert.NotSame(tNew, UMain.mr.newBoard.mCurMoveBuild);
+            Assert.Equal(new Vector2(10, 3), new Vector2(UMain.mr.newBoard.mCurMoveBuild.mIndexX, UMain.mr.newBoard.mCurMoveBuild.mIndexY));
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void ABuildingIsNotPlacedOnACellAnotherHolds()
+        {
+            Build tNew = BuyABuilding();
+            // the tap on the main building's cell
+            UMain.mr.newBoard.ClickGrid(UMain.mr.newBoard.mDicGridsOffset[new Vector2(8, 8)]);
+            Harness.Click(tNew.tHook.go);
+            Assert.Contains("此位置不能摆放建筑！", UMain.mr.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+            Assert.Same(tNew, UMain.mr.newBoard.mCurMoveBuild);
+            Assert.Empty(Seen("action"));
+        }
+
+        [Fact]
+        public void TheMenusMoveButtonLetsABuildingBeMovedToAnotherCell()
+        {
+            EnterHome();
+            Harness.Click(UMain.mr.menu.tMenuMove.go);
+            Assert.True(Cf.IS_SET_BUILD);
+            Harness.RunUntil(() => UMain.mr.uWinMiniDepot != null && Dt.inst.dDepot != null && UMain.mr.uWinWait == null, "the mini depot's list");
+            Assert.Single(Seen("depot"));
+            // in the layout mode a tap picks the workshop up; the finger lifted shows the tool bar
+            TapBuilding(6);
+            Build tShop = UMain.mr.newBoard.mCurMoveBuild;
+            Assert.Equal(6, tShop.mBid);
+            Input.SetTouches(new Touch { phase = TouchPhase.Ended });
+            Harness.RunUntil(() => tShop.tHook != null, "the tool bar");
+            Input.SetTouches();
+            // the tap on a free cell (the stand-in's ray hits nothing: the cell the tap handler is handed)
+            UMain.mr.newBoard.ClickGrid(UMain.mr.newBoard.mDicGridsOffset[new Vector2(22, 3)]);
+            Harness.Click(tShop.tHook.go);
+            Harness.RunUntil(() => UMain.mr.newBoard.mCurMoveBuild == null, "the move's reply");
+            Dictionary<string, string> tSent = Seen("action", "b2").Single();
+            Assert.Equal("6", tSent["a"]);
+            Assert.StartsWith("22,3;", tSent["b"]);
+            Assert.Equal("22,3", Dt.inst.dCsb.ts.Single(t => t.bid == 6).z);
+            Assert.Equal(22, UMain.mr.newBoard.mDicHadBuild[6].mIndexX);
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void AProductionIsSpedUpAndItsGoodsWaitOnTheBoard()
+        {
+            EnterHome();
+            TapBuilding(5);
+            Harness.RunUntil(() => UMain.mr.uWinTeachUse != null, "the make tab");
+            UWinTeachUse tWin = UMain.mr.uWinTeachUse;
+            // the first item dropped on the production row (a press, the pointer moved, the release)
+            GameObject tItem = tWin.mCanMakeList[0].mIcon.go;
+            UIEventListener.Get(tItem).onPress(tItem, true);
+            Input.SetMousePosition(new Vector3(500f * Screen.width / 1136, 350f * Screen.height / 640));
+            EngineLoop.Run(2);
+            UIEventListener.Get(tItem).onPress(tItem, false);
+            Harness.RunUntil(() => tWin.tUpSpeedBtn != null, "the speed-up button");
+
+            Harness.Click(tWin.tUpSpeedBtn.go);
+            Confirm();
+            Harness.RunUntil(() => Dt.inst.dBdata.ps.Count == 0, "the speed-up reply");
+            Assert.Equal("5", Seen("action", "c19").Single()["a"]);
+            Assert.Null(tWin.tUpSpeedBtn);
+            Assert.NotNull(UMain.mr.newBoard.mDicHadBuild[5].mCollect);
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void ALevelUpOnACollectShowsWhatTheLevelBrings()
+        {
+            // the seeded player whose collect reply brings level 6 (l, pl: the level left)
+            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100005");
+            try
+            {
+                EnterHome();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            Build tShop = UMain.mr.newBoard.mDicHadBuild[6];
+            Harness.RunUntil(() => tShop.mCollect != null, "the workshop's collect bubble");
+            TapBuilding(6);
+            Harness.RunUntil(() => UMain.mr.uUnlockTip != null, "the level-up tip");
+            // level 5's rewards and its building row from the tables
+            string[] tLabels = Labels(UMain.mr.uUnlockTip);
+            Assert.Contains("+5", tLabels);
+            Assert.Contains("+500", tLabels);
+            Assert.Contains(tLabels, l => l.Contains("可建造数量+1"));
+            Assert.Equal(0, Dt.inst.dlevelup);
+
+            Harness.Click(Find(UMain.mr.uUnlockTip.go, "RgSprite_btn_04"));
+            Assert.Null(UMain.mr.uUnlockTip);
             Assert.Equal(0, EngineLoop.ErrorCount);
         }
     }

@@ -143,6 +143,11 @@ namespace GameServer
                 byte[] tPacked = mFiles.Find(tPath);
                 return tPacked == null ? NotFound() : new Response { Body = tPacked, ContentType = "application/octet-stream", Note = "lzma " + tPacked.Length + " bytes" };
             }
+            if (tPath == "/notice.html" && File.Exists(Path.Combine(mRepliesDir, "notice.html")))
+            {
+                // the event notice that network.json's list names (UWinBeach shows it in its web view)
+                return Response.Text(File.ReadAllText(Path.Combine(mRepliesDir, "notice.html")), "notice", 200, "text/html");
+            }
             if (tPath.EndsWith("/member/member.php", StringComparison.Ordinal)) return Member(_req);
             if (tPath.EndsWith("/login.php", StringComparison.Ordinal)) return Login(_req);
             if (tPath.EndsWith("/ac.php", StringComparison.Ordinal)) return Ac(_req);
@@ -244,6 +249,8 @@ namespace GameServer
             if (tType == "action")
             {
                 tExtra["key"] = tKey ?? string.Empty;
+                // {{at}}: the cell a building is placed or moved to, the first corner of b (b1, b2, b3)
+                tExtra["at"] = (_req.Get("b") ?? string.Empty).Split(';')[0];
                 if (tKey == "h1") tPlayer.MailsTaken.Add(_req.Get("a") ?? string.Empty);
                 if (tKey == "h5")
                 {

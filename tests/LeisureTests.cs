@@ -1,0 +1,115 @@
+using System.Linq;
+using com.rg.VeldeTor;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Leisure (issue 21) and the gacha machine (issue 11): the main building's coffee shop, pet shop, bar and doll functions, against the server stand-in.</summary>
+    public class LeisureTests
+    {
+        /// <summary>Taps the main building and one of its menu's functions.</summary>
+        static void MainBuildingMenu(string _function)
+        {
+            Harness.EnterHome();
+            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
+            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
+            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => _function.Equals(l.parameter)).gameObject);
+        }
+
+        static GameObject Label(GameObject _root, string _text)
+        {
+            return _root.GetComponentsInChildren<UILabel>(true).First(l => l.text == _text).gameObject;
+        }
+
+        static bool HasLabel(GameObject _root, string _text)
+        {
+            return _root.GetComponentsInChildren<UILabel>(true).Any(l => l.text == _text);
+        }
+
+        [Fact]
+        public void CoffeeShopWithNoCloseGirlShowsTheBondNotice()
+        {
+            MainBuildingMenu("10014");
+            Harness.RunUntil(() => UMain.mr.uWinCoffee != null, "the coffee shop");
+            Assert.Equal(50, Dt.inst.dMgCoffee.costsilver);
+            Assert.True(HasLabel(UMain.mr.uWinCoffee.go, "5000"));
+            Harness.Click(Label(UMain.mr.uWinCoffee.go, "邀请").transform.parent.gameObject);
+            Assert.True(HasLabel(UMain.mr.uWinCoffee.go, "只能邀请亲密度达到5级以上的少女。"));
+        }
+
+        [Fact]
+        public void PetShopBuysAnEggForItsGoldAndStartsHatching()
+        {
+            MainBuildingMenu("10017");
+            Harness.RunUntil(() => UMain.mr.uWinToyEgg != null, "the gacha machine");
+            UWinToyEgg tWin = UMain.mr.uWinToyEgg;
+            Harness.Click(Label(tWin.go, "200").transform.parent.parent.gameObject);
+            Harness.Click(Label(tWin.go, "确定").transform.parent.gameObject);
+            Harness.RunUntil(() => Dt.inst.dMgPet.flag == 1, "the bought egg");
+            var tReq = Harness.Server.SeenRequests().Last(r => r.query.ContainsKey("key"));
+            Assert.Equal("n6", tReq.query["key"]);
+            Assert.Equal("2", tReq.query["a"]);
+            Assert.Equal(4900, Dt.inst.dCub.s);
+            Harness.RunUntil(() => HasLabel(tWin.go, "※投食可减少10分钟CD"), "the feeding buttons once the egg has dropped");
+        }
+
+        [Fact]
+        public void BarRefusesATargetWhenTheBagHoldsTooFewMaterials()
+        {
+            MainBuildingMenu("10015");
+            Harness.RunUntil(() => UMain.mr.uWinBar != null, "the bar");
+            Assert.Equal("1001,6075,1001", Dt.inst.dBag.gf);
+            Harness.Click(UMain.mr.uWinBar.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "bar_01").gameObject);
+            Assert.True(HasLabel(UMain.mr.go, "背包道具不足"));
+            Assert.True(HasLabel(UMain.mr.uWinBar.go, "选择一种道具进行炼成"));
+        }
+
+        [Fact]
+        public void DollShopWillNotRepairBeforeEveryGemSlotIsFilled()
+        {
+            MainBuildingMenu("10016");
+            Harness.RunUntil(() => UMain.mr.uWinDoll != null, "the doll shop");
+            int tSeen = Harness.Server.SeenRequests().Last().n;
+            Harness.Click(Label(UMain.mr.uWinDoll.go, "调试电路").transform.parent.gameObject);
+            Assert.True(HasLabel(UMain.mr.go, "请先将宝石填满"));
+            Harness.RunUntil(() => true, "a frame");
+            Assert.DoesNotContain(Harness.Server.SeenRequests(), r => r.n > tSeen);
+        }
+
+        [Fact]
+        public void DollShopRepairsWithFourGemsAndShowsTheTreasure()
+        {
+            MainBuildingMenu("10016");
+            Harness.RunUntil(() => UMain.mr.uWinDoll != null, "the doll shop");
+            UWinDoll tWin = UMain.mr.uWinDoll;
+            for (int i = 0; i < 4; i++)
+            {
+                Harness.Click(tWin.mGemBgs[i].go);
+                Harness.Click(tWin.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "binfo_05").gameObject);
+                Harness.Click(Label(tWin.go, "镶嵌").transform.parent.gameObject);
+            }
+            Assert.True(HasLabel(tWin.go, "这个地方勉勉强强能动了，能量供应好像不太够，需要大点的宝石。"));
+            Harness.Click(Label(tWin.go, "调试电路").transform.parent.gameObject);
+            Harness.RunUntil(() => HasLabel(tWin.go, "获得宝藏"), "the treasure");
+            var tReq = Harness.Server.SeenRequests().Last(r => r.query.ContainsKey("key"));
+            Assert.Equal("n9", tReq.query["key"]);
+            Assert.Equal("1", tReq.query["a"]);
+            Assert.Equal("4001,4001,4001,4001", tReq.query["b"]);
+            Assert.Equal("2,0", Dt.inst.dBag.xz);
+            Assert.True(HasLabel(tWin.go, "2"));
+        }
+
+        [Fact]
+        public void BeachBannerOpensTheEventNoticeTheNetworkListNames()
+        {
+            MainBuildingMenu("10012");
+            Harness.RunUntil(() => UMain.mr.uWinActivity != null, "the activity window");
+            Harness.Click(UMain.mr.uWinActivity.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "beach_menu").gameObject);
+            Harness.RunUntil(() => UMain.mr.uWinBeach != null && UMain.mr.uWinBeach.mLoadCont == null, "the loaded notice");
+            Assert.Null(UMain.mr.uWinActivity);
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.path == "/notice.html" && r.status == 200);
+            Assert.Equal(Harness.Server.BaseUrl + "notice.html", VeldeTor.instance.gameObject.GetComponent<UniWebView>().url);
+        }
+    }
+}
