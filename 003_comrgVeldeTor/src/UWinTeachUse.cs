@@ -365,7 +365,6 @@ namespace com.rg.VeldeTor
                 TaskManager.inst.StopTask(mTimeTask);
                 mTimeTask = null;
             }
-            RefreshSpeedUp();
             
             tTimeBg = UtilG.Destory(tTimeBg);
             if (mMaxTime != 0)
@@ -384,10 +383,12 @@ namespace com.rg.VeldeTor
                     tTime.SetWH(435 * (mCurTime / mMaxTime), 22);
                 }
 
-                // TimeRun writes to tUpCost, tSpdGold and tUpTxt, which RefreshSpeedUp above
-                // creates under the same mMaxTime != 0 condition; its first pass runs at once.
+                // TimeRun writes to tUpCost, tSpdGold and tUpTxt, which RefreshSpeedUp below
+                // creates under the same mMaxTime != 0 condition.
                 mTimeTask = TaskManager.inst.RunSimpleTask(TimeRun());
             }
+
+            RefreshSpeedUp();
         }
 
         public override void Dispose()
