@@ -139,6 +139,29 @@ namespace Tests
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
 
+        [Fact]
+        public void TheMineCellOpensTheMineAndItsDigSendsK11Once()
+        {
+            EnterMaze();
+            MazeGrid tMine = MazeMgr.inst.mMazeGridDic[new Vector2(8, 2)];
+            Harness.Click(tMine.grid.go);
+            Harness.RunUntil(() => tMine.mCanClick && MazeMgr.inst.mIsMoveFinished && !MazeMgr.inst.mIsAutoMoving, "the walk to the mine");
+            Harness.Click(tMine.grid.go);
+            Harness.RunUntil(() => UMain.mr.uWinMine != null, "the mine");
+            UWinMine tWin = UMain.mr.uWinMine;
+            Assert.Equal("8,2", Dt.inst.dMain.coord);
+            Assert.Contains("工人数量:1人", Labels(tWin));
+            Harness.Click(tWin.mDigBtnBg.go);
+            Harness.RunUntil(() => tWin.mCurCountDownTime > 0, "the dig countdown");
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "k11" && r.query.GetValueOrDefault("b") == "8,2");
+            // while the countdown runs the dig button sends nothing
+            int tSeen = Harness.Server.SeenRequests().Last().n;
+            Harness.Click(tWin.mDigBtnBg.go);
+            EngineLoop.Run(10);
+            Assert.DoesNotContain(Harness.Server.SeenRequests(), r => r.n > tSeen && r.query.GetValueOrDefault("key") == "k11");
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
         /// <summary>In the maze: taps the event at (_x, _y) (walking there first when it is far), enters it,
         /// skips the talk, chooses to fight and starts the fight with the team.</summary>
         static UWinBattle Fight(int _x, int _y)

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
@@ -73,7 +74,8 @@ namespace Tests
             int tSeen = Harness.Server.SeenRequests().Last().n;
             Harness.Click(Label(UMain.mr.uWinDoll.go, "调试电路").transform.parent.gameObject);
             Assert.True(HasLabel(UMain.mr.go, "请先将宝石填满"));
-            Harness.RunUntil(() => true, "a frame");
+            int tFrames = 0;
+            Harness.RunUntil(() => ++tFrames > 30, "a second of frames");
             Assert.DoesNotContain(Harness.Server.SeenRequests(), r => r.n > tSeen);
         }
 
@@ -110,6 +112,57 @@ namespace Tests
             Assert.Null(UMain.mr.uWinActivity);
             Assert.Contains(Harness.Server.SeenRequests(), r => r.path == "/notice.html" && r.status == 200);
             Assert.Equal(Harness.Server.BaseUrl + "notice.html", VeldeTor.instance.gameObject.GetComponent<UniWebView>().url);
+        }
+
+        /// <summary>Signs in as the seeded player whose activity is the barbecue (cbb.tp18 1001) and taps the menu's activity button.</summary>
+        static UWinBarb OpenBarb()
+        {
+            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100006");
+            try
+            {
+                Harness.EnterHome();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            Harness.Click(UMain.mr.menu.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "menu_act03").gameObject);
+            Harness.RunUntil(() => UMain.mr.uWinBarb != null, "the barbecue");
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("type") == "bag" && r.query.GetValueOrDefault("a") == "101");
+            return UMain.mr.uWinBarb;
+        }
+
+        [Fact]
+        public void BarbecueGrillsAPieceOfBearMeatAndShowsTheResult()
+        {
+            UWinBarb tWin = OpenBarb();
+            Assert.Equal("2", tWin.mMeatInfoList[0].mNumLabel.Text);
+            Harness.Click(tWin.mMeatInfoList[0].mBg.go);
+            Assert.Equal("1", tWin.mMeatInfoList[0].mNumLabel.Text);
+            Harness.Click(Label(tWin.go, "烤制").transform.parent.gameObject);
+            Harness.RunUntil(() => tWin.mMeatFrame != null, "the meat on the grill");
+            Harness.Click(Label(tWin.go, "收起").transform.parent.gameObject);
+            Harness.RunUntil(() => tWin.mGotMeatCont != null, "the result");
+            var tReq = Harness.Server.SeenRequests().Last(r => r.query.ContainsKey("key"));
+            Assert.Equal("n2", tReq.query["key"]);
+            Assert.Equal("6061", tReq.query["a"]);
+            Assert.Contains(Dt.inst.dBag.ts, t => t.i == 6061);
+            Assert.Equal("1", tWin.mMeatInfoList[0].mNumLabel.Text);
+            Assert.True(HasLabel(tWin.go, "烤制"));
+        }
+
+        [Fact]
+        public void BarbecueWithNoPorkInTheBagRefusesIt()
+        {
+            UWinBarb tWin = OpenBarb();
+            int tSeen = Harness.Server.SeenRequests().Count;
+            Harness.Click(tWin.mMeatInfoList[2].mBg.go);
+            Assert.True(HasLabel(UMain.mr.go, "材料不足"));
+            Harness.Click(Label(tWin.go, "烤制").transform.parent.gameObject);
+            Assert.True(HasLabel(tWin.go, "烤制"));
+            int tFrames = 0;
+            Harness.RunUntil(() => ++tFrames > 30, "a second of frames");
+            Assert.Equal(tSeen, Harness.Server.SeenRequests().Count);
         }
     }
 }

@@ -131,6 +131,34 @@ namespace Tests
         }
 
         [Fact]
+        public void TheLandIsExpandedWithTheGemsItCosts()
+        {
+            // the seeded player with 200 gems
+            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100009");
+            try
+            {
+                EnterHome();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            Harness.Click(Find(UMain.mr.newBoard.go, "RgSprite_expend"));
+            Harness.RunUntil(() => UMain.mr.uWinExpand != null, "the expand window");
+            Harness.Click(Find(UMain.mr.uWinExpand.go, "RgSprite_expand_01"));
+            Confirm();
+            Assert.Null(UMain.mr.uWinExpand);
+            Harness.RunUntil(() => Dt.inst.dCub.xy == 25, "the expand reply");
+            Assert.Equal("1", Seen("action", "b12").Single()["a"]);
+            Assert.Equal(75, Dt.inst.dCub.g);
+            // the new row and column of cells are laid once the ground has moved out
+            Harness.RunUntil(() => UMain.mr.newBoard.mDicGridsOffset.ContainsKey(new Vector2(25, 25)), "the new cells");
+            Assert.Equal(25, UMain.mr.newBoard.mGridswidth);
+            Assert.Equal(625, UMain.mr.newBoard.mDicGridsOffset.Count);
+            Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
         public void AGirlSetToWorkInABuildingIsSentWhenItsWindowCloses()
         {
             EnterHome();

@@ -258,8 +258,9 @@ namespace GameServer
                     string tName = SetNameValue(_req.RawQuery);
                     if (!string.IsNullOrEmpty(tName)) tPlayer.Name = tName;
                 }
+                // action_<key>_d<d>.json ("," as "_"), when there is one, answers that maze cell of the key (k5's mine, ...)
                 // action_<key>_a<a>.json, when there is one, answers that a of the key (k5's timed foe, ...)
-                return Reply("action_" + tKey + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply("action_" + tKey, tPlayer, tExtra) ?? Generic(tExtra);
+                return Reply("action_" + tKey + "_d" + (_req.Get("d") ?? string.Empty).Replace(',', '_'), tPlayer, tExtra) ?? Reply("action_" + tKey + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply("action_" + tKey, tPlayer, tExtra) ?? Generic(tExtra);
             }
             // <type>_a<a>.json, when there is one, answers that a of the type (a task category, ...)
             return Reply(tType + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply(tType, tPlayer, tExtra) ?? Generic(tExtra);
