@@ -55,15 +55,36 @@ namespace Tests
         {
             UWinAdventurer tWin = OpenAdventureMap();
             Assert.Contains("幽暗森林", Labels(tWin));
+            StartRun(tWin);
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "c23" && r.query.GetValueOrDefault("fid") == "200001");
+            Assert.Contains("出击中", Labels(tWin));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
+        public void TheRunsCountdownEndingAsksAdvmapAgainAndShowsTheWin()
+        {
+            UWinAdventurer tWin = OpenAdventureMap();
+            StartRun(tWin);
+            int tSeen = Harness.Server.SeenRequests().Last().n;
+            // the stand-in's run lasts 3 seconds; at its end the point asks advmap (action code 1)
+            Harness.RunUntil(() => tWin.mResultCont != null, "the run's result", 300);
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.n > tSeen && r.query.GetValueOrDefault("type") == "advmap");
+            Assert.Equal(1, tWin.mCurMap.f);
+            Assert.Contains(tWin.mResultCont.go.GetComponentsInChildren<UISprite>(true), s => s.spriteName == "adven_shengli");
+            Assert.Contains(MultiLanguage.inst.Format("90189"), Labels(tWin));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        /// <summary>Hires the friend 200001 and taps the start button until the run's countdown runs.</summary>
+        static void StartRun(UWinAdventurer tWin)
+        {
             Harness.Click(tWin.tHdBg.go);
             Harness.RunUntil(() => tWin.mFriends.Count == 2, "the friends to hire");
             Harness.Click(tWin.mFriends.First(f => f.fid == "200001").mCont.go);
             Assert.Equal("好友甲", tWin.tName.Text);
             Harness.Click(Sprite(tWin, "redBtn_bg"));
             Harness.RunUntil(() => tWin.mCurMap.f == 3, "the run started");
-            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "c23" && r.query.GetValueOrDefault("fid") == "200001");
-            Assert.Contains("出击中", Labels(tWin));
-            Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
 
         [Fact]

@@ -184,5 +184,30 @@ namespace Tests
             Harness.RunUntil(() => true, "a frame");
             Assert.Single(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "f8");
         }
+            [Fact]
+        public void TheDormBuildingsWorkTabShowsItsRentAndItsSlotsFromTheBrescReply()
+        {
+            Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100010");
+            try
+            {
+                Harness.EnterHome();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            Harness.Click(UMain.mr.newBoard.mDicHadBuild[7].mBuild.go);
+            Harness.RunUntil(() => UMain.mr.uWinDormUse != null, "the work tab");
+            Assert.Equal("7", Harness.Server.SeenRequests().Single(r => r.query.GetValueOrDefault("type") == "bresc").query["a"]);
+            Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("type") == "card");
+            UWinDormUse tUse = UMain.mr.uWinDormUse;
+            List<string> tLabels = UMain.mr.uWinBuildFunction.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
+            Assert.Contains("建筑等级：2", tLabels);
+            Assert.Contains("租住费用：20", tLabels);
+            Assert.Contains("人数：3", tLabels);
+            Assert.Contains("收入：60", tLabels);
+            Assert.Equal(new[] { 0, 1, 2, 2 }, tUse.mPoses.Select(p => p.mType));
+            Assert.Equal("当前提升5%的收益", UMain.mr.uWinBuildFunction.mTalkMsg.Text);
+        }
     }
 }

@@ -40,6 +40,34 @@ namespace Tests
         }
 
         [Fact]
+        public void CoffeeShopInvitesACloseGirlAndServesHerADish()
+        {
+            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100012");
+            try
+            {
+                MainBuildingMenu("10014");
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            Harness.RunUntil(() => UMain.mr.uWinCoffee != null, "the coffee shop");
+            UWinCoffee tWin = UMain.mr.uWinCoffee;
+            Harness.Click(Label(tWin.go, "邀请").transform.parent.gameObject);
+            Harness.Click(tWin.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "choose_card08").gameObject);
+            Harness.Click(tWin.go.GetComponentsInChildren<UILabel>(true).Last(l => l.text == "邀请").transform.parent.gameObject);
+            Assert.True(HasLabel(tWin.go, "结束约会"));
+            // 上菜 answers only once the greeting has typed out.
+            Harness.RunUntil(() => { Harness.Click(Label(tWin.go, "上菜").transform.parent.gameObject); return Dt.inst.dMgCoffee.cnt == 1; }, "the served dish");
+            var tReq = Harness.Server.SeenRequests().Last(r => r.query.ContainsKey("key"));
+            Assert.Equal("n5", tReq.query["key"]);
+            Assert.Equal("100001", tReq.query["a"]);
+            Assert.Equal(4950, Dt.inst.dCub.s);
+            Assert.Equal("0,20", Dt.inst.dMgCoffeers);
+            Assert.True(HasLabel(tWin.go, "4950"));
+        }
+
+        [Fact]
         public void PetShopBuysAnEggForItsGoldAndStartsHatching()
         {
             MainBuildingMenu("10017");

@@ -33,6 +33,7 @@ namespace GameServer
             public string Replies; // the account's own reply files, <Replies>_<name>.json, read before <name>.json (a player at another point of the guide, ...)
             public HashSet<string> MailsTaken = new HashSet<string>();  // mail ids taken or deleted (action h1, a=<id>)
             public string EvtNpc;  // the board's event NPCs (evtnpc), as the last reply naming them left them
+            public string AdvRun;  // the map (a) of the adventure c23 started: its next advmap is the run's end, advmap_result.json
         }
 
         /// <summary>One request the server saw, as GET /__requests lists it.</summary>
@@ -229,6 +230,7 @@ namespace GameServer
             Player tPlayer = mPlayers.FirstOrDefault(p => p.Usk != null && p.Uid == tUid && p.Usk == tUsk);
             if (tPlayer == null) return Reply("error_301", null, null);
             tPlayer.Sgusk = NewKey();
+            tPlayer.AdvRun = null;
             return Reply("login", tPlayer, null);
         }
 
@@ -252,6 +254,7 @@ namespace GameServer
                 // {{at}}: the cell a building is placed or moved to, the first corner of b (b1, b2, b3)
                 tExtra["at"] = (_req.Get("b") ?? string.Empty).Split(';')[0];
                 if (tKey == "h1") tPlayer.MailsTaken.Add(_req.Get("a") ?? string.Empty);
+                if (tKey == "c23") tPlayer.AdvRun = _req.Get("a");
                 if (tKey == "h5")
                 {
                     // UWinSetName: b is the name's UTF-8 bytes, each as "%" and hex without padding.
@@ -261,6 +264,12 @@ namespace GameServer
                 // action_<key>_d<d>.json ("," as "_"), when there is one, answers that maze cell of the key (k5's mine, ...)
                 // action_<key>_a<a>.json, when there is one, answers that a of the key (k5's timed foe, ...)
                 return Reply("action_" + tKey + "_d" + (_req.Get("d") ?? string.Empty).Replace(',', '_'), tPlayer, tExtra) ?? Reply("action_" + tKey + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply("action_" + tKey, tPlayer, tExtra) ?? Generic(tExtra);
+            }
+            // after c23 the map's next advmap (the client's ask when the countdown ends) gets the run's result
+            if (tType == "advmap" && tPlayer.AdvRun != null && tPlayer.AdvRun == _req.Get("a"))
+            {
+                tPlayer.AdvRun = null;
+                return Reply("advmap_result", tPlayer, tExtra);
             }
             // <type>_a<a>.json, when there is one, answers that a of the type (a task category, ...)
             return Reply(tType + "_a" + _req.Get("a"), tPlayer, tExtra) ?? Reply(tType, tPlayer, tExtra) ?? Generic(tExtra);
