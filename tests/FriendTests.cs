@@ -176,5 +176,29 @@ namespace Tests
             Harness.Click(Button(tBox, "确认"));
             Harness.RunUntil(() => UMain.mr.uWinFriendBox == null && UMain.mr.uWinFriendHome.tBox == null, "the box closing");
         }
+
+        [Fact]
+        public void TappingAnEventBuildingOpensItsBoxAndPickingOneOpensIt()
+        {
+            UWinFriend tWin = OpenFriends();
+            Harness.Click(Button(tWin, "访问", 0));
+            Harness.RunUntil(() => UMain.mr.uWinFriendHome != null && SceneMgr.inst.isFinished, "the friend's home");
+            // the event marker AddNextEvent put on one of her buildings; the i8 reply is a box event (e 2)
+            Build tBuild = UMain.mr.newBoard.mDicHadBuild.Values.First(b => b.mCollect != null);
+            Harness.Click(tBuild.mCollect.go);
+            Harness.RunUntil(() => UMain.mr.uWinFriendHome.mBoxEvent != null, "the box event");
+            Assert.Equal(tBuild.mBid.ToString(), LastAction("i8")["a"]);
+            Assert.Equal(3, Dt.inst.dRewards.bs.Count);
+            List<UISprite> tBoxes = UMain.mr.go.GetComponentsInChildren<UISprite>(true).Where(s => s.spriteName == "maze_01").ToList();
+            Assert.Equal(3, tBoxes.Count);
+            // the second box slides to the middle, then i11 names the building and the box; rs 1 opens it
+            Harness.Click(tBoxes[1].gameObject);
+            Harness.RunUntil(() => UMain.mr.go.GetComponentsInChildren<UISprite>(true).Any(s => s.spriteName == "choose_card05"), "the opened box");
+            Dictionary<string, string> tPick = LastAction("i11");
+            Assert.Equal(new[] { "20001", tBuild.mBid.ToString(), "2" }, new[] { tPick["fid"], tPick["a"], tPick["c"] });
+            // the event is done: one less left to do and the building's marker is gone
+            Assert.Equal(UMain.mr.uWinFriendHome.mMaxEventId - 1, UMain.mr.uWinFriendHome.mHadEventId);
+            Assert.Null(tBuild.mCollect);
+        }
     }
 }
