@@ -3,6 +3,7 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
@@ -12,11 +13,6 @@ namespace Tests
         static GameObject Sprite(RgContainer _win, string _spriteName)
         {
             return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _spriteName).gameObject;
-        }
-
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
         }
 
         static int sErrors;

@@ -3,38 +3,15 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>The bag and the depot (issue 13) against the server stand-in.</summary>
     public class BagTests
     {
-        static List<GameObject> Sprites(RgContainer _win, string _spriteName)
-        {
-            return _win.go.GetComponentsInChildren<UISprite>(true).Where(s => s.spriteName == _spriteName).Select(s => s.gameObject).ToList();
-        }
-
-        static GameObject LabelParent(RgContainer _win, string _text)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Last(l => l.text == _text).transform.parent.gameObject;
-        }
-
-        static bool HasLabel(RgContainer _win, string _text)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == _text);
-        }
 
         static int sErrors;
-
-        static int LastSeen()
-        {
-            return Harness.Server.SeenRequests().Select(s => s.n).DefaultIfEmpty(0).Last();
-        }
-
-        static List<Dictionary<string, string>> Seen(int _from, string _type)
-        {
-            return Harness.Server.SeenRequests().Where(s => s.n > _from && s.query.GetValueOrDefault("type") == _type).Select(s => s.query).ToList();
-        }
 
         /// <summary>Enters home and taps the item bag's counter on the home info bar.</summary>
         static UWinBagNew OpenBag()

@@ -4,21 +4,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>The dormitory and leisure windows (issue 21) against the server stand-in.</summary>
     public class DormTests
     {
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
-        }
-
-        static GameObject Sprite(RgContainer _win, string _name)
-        {
-            return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _name).gameObject;
-        }
 
         /// <summary>The menu's dorm button, as a player taps it, and the window the reply opens.</summary>
         static UWinDormitory OpenDorm()

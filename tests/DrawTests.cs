@@ -4,21 +4,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>The one-stroke treasure hunt (yibihua, issue 11) against the server stand-in.</summary>
     public class DrawTests
     {
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
-        }
-
-        static GameObject Sprite(RgContainer _win, string _name)
-        {
-            return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _name).gameObject;
-        }
 
         /// <summary>
         /// Enters as the seeded player whose home reply runs activity 1002 (cbb.tp18), taps the

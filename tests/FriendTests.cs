@@ -3,16 +3,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>The friends window and a friend's home (issue 14) against the server stand-in.</summary>
     public class FriendTests
     {
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
-        }
 
         /// <summary>The button of a card (its label's parent), found by the label text.</summary>
         static GameObject Button(RgContainer _win, string _label, int _index = 0)

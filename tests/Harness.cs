@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.IO;
 using System.Linq;
@@ -77,6 +78,42 @@ namespace Tests
         public static void Click(GameObject _go)
         {
             UIEventListener.Get(_go).onClick(_go);
+        }
+
+        // Lookups the window tests share: a window's labels and sprites, and the requests the server saw.
+        public static List<string> Labels(com.rg.VeldeTor.RgContainer _win)
+        {
+            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
+        }
+
+        public static GameObject Sprite(com.rg.VeldeTor.RgContainer _win, string _name)
+        {
+            return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _name).gameObject;
+        }
+
+        public static List<GameObject> Sprites(com.rg.VeldeTor.RgContainer _win, string _spriteName)
+        {
+            return _win.go.GetComponentsInChildren<UISprite>(true).Where(s => s.spriteName == _spriteName).Select(s => s.gameObject).ToList();
+        }
+
+        public static GameObject LabelParent(com.rg.VeldeTor.RgContainer _win, string _text)
+        {
+            return _win.go.GetComponentsInChildren<UILabel>(true).Last(l => l.text == _text).transform.parent.gameObject;
+        }
+
+        public static bool HasLabel(com.rg.VeldeTor.RgContainer _win, string _text)
+        {
+            return _win.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == _text);
+        }
+
+        public static int LastSeen()
+        {
+            return Harness.Server.SeenRequests().Select(s => s.n).DefaultIfEmpty(0).Last();
+        }
+
+        public static List<Dictionary<string, string>> Seen(int _from, string _type)
+        {
+            return Harness.Server.SeenRequests().Where(s => s.n > _from && s.query.GetValueOrDefault("type") == _type).Select(s => s.query).ToList();
         }
 
         /// <summary>Runs frames until the condition holds; fails the test if it never does.</summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
@@ -13,30 +14,15 @@ namespace Tests
     {
         static readonly string sFiles = Path.Combine(AppContext.BaseDirectory, "files", "5.0.22");
 
-        static void Click(GameObject _go)
-        {
-            UIEventListener.Get(_go).onClick(_go);
-        }
-
         static GameObject Sprite(RgContainer _win, string _spriteName)
         {
             return _win.go.GetComponentsInChildren<UISprite>(true).Single(s => s.spriteName == _spriteName).gameObject;
-        }
-
-        static bool HasLabel(RgContainer _win, string _text)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == _text);
         }
 
         /// <summary>The requests the server saw since _from (a request number), for _path.</summary>
         static List<Dictionary<string, string>> Seen(int _from, string _path)
         {
             return Harness.Server.SeenRequests().Where(s => s.n > _from && s.path.EndsWith(_path)).Select(s => s.query).ToList();
-        }
-
-        static int LastSeen()
-        {
-            return Harness.Server.SeenRequests().Select(s => s.n).DefaultIfEmpty(0).Last();
         }
 
         /// <summary>Boots and waits for the network reply (the tap screen).</summary>

@@ -4,16 +4,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>Magic girls and school windows (issue 20) against the server stand-in.</summary>
     public class MagicTests
     {
-        static GameObject Sprite(RgContainer _win, string _name)
-        {
-            return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _name).gameObject;
-        }
 
         [Fact]
         public void ChangingTheHeadSendsH4AndShowsTheNewPortrait()

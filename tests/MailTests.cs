@@ -4,16 +4,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>The mail window (issue 15) against the server stand-in.</summary>
     public class MailTests
     {
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
-        }
 
         /// <summary>The menu's mail button on the main screen, as a player taps it.</summary>
         static void TapMail()

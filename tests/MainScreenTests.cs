@@ -3,16 +3,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>The main screen built from the home reply (issue 8 part 3) against the server stand-in.</summary>
     public class MainScreenTests
     {
-        static void Click(GameObject _go)
-        {
-            UIEventListener.Get(_go).onClick(_go);
-        }
 
         /// <summary>Boots and taps the start screen as a player past the first play: SDK sign-in, update, login, home.</summary>
         static void SignIn()

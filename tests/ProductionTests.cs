@@ -3,16 +3,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>Production and NPC trade (issue 10) against the server stand-in.</summary>
     public class ProductionTests
     {
-        static int LastSeen()
-        {
-            return Harness.Server.SeenRequests().Select(s => s.n).DefaultIfEmpty(0).Last();
-        }
 
         /// <summary>The action requests with this key the stand-in saw after request _from.</summary>
         static List<Dictionary<string, string>> Sent(int _from, string _key)

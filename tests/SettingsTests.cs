@@ -4,21 +4,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>Settings, sound, share, ranking and loading (issue 22) against the server stand-in.</summary>
     public class SettingsTests
     {
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
-        }
-
-        static GameObject Sprite(RgContainer _win, string _name)
-        {
-            return _win.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _name).gameObject;
-        }
 
         [Fact]
         public void SettingsLevelIsSavedAndHeardBySound()

@@ -3,16 +3,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>The shops (issue 11) against the server stand-in.</summary>
     public class ShopTests
     {
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
-        }
 
         /// <summary>The button whose label reads _text (the n-th of them), as the window builds it: the label's parent.</summary>
         static GameObject Button(RgContainer _win, string _text, int _n = 0)

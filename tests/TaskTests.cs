@@ -4,16 +4,13 @@ using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
 using Xunit;
+using static Tests.Harness;
 
 namespace Tests
 {
     /// <summary>Tasks, tips, tutorials and story (issue 16) against the server stand-in.</summary>
     public class TaskTests
     {
-        static List<string> Labels(RgContainer _win)
-        {
-            return _win.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToList();
-        }
 
         static GameObject Label(RgContainer _win, string _text)
         {
