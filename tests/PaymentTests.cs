@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
@@ -5,68 +7,82 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Payment (issue 18): the recharge window, its order and the SDK's answer, against the server stand-in.</summary>
+    /// <summary>Payment (issues 18, 25): the gem shop's packs, their order (p3) and the SDK's answer, against the server stand-in.</summary>
     public class PaymentTests
     {
-        /// <summary>Main building → 活动 → 月卡 tab → 前往充值 → the recharge window.</summary>
-        static UWinPay OpenPay()
+        /// <summary>The home bar's gem counter opens the gem shop (UWinGem); the pack priced _rmb, by its price button.</summary>
+        static GameObject OpenPack(string _rmb)
         {
             Harness.EnterHome();
-            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
-            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
-            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => "10012".Equals(l.parameter)).gameObject);
-            Harness.RunUntil(() => UMain.mr.uWinActivity != null, "the activity window");
-            Harness.Click(Sprite(UMain.mr.uWinActivity.go, "aty_13"));
-            Harness.RunUntil(() => UMain.mr.uWinPayCard != null, "the month card window");
-            Harness.Click(UMain.mr.uWinPayCard.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "前往充值").transform.parent.gameObject);
-            Harness.RunUntil(() => UMain.mr.uWinPay != null, "the recharge window");
-            return UMain.mr.uWinPay;
+            Harness.Click(Harness.Sprite(UMain.mr.uHomeInfo, "NHomeBotG"));
+            Harness.RunUntil(() => UMain.mr.uWinGem != null, "the gem shop");
+            return Harness.LabelParent(UMain.mr.uWinGem, "\xFFE5" + _rmb);
         }
 
-        static GameObject Sprite(GameObject _root, string _name)
+        /// <summary>Taps the pack and runs until _cond; the SDK stand-in's pay line (what pay was handed).</summary>
+        static string Pay(GameObject _price, Func<bool> _cond, string _what)
         {
-            return _root.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _name).gameObject;
+            List<string> tPay = new List<string>();
+            Action<string, string, LogType> tHook = (m, s, t) => { if (m.StartsWith("BSGameSdk.pay:")) tPay.Add(m); };
+            EngineLoop.LogHook += tHook;
+            try
+            {
+                Harness.Click(_price);
+                Harness.RunUntil(() => tPay.Count == 1 && _cond(), _what);
+            }
+            finally
+            {
+                EngineLoop.LogHook -= tHook;
+            }
+            return tPay.Single();
         }
 
-        /// <summary>The rows of the recharge table; a row's tap sends the order request (action5) for that row.</summary>
-        static GameObject PickRow(UWinPay _win, string _rmb)
+        /// <summary>The gem count the pack's card shows.</summary>
+        static string Gems(GameObject _price)
         {
-            Assert.Equal(TableMgr.inst.RechargeArray.items.SelectMany(r => new[] { r.num, "￥" + r.rmb }), _win.mItemCont.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
-            return _win.mItemCont.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "￥" + _rmb).transform.parent.gameObject;
+            return _price.transform.parent.GetComponentsInChildren<UILabel>(true).First().text;
+        }
+
+        static List<string> Keys(int _from, string _key, string _field)
+        {
+            return Harness.Seen(_from, "action").Where(q => q.GetValueOrDefault("key") == _key).Select(q => q.GetValueOrDefault(_field)).ToList();
         }
 
         [Fact]
-        public void AnOrderThatIsNotPaidShowsTheSdkMessageAndSendsNothingMore()
+        public void AnUnpaidPackChargesItsTierAndShowsTheSdkMessage()
         {
-            UWinPay tWin = OpenPay();
-            int tSeen = Harness.Server.SeenRequests().Last().n;
+            GameObject tPrice = OpenPack("30");
+            int tSeen = Harness.LastSeen();
             int tErrors = EngineLoop.ErrorCount;
-            Harness.Click(PickRow(tWin, "6"));
-            Harness.RunUntil(() => UMain.mr.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "支付已取消"), "the SDK's failure message");
-            var tAfter = Harness.Server.SeenRequests().Where(r => r.n > tSeen).ToList();
-            Assert.Equal("1", tAfter.Single(r => r.query.ContainsKey("type") && r.query["type"] == "action5").query["a"]);
-            Assert.DoesNotContain(tAfter, r => r.query.ContainsKey("key") && r.query["key"] == "p4");
-            Assert.Null(UMain.mr.uWinWait);
+            string tPay = Pay(tPrice, () => Harness.HasLabel(UMain.mr, "支付已取消") && UMain.mr.uWinWait == null, "the SDK's failure message");
+            Assert.Equal(new[] { "2" }, Keys(tSeen, "p3", "a"));
+            Assert.Equal("320", Gems(tPrice));
+            Assert.Contains(" fee 3000 money 320 order " + Dt.inst.dCub.i + "-order-1 ", tPay);
+            EngineLoop.RunUntil(() => false, 10);
+            Assert.Empty(Keys(tSeen, "p4", "d"));
             Assert.Equal(tErrors, EngineLoop.ErrorCount);
         }
 
         [Fact]
-        public void APaidOrderIsReportedToTheServerWithBothTradeNumbers()
+        public void APaidPackIsReportedToTheServerWithBothTradeNumbers()
         {
-            UWinPay tWin = OpenPay();
+            GameObject tPrice = OpenPack("648");
+            int tSeen = Harness.LastSeen();
+            string tPay;
             BSGameSdk.StandInPayResult = true;
             try
             {
-                Harness.Click(PickRow(tWin, "6"));
-                Harness.RunUntil(() => Harness.Server.SeenRequests().Any(r => r.query.ContainsKey("key") && r.query["key"] == "p4"), "the paid order's report");
+                tPay = Pay(tPrice, () => Harness.HasLabel(UMain.mr, "支付结束"), "the paid order's report");
             }
             finally
             {
                 BSGameSdk.StandInPayResult = false;
             }
-            var tP4 = Harness.Server.SeenRequests().Last(r => r.query.ContainsKey("key") && r.query["key"] == "p4");
-            Assert.Equal(Dt.inst.dCub.i + "-order-1", tP4.query["d"]);
-            Assert.StartsWith("bs", tP4.query["b"]);
+            Assert.Equal(new[] { "6" }, Keys(tSeen, "p3", "a"));
+            Assert.Equal("7800", Gems(tPrice));
+            Assert.Contains(" fee 64800 money 7800 ", tPay);
+            Assert.Equal(new[] { Dt.inst.dCub.i + "-order-1" }, Keys(tSeen, "p4", "d"));
+            Assert.StartsWith("bs", Keys(tSeen, "p4", "b").Single());
         }
     }
 }

@@ -100,7 +100,7 @@ namespace Tests
             OpenActivity("aty_11");
             Harness.RunUntil(() => UMain.mr.uWinFirstPay != null, "the first-pay tab");
             Harness.Click(Labels(UMain.mr.uWinFirstPay.go, "前往储值")[0].transform.parent.gameObject);
-            Harness.RunUntil(() => UMain.mr.uWinPay != null, "the recharge window");
+            Harness.RunUntil(() => UMain.mr.uWinGem != null, "the gem shop");
         }
 
         [Fact]

@@ -159,7 +159,7 @@ namespace Tests
             Harness.RunUntil(() => UMain.mr.uWinGem != null, "the gem shop");
             List<string> tLabels = Labels(UMain.mr.uWinGem);
             Assert.Contains("60", tLabels);
-            Assert.Contains("6480", tLabels);
+            Assert.Contains("7800", tLabels);
             int tMark = Mark();
             Harness.Click(Button(UMain.mr.uWinGem, "\xFFE5" + "30"));
             Harness.RunUntil(() => Sent(tMark, "p3") != null, "the pay request");

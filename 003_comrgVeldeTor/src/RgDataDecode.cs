@@ -429,10 +429,6 @@ namespace com.rg.VeldeTor
 				RgDataGet.SetBuyRecordData(mMain, _rootObject, tActionCode);
 				break;
 				
-			case "action5": // 充值下单 (UWinPay), rs 为订单号
-				RgDataGet.GetPayData(mMain, _rootObject, tActionCode);
-				break;
-				
 			// Action replies are dispatched a second time by the key field. Several keys share one
 			// handler, for example the d1 to d3 keys all submit an order and c14 to c19 refresh
 			// bdata. The _rootObject null test here comes after JsonMapper's result has already

@@ -120,11 +120,11 @@ namespace com.rg.VeldeTor
             }
             
             //左侧表签
-            Kind[] tKindArr = new Kind[] { Kind.Signin, Kind.OnlineReward, Kind.AwardChargeLevelUp, Kind.AwardFirstCharge, Kind.AddPay, Kind.CardMonth, Kind.GetEnergy, Kind.Discount, Kind.AwardTimed, Kind.Share, Kind.CDKEY };
+            Kind[] tKindArr = new Kind[] { Kind.Signin, Kind.OnlineReward, Kind.AwardChargeLevelUp, Kind.AwardFirstCharge, Kind.AddPay, Kind.CardMonth, Kind.GetEnergy, Kind.Discount, Kind.CDKEY };
             // These three arrays run in parallel with tKindArr by index. Adding a tab means adding
             // an entry to all four in the same position.
-            String[] tImgArr = new String[] { "aty_10", "aty_17", "aty_16", "aty_11", "aty_12", "aty_13", "aty_15", "aty_18", "aty_19", "aty_20", "aty_14" };
-            String[] tCaseBgName = new String[] { "signin_01", "online_reward01", "pay_levelup01", "firstPay_01", "totalpay_01", "paycard_01", "getenergy_01", "discount_01", "timing_01", "share_01", "exchange_01" };
+            String[] tImgArr = new String[] { "aty_10", "aty_17", "aty_16", "aty_11", "aty_12", "aty_13", "aty_15", "aty_18", "aty_14" };
+            String[] tCaseBgName = new String[] { "signin_01", "online_reward01", "pay_levelup01", "firstPay_01", "totalpay_01", "paycard_01", "getenergy_01", "discount_01", "exchange_01" };
             for (int i = 0; i < tImgArr.Length; i++)
             {
                 //表签按钮

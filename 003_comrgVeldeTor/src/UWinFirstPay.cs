@@ -162,7 +162,7 @@ namespace com.rg.VeldeTor
 		private void OnClickPay(GameObject go)
 		{
 			Debug.Log("前往储值！！！");
-			mRt.UpdateWinPay();
+			mRt.UpdateWinGem();
 		}
 		
 		private void OnClickGetReward(GameObject go)

@@ -35,17 +35,6 @@ namespace com.rg.VeldeTor {
 			// The mask rectangle is 643 by 310 with its centre 31 up, and content outside it is
 			// soft-clipped.
 			mMask = UtilUI.CreateMask(mItemCont, new Vector3(0, 0, 0), new Vector4(0f, 31, 643f, 310f), 2, UIDrawCall.Clipping.SoftClip);
-			// 充值表的每一档: 价格和水晶数, 点击下单
-			int i = 0;
-			foreach (CONFIG_RECHARGE tData in TableMgr.inst.RechargeArray.items) {
-				RgSprite tItemBg = RgCreator.CreateSprite(mMask, "internalNGUI/Atlas/Base2/Base2", "gem_07", -214 + (i % 3) * 214, 110 - 150 * (i / 3), 3);
-				RgCreator.CreateText(tItemBg.tf, tData.num, 0, 30, tItemBg.Depth + 1, 25);
-				RgCreator.CreateText(tItemBg.tf, "\xFFE5" + tData.rmb, 0, -40, tItemBg.Depth + 1, 25);
-				UIEventListener tLis = tItemBg.GetEventLis();
-				tLis.parameter = new RDPayratio.PList { i = tData.id.ToString(), r = tData.rmb, g = tData.num };
-				tLis.onClick += CloseBtn;
-				i++;
-			}
 		}
 
 		/// <summary>

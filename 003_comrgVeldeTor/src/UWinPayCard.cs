@@ -38,7 +38,7 @@ namespace com.rg.VeldeTor
             mBackBtnBg.SetWH(150, 67);
             RgLabel mBackBtnTxt = RgCreator.CreateText(mBackBtnBg.tf, "前往充值", 0, 0, mBackBtnBg.Depth + 1, 25, UIWidget.Pivot.Center);
             // The first argument differs from the other screens' buttons (true here, false there).
-            mBackBtnBg.GetEventLis(true, false, true).onClick += (GameObject go) => { Debug.Log("前往充值"); mRt.UpdateWinPay(); };
+            mBackBtnBg.GetEventLis(true, false, true).onClick += (GameObject go) => { Debug.Log("前往充值"); mRt.UpdateWinGem(); };
             AddItem();
         }
 

@@ -48,7 +48,7 @@ namespace com.rg.VeldeTor
             RgLabel rePayText = RgCreator.CreateText(rePay.tf, "充值", 0f, 0f, rePay.Depth + 1, 25, UIWidget.Pivot.Center);
             rePay.GetEventLis(true, false, true).onClick += (GameObject go) => {
                 Debug.Log("充值!!!!");
-                mRt.UpdateWinPay();
+                mRt.UpdateWinGem();
             };
             // The tiers must exist before CurAward, because it indexes mAwardInfoList.
             AddPayInfo();
