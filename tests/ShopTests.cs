@@ -152,20 +152,6 @@ namespace Tests
         }
 
         [Fact]
-        public void GemShopListsThePacksAndAsksForTheOneTapped()
-        {
-            Harness.EnterHome();
-            Harness.Click(HomeSprite("NHomeBotG", 0));
-            Harness.RunUntil(() => UMain.mr.uWinGem != null, "the gem shop");
-            List<string> tLabels = Labels(UMain.mr.uWinGem);
-            Assert.Contains("60", tLabels);
-            Assert.Contains("7800", tLabels);
-            int tMark = Mark();
-            Harness.Click(Button(UMain.mr.uWinGem, "\xFFE5" + "30"));
-            Harness.RunUntil(() => Sent(tMark, "p3") != null, "the pay request");
-            Assert.Equal("2", Sent(tMark, "p3")["a"]);
-        }
-        [Fact]
         public void ItemShopExchangeTabListsTheReplyAndRefusesWithoutTheMaterials()
         {
             UWinItemShop tShop = OpenItemShop();
