@@ -179,6 +179,42 @@ namespace Tests
             Harness.Click(Button(tShop, "兑换", 1));
             Assert.Contains("兑换道具不足", Labels(UMain.mr));
         }
+        [Fact]
+        public void MagicShopExchangesTwoAndShowsWhatIsLeft()
+        {
+            // the market account's board has the magic shop (300009, bid 9), which the exchange needs
+            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100026");
+            try
+            {
+                Harness.EnterHome();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            int tErrors = EngineLoop.ErrorCount;
+            Harness.Click(UMain.mr.newBoard.mDicHadBuild[9].mBuild.go);
+            Harness.RunUntil(() => UMain.mr.uWinItemShop != null, "the item shop");
+            UWinItemShop tShop = UMain.mr.uWinItemShop;
+            Harness.Click(tShop.ExTitle.go);
+            Harness.RunUntil(() => tShop.mExItemMsgs.Count == 2, "the exchange tab");
+            Harness.Click(tShop.mExItemMsgs[2].mBg.go);
+            Assert.Contains("5/1", Labels(tShop));
+            Assert.Contains("4/2", Labels(tShop));
+            Harness.Click(Sprite(tShop.mExCont, "ready_plus"));
+            Assert.Contains("×2", Labels(tShop));
+            int tMark = Mark();
+            Harness.Click(Button(tShop, "兑换", 1));
+            Harness.RunUntil(() => tShop.mExCont == null, "the exchange reply");
+            Assert.Equal(new[] { "2", "2" }, new[] { Sent(tMark, "c24")["a"], Sent(tMark, "c24")["c"] });
+            Assert.Equal(1, tShop.mExItemMsgs[2].mNetdata.dcnt);
+            List<string> tLabels = Labels(tShop);
+            Assert.Contains("剩余兑换:1", tLabels);
+            Assert.Contains("剩余兑换:3", tLabels);
+            Assert.Contains("精灵之羽×1", tLabels);
+            Assert.DoesNotContain(Labels(UMain.mr), l => l.Contains("ID Not Founded"));
+            Assert.Equal(tErrors, EngineLoop.ErrorCount);
+        }
         /// <summary>A tab of the activity window (the main building's function 10012), by its sprite name.</summary>
         static void OpenActivityTab(string _tab)
         {

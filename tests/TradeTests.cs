@@ -126,6 +126,31 @@ namespace Tests
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
 
+        [Fact]
+        public void EmptyPosterBoardPutsUpGoodsAtThePlayersExchange()
+        {
+            // the market account's poster reply lists nothing; its board has the exchange (300012)
+            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100026");
+            UWinAd tAd;
+            try
+            {
+                tAd = OpenPosters();
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            Assert.True(HasLabel(tAd.mAdCont, "还没有商品上架"));
+            int tFrom = LastSeen();
+            Harness.Click(LabelParent(tAd.mAdCont, "上架货品"));
+            Harness.RunUntil(() => UMain.mr.uWinStall != null, "the player's stall");
+            Assert.Null(UMain.mr.uWinAd);
+            Assert.Single(Seen(tFrom, "utekiya"));
+            Assert.Equal("空闲", SlotLabels(UMain.mr.uWinStall)[0]);
+            Assert.False(HasLabel(UMain.mr, "请先建造交易所"));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
         static UWinFriStall OpenFriendStall()
         {
             UWinAd tAd = OpenPosters();
