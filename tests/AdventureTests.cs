@@ -132,6 +132,24 @@ namespace Tests
         }
 
         [Fact]
+        public void PuttingUpTwoBondedGirlsShowsTheBond()
+        {
+            UWinBattle tWin = OpenMakeTeam();
+            // 莉莉 (100001) is bonded to 米娅 (100006): fette "100006,10"
+            Harness.Click(Sprite(tWin, "ready_plus").transform.parent.gameObject);
+            Harness.Click(tWin.mGirls.First(g => g.mNetdata.i == 100001).mBg.go);
+            Harness.Click(tWin.mGirls.First(g => g.mNetdata.i == 100006).mBg.go);
+            Assert.Equal(2, tWin.mNowHadMagicGirlNum);
+            Assert.NotNull(tWin.mFetteCont);
+            Assert.Contains("羁绊触发", Labels(tWin.mFetteCont));
+            Assert.Contains(Labels(tWin.mFetteCont), l => l.StartsWith("羁绊：双方战斗力均提升"));
+            Assert.Single(Harness.Sprites(tWin.mFetteCont, "head_100101"));
+            Assert.Single(Harness.Sprites(tWin.mFetteCont, "head_100601"));
+            Assert.DoesNotContain(Labels(tWin), l => l.Contains("ID Not Founded"));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
         public void EnteringWithoutAGirlIsRefused()
         {
             UWinBattle tWin = OpenMakeTeam();

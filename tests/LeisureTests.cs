@@ -95,6 +95,47 @@ namespace Tests
         }
 
         [Fact]
+        public void BarMakesTheChosenItemFromThreePickedMaterials()
+        {
+            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100021");
+            try
+            {
+                MainBuildingMenu("10015");
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+            Harness.RunUntil(() => UMain.mr.uWinBar != null, "the bar");
+            UWinBar tWin = UMain.mr.uWinBar;
+            int tErrors = EngineLoop.ErrorCount;
+            // the second offer, 6075: one star, so three materials from the bag's 6075 x2 and 1003 x2
+            Harness.Click(Harness.Sprites(tWin, "bar_01")[1]);
+            GameObject tPicked = null;
+            for (int i = 0; i < 3; i++)
+            {
+                // each pick slides the materials out and lays the next ones (a new column) in
+                Harness.RunUntil(() => tPicked == null && HasLabel(tWin.go, "挑选材料：" + i + "/3"), "the materials");
+                tPicked = Harness.Sprites(tWin, "bar_03").First();
+                Harness.Click(tPicked);
+            }
+            Harness.RunUntil(() => HasLabel(tWin.go, "挑选炼成方式"), "the ways to make");
+            Harness.Click(Label(tWin.go, "普通炼成").transform.parent.gameObject);
+            Harness.Click(Harness.LabelParent(tWin, "确认"));
+            Harness.RunUntil(() => HasLabel(tWin.go, "继续炼成") && Label(tWin.go, "继续炼成").transform.parent.gameObject.activeInHierarchy, "the made item");
+            var tReq = Harness.Server.SeenRequests().Last(r => r.query.ContainsKey("key"));
+            Assert.Equal("n4", tReq.query["key"]);
+            Assert.Equal("6075", tReq.query["a"]);
+            Assert.Equal(3, tReq.query["b"].Split(',').Length);
+            Assert.Equal("1", tReq.query["c"]);
+            Assert.Single(Harness.Sprites(tWin, "bar_06"));
+            Assert.Empty(Harness.Sprites(tWin, "bar_07"));
+            Assert.Contains(Dt.inst.dBag.ts, t => t.i == 6075);
+            Assert.DoesNotContain(Harness.Labels(tWin), l => l.Contains("ID Not Founded"));
+            Assert.Equal(tErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
         public void DollShopWillNotRepairBeforeEveryGemSlotIsFilled()
         {
             MainBuildingMenu("10016");

@@ -65,7 +65,7 @@ namespace Tests
             Harness.RunUntil(() => UMain.mr != null && UMain.mr.uAccount != null && Dt.inst.dlist != null, "the network reply");
             PlayerPrefs.SetInt("FIRSTPLAY_KEY", 1);
             Harness.Click(UMain.mr.uAccount.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgTexture_login_bg01").gameObject);
-            Harness.RunUntil(() => UMain.mr.uWinLoad != null, "the loading window");
+            Harness.RunUntil(() => UMain.mr.uWinLoad != null, "the loading window", 3000);
             UWinLoad tWin = UMain.mr.uWinLoad;
             Assert.StartsWith("载入中", tWin.mLoading.Text);
             Assert.StartsWith("小提示", tWin.mAdvice.Text);

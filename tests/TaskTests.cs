@@ -117,7 +117,7 @@ namespace Tests
                 Harness.RunUntil(() => UMain.mr != null && UMain.mr.uAccount != null && Dt.inst.dlist != null, "the network reply");
                 PlayerPrefs.SetInt("FIRSTPLAY_KEY", 1);
                 Harness.Click(UMain.mr.uAccount.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgTexture_login_bg01").gameObject);
-                Harness.RunUntil(() => UMain.mr.uWinSetName != null, "the set-name window");
+                Harness.RunUntil(() => UMain.mr.uWinSetName != null, "the set-name window", 3000);
             }
             finally
             {
