@@ -147,7 +147,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheMailLessonWaitsForItsClickThenTheGuideOfTheReplyStartsTheNextLesson()
+        public void TheGuideTrackRunsOnItsStepsClicksFromTheMailLessonToItsLast()
         {
             // a player whose guide (mguide) stands at lesson 3 of track 5: the mail lesson (29) comes next
             Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100003");
@@ -177,7 +177,44 @@ namespace Tests
             Harness.RunUntil(() => LessonMgr.inst.mCurLesson.mid == 30, "the friend lesson that the reply's guide starts");
             Assert.Equal("h1", Seen("action").Last()["key"]);
             Assert.Equal("29", Dt.inst.mguide.Split(',')[5]);
+
+            // 30: close the mail, open the friends' invites, accept the first: i2's guide starts 31
+            ClickStep("the mail's close");
+            ClickStep("the friend button");
+            ClickStep("the invite's accept, once the invites' guide came");
+            Harness.RunUntil(() => LessonMgr.inst.mCurLesson.mid == 31, "the friend box lesson");
+            Assert.Equal("20003", Seen("action").Last(q => q["key"] == "i2")["fid"]);
+
+            // 31: the friend list, her home, then (once it has loaded) her box, opened: i14's guide starts 32
+            ClickStep("the friend list tab");
+            ClickStep("the visit button, once the list's guide came");
+            Harness.RunUntil(() => UMain.mr.uWinFriendHome != null && SceneMgr.inst.isFinished, "the friend's home");
+            ClickStep("the friend's box, once her home has loaded");
+            Assert.NotNull(UMain.mr.uWinFriendBox);
+            ClickStep("the box's open button");
+            Harness.RunUntil(() => LessonMgr.inst.mCurLesson.mid == 32, "the friend home lesson");
+            Assert.Equal("20001", Seen("action").Last(q => q["key"] == "i14")["fid"]);
+
+            // 32, the track's last: close the box, tap her event building; i8 saves the guide at 32
+            ClickStep("the box's close");
+            ClickStep("the friend's event building");
+            Harness.RunUntil(() => LessonMgr.inst.mCurLesson.isFinished && Dt.inst.mguide.Split(',')[5] == "32", "the end of the track");
+            Assert.Equal(new[] { "i8", "5" }, new[] { Seen("action").Last()["key"], Seen("action").Last()["a"] });
+            Assert.NotNull(UMain.mr.uWinFriendHome.mBoxEvent);
             Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        /// <summary>The running lesson step's highlight, once it shows (its talk, if any, tapped through), tapped.</summary>
+        static void ClickStep(string _what)
+        {
+            Func<bool> tShown = () => LessonMgr.inst.mCurLesson.mCurStep != null && LessonMgr.inst.mCurLesson.mCurStep.mSprite != null && !LessonMgr.inst.mCurLesson.mCurStep.mNext;
+            Harness.RunUntil(() => tShown() || TalkMgr.inst.mCurTalkGroup != null, _what);
+            while (!tShown())
+            {
+                Tap();
+                Harness.RunUntil(() => tShown() || TalkMgr.inst.mCurTalkGroup != null, _what);
+            }
+            Harness.Click(LessonMgr.inst.mCurLesson.mCurStep.mSprite.go);
         }
 
         /// <summary>A press on a widget, the pointer moved to _at, and the release there.</summary>

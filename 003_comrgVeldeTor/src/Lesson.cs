@@ -64,11 +64,15 @@ namespace com.rg.VeldeTor
 		}
 
 		/// <summary>
-		/// When the current step finishes, advances to the next one. After the last step the
+		/// When the current step finishes, advances to the next one in the same tick, so a step
+		/// that waits for a reply is waiting before that reply is read. After the last step the
 		/// overlay is removed and mCurStep becomes null, which isFinished reports.
 		/// </summary>
 		public virtual void Tick ()
 		{
+			if (mCurStep != null) {
+				mCurStep.Tick ();
+			}
 			if (mCurStep != null && mCurStep.isFinished) {
 				mCurIndex++;
 				if (mCurIndex >= mSteps.Count) {
@@ -80,9 +84,6 @@ namespace com.rg.VeldeTor
 				}
 				mCurStep = mSteps [mCurIndex];
 				mCurStep.RunStep ();
-			}
-			if (mCurStep != null) {
-				mCurStep.Tick ();
 			}
 		}
 

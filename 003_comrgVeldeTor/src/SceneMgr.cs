@@ -5,7 +5,7 @@ namespace com.rg.VeldeTor
 {
 	/// <summary>
 	/// 场景载入管理: UWinLoad 打开时 StartLoading, 载入中 Tick 推进进度条, 场景的载入任务
-	/// 结束后 LoadEnd 关闭载入界面, 标记载入完成, 建自己主页的菜单按钮, 再打开载入前要求的窗口.
+	/// 结束后 LoadEnd 关闭载入界面, 标记载入完成, 让暂停的新手引导继续, 建自己主页的菜单按钮, 再打开载入前要求的窗口.
 	/// </summary>
 	public class SceneMgr
 	{
@@ -94,6 +94,11 @@ namespace com.rg.VeldeTor
 			mIsLoading = false;
 			progress = LOAD_FINISHED;
 			isFinished = true;
+			// 等场景载入的新手引导步骤(进迷宫, 进好友家)继续
+			if (LessonMgr.inst.mCurLesson != null && LessonMgr.inst.mCurLesson.mCurStep != null && LessonMgr.inst.mCurLesson.mCurStep.mPause)
+			{
+				LessonMgr.inst.mCurLesson.SetPause(false);
+			}
 
 			// 自己主页的菜单按钮: SetHome 建 Menu 时建筑未载入, 引导进度(mguide)也还没存, 载入完成后再建
 			if (!_isMaze && Cf.MINE_OR_FRIEND)
