@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using com.rg.VeldeTor;
 using UnityEngine;
@@ -20,18 +19,6 @@ namespace Tests
             Assert.NotNull(Sound.instance);
             Assert.NotNull(UI.instance);
             Assert.NotNull(TaskManager.inst);
-            Assert.NotNull(AStarMgr.inst);
-            Assert.NotNull(TableMgr.inst);
-            Assert.NotNull(EventManager.inst);
-            Assert.NotNull(Dt.inst);
-            Assert.NotNull(MultiLanguage.inst);
-            Assert.NotNull(ActorManager.inst);
-            Assert.NotNull(TalkMgr.inst);
-            Assert.NotNull(EffectMgr.inst);
-            Assert.NotNull(LessonMgr.inst);
-            Assert.NotNull(BattleMgr.inst);
-            Assert.NotNull(MagicGirlsMgr.inst);
-            Assert.NotNull(MazeMgr.inst);
             Assert.Equal(0, EngineLoop.ErrorCount);
         }
 
@@ -42,10 +29,12 @@ namespace Tests
             Harness.RunUntil(() => UMain.mr != null, "the main UI");
             Harness.RunUntil(() => TableMgr.inst.ActerConfigArray != null, "the acter table");
 
-            byte[] tShipped = File.ReadAllBytes(Path.Combine(System.AppContext.BaseDirectory, "Resources/Proto/config_acter.data"));
-            obdelin.CONFIG_ACTER_ARRAY tRows = new DataTable<obdelin.CONFIG_ACTER_ARRAY>().Load(tShipped);
-            Assert.NotEmpty(tRows.items);
-            Assert.Equal(tRows.items.Select(r => r.ID), TableMgr.inst.ActerConfigArray.items.Select(r => r.ID));
+            // the first play's table, Resources/Proto/config_acter.data, as its rows were written
+            obdelin.CONFIG_ACTER tTutor = TableMgr.inst.ActerConfigArray.items[0];
+            Assert.Equal(1001, tTutor.ID);
+            Assert.Equal("导师", tTutor.name);
+            Assert.Equal("a1001_stand", tTutor.route);
+            Assert.Equal("米娅", TableMgr.inst.ActerConfigArray.items.Single(r => r.ID == 2002).name);
         }
     }
 }

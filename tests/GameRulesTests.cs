@@ -10,32 +10,7 @@ namespace Tests
     /// <summary>One rule of each part of the game: data, views, tasks and managers, battle.</summary>
     public class GameRulesTests
     {
-        private static void BootToAccount()
-        {
-            Harness.Boot();
-            Harness.RunUntil(() => UMain.mr != null && UMain.mr.uAccount != null && Dt.inst.dlist != null, "the network reply");
-        }
-
-        // ---- 1. Data: replies decoded by RgDataDecode into Dt ----
-
-        [Fact]
-        public void RepliesAreDecodedIntoDt()
-        {
-            BootToAccount();
-            // The network reply is plain JSON; the decoder gives it the "v=" prefix itself.
-            Assert.Equal(Harness.Server.BaseUrl, Dt.inst.dlist[0].ser[0]);
-
-            // The SDK sign-in's request, as BSCallbackListerner sends it; the reply is "v=" + escaped JSON.
-            RgNetwork.SendHttp(UMain.mr, "server", "&type=token&rktoken=rules-token&rksdkid=5&rkchannel=bili&v=5.0.0&vc=1", 0);
-            Harness.RunUntil(() => Dt.inst.dVersion != null, "the server reply");
-
-            Assert.Equal("5.0.22", Dt.inst.dVersion.v);
-            Assert.Equal("1", Dt.inst.dSid);
-            Assert.False(string.IsNullOrEmpty(Dt.inst.dUid));
-            Assert.False(string.IsNullOrEmpty(Dt.inst.dUsk));
-            // rgusk is also kept as the sign the login request carries.
-            Assert.Equal(Dt.inst.dUsk, Dt.inst.dSgUsk);
-        }
+        // ---- 1. Data: replies decoded by RgDataDecode into Dt: LoginTests' sign-ins ----
 
         // ---- 2. Views: RgCreator, RgContainer, RgSprite ----
 
@@ -83,7 +58,7 @@ namespace Tests
             Assert.False(tTask.IsFinished);
             Assert.Equal(-1f, tResumed);
 
-            Harness.RunUntil(() => tTask.IsFinished, "the task to resume", 3);
+            Harness.RunUntil(() => tTask.IsFinished, "the task to resume");
             Assert.InRange(tResumed - tStart, 0.999f, 1.04f);
         }
 

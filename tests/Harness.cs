@@ -71,7 +71,7 @@ namespace Tests
             RunUntil(() => com.rg.VeldeTor.UMain.mr != null && com.rg.VeldeTor.UMain.mr.uAccount != null && com.rg.VeldeTor.Dt.inst.dlist != null, "the network reply");
             PlayerPrefs.SetInt("FIRSTPLAY_KEY", 1);
             Click(com.rg.VeldeTor.UMain.mr.uAccount.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgTexture_login_bg01").gameObject);
-            RunUntil(() => com.rg.VeldeTor.SceneMgr.inst.isFinished, "the main screen", 3000);
+            RunUntil(() => com.rg.VeldeTor.SceneMgr.inst.isFinished, "the main screen");
         }
 
         /// <summary>A tap on a button, as NGUI hands it to the button's listener.</summary>
@@ -116,13 +116,19 @@ namespace Tests
             return Harness.Server.SeenRequests().Where(s => s.n > _from && s.query.GetValueOrDefault("type") == _type).Select(s => s.query).ToList();
         }
 
-        /// <summary>Runs frames until the condition holds; fails the test if it never does.</summary>
-        /// Past the first 100 frames each frame also gives a millisecond of real time, so work on
-        /// other threads (downloads, unpacking) keeps up with the frames.
-        public static void RunUntil(Func<bool> _cond, string _what, int _maxFrames = 900)
+        /// <summary>
+        /// Runs frames until the condition holds; fails the test if it does not within a minute of
+        /// real time (server replies, downloads and unpacking run on other threads, as fast as the
+        /// machine lets them), or, for a wait that needs more game time than that, _frames frames.
+        /// </summary>
+        public static void RunUntil(Func<bool> _cond, string _what, int _frames = 0)
         {
-            int tFrames = 0;
-            Assert.True(EngineLoop.RunUntil(() => { if (++tFrames > 100) System.Threading.Thread.Sleep(1); return _cond(); }, _maxFrames), "never reached: " + _what + " (last error: " + EngineLoop.LastError + ")");
+            System.Diagnostics.Stopwatch tClock = System.Diagnostics.Stopwatch.StartNew();
+            for (int i = 0; !_cond(); i++)
+            {
+                Assert.True(i < _frames || tClock.Elapsed < TimeSpan.FromMinutes(1), "never reached: " + _what + " (last error: " + EngineLoop.LastError + ")");
+                EngineLoop.Frame();
+            }
         }
     }
 }

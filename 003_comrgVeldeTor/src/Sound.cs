@@ -81,8 +81,14 @@ namespace com.rg.VeldeTor
         /// </summary>
         public void SetSoundEffectVolume (int volume)
         {
-            if (mOneShotAudioSource == null) mOneShotAudioSource = mGo.AddComponent<AudioSource>();
-            if (mSpecialShotAudioSource == null) mSpecialShotAudioSource = mGo.AddComponent<AudioSource>();
+            if (mOneShotAudioSource == null)
+            {
+                mOneShotAudioSource = mGo.AddComponent<AudioSource>();
+            }
+            if (mSpecialShotAudioSource == null)
+            {
+                mSpecialShotAudioSource = mGo.AddComponent<AudioSource>();
+            }
             OnshotVolume = volume;
             mOneShotAudioSource.volume = OnshotVolume * 0.2f;
 

@@ -274,7 +274,7 @@ namespace com.rg.VeldeTor
 		{
 			if (this == null) return;
 			mGetItemCDTask = null;
-			// atkbase sends the k-prefixed request and every other mode sends the j-prefixed one;
+			// BattleForm.Battle sends the k-prefixed request and every other form the j-prefixed one;
 			// the same split is used by the collect, dig and hire requests.
 			if(BattleMgr.inst.mBattleForm == BattleMgr.BattleForm.Battle)
 			{

@@ -72,19 +72,8 @@ namespace UnityEngine
             Buffer.BlockCopy(data, 0, body, 4, data.Length);
             s.Write(body, 0, body.Length);
             byte[] crc = new byte[4];
-            WriteBE(crc, 0, (int)Crc(body));
+            WriteBE(crc, 0, (int)System.IO.Hashing.Crc32.HashToUInt32(body));
             s.Write(crc, 0, 4);
-        }
-
-        static uint Crc(byte[] data)
-        {
-            uint c = 0xFFFFFFFFu;
-            foreach (byte d in data)
-            {
-                c ^= d;
-                for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-            }
-            return c ^ 0xFFFFFFFFu;
         }
 
         static void WriteBE(byte[] b, int o, int v)
