@@ -37,6 +37,27 @@ namespace Tests
             Assert.Equal(Dt.inst.dUsk, Dt.inst.dSgUsk);
         }
 
+        // The build shop's category tabs, left to right, as MultiLanguage gives their texts from the text rows.
+        private static List<string> ShopTabs(UWinShop _shop)
+        {
+            return _shop.go.GetComponentsInChildren<UISprite>(true).Where(s => s.spriteName == "shop12" || s.spriteName == "shop13")
+                .OrderBy(s => s.transform.localPosition.x).Select(s => s.gameObject.GetComponentInChildren<UILabel>().text).ToList();
+        }
+
+        [Fact]
+        public void TextRowsNameTheBuildShopsTabs()
+        {
+            Harness.EnterHome();
+            int tErrors = EngineLoop.ErrorCount;
+            Harness.Click(UMain.mr.menu.tMenuBuild.go);
+            Harness.RunUntil(() => UMain.mr.uWinShop != null, "the build shop");
+            Assert.Equal(new[] { "商铺", "娱乐", "装饰" }, ShopTabs(UMain.mr.uWinShop));
+            Harness.Click(Harness.LabelParent(UMain.mr.uWinShop, "仓库"));
+            Harness.RunUntil(() => Harness.HasLabel(UMain.mr.uWinShop, "放置"), "the depot tab");
+            Assert.Equal(new[] { "商铺", "娱乐", "装饰", "其他" }, ShopTabs(UMain.mr.uWinShop));
+            Assert.Equal(tErrors, EngineLoop.ErrorCount);
+        }
+
         // ---- 2. Views: RgCreator, RgContainer, RgSprite ----
 
         [Fact]

@@ -42,8 +42,8 @@ namespace Tests
             Assert.Contains("From:学园长", tLabels);
             Assert.Contains("    送上一点见面礼。", tLabels);
             Assert.Contains("魔法水晶×5", tLabels);
-            Assert.Contains("银币×200", tLabels);
-            Assert.Contains("金币×10", tLabels);
+            Assert.Contains("金币×200", tLabels);
+            Assert.Contains("钻石×10", tLabels);
             Assert.Contains("领取", tLabels);
 
             TapClaim();
