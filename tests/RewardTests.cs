@@ -100,7 +100,7 @@ namespace Tests
             OpenActivity("aty_11");
             Harness.RunUntil(() => UMain.mr.uWinFirstPay != null, "the first-pay tab");
             // the reply's resource and item (payfirst r "1002,100", t "1001,2"), each named from its table with its count
-            Assert.Equal(new[] { "任意金额首次充值即可获得", "金币X100", "魔法水晶X2", "前往储值" }, UMain.mr.uWinFirstPay.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+            Assert.Equal(new[] { "任意金额首次充值即可获得", "钻石X100", "魔法水晶X2", "前往储值" }, UMain.mr.uWinFirstPay.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
             Harness.Click(Labels(UMain.mr.uWinFirstPay.go, "前往储值")[0].transform.parent.gameObject);
             Harness.RunUntil(() => UMain.mr.uWinGem != null, "the gem shop");
         }
