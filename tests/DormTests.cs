@@ -179,15 +179,7 @@ namespace Tests
             [Fact]
         public void TheDormBuildingsWorkTabShowsItsRentAndItsSlotsFromTheBrescReply()
         {
-            Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100010");
-            try
-            {
-                Harness.EnterHome();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100010", Harness.EnterHome);
             Harness.Click(UMain.mr.newBoard.mDicHadBuild[7].mBuild.go);
             Harness.RunUntil(() => UMain.mr.uWinDormUse != null, "the work tab");
             Assert.Equal("7", Harness.Server.SeenRequests().Single(r => r.query.GetValueOrDefault("type") == "bresc").query["a"]);

@@ -18,15 +18,7 @@ namespace Tests
         /// </summary>
         static UWinDraw OpenDraw()
         {
-            Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100004");
-            try
-            {
-                Harness.EnterHome();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100004", Harness.EnterHome);
             Harness.Click(Sprite(UMain.mr.menu, "menu_act02"));
             Harness.RunUntil(() => UMain.mr.uWinDraw != null, "the treasure-hunt window");
             return UMain.mr.uWinDraw;

@@ -74,6 +74,20 @@ namespace Tests
             RunUntil(() => com.rg.VeldeTor.SceneMgr.inst.isFinished, "the main screen");
         }
 
+        /// <summary>Signs in as the seeded player of that uid (the SDK stand-in's token follows it).</summary>
+        public static void As(string _uid, Action _signIn)
+        {
+            Environment.SetEnvironmentVariable("BSGAMESDK_UID", _uid);
+            try
+            {
+                _signIn();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
+            }
+        }
+
         /// <summary>A tap on a button, as NGUI hands it to the button's listener.</summary>
         public static void Click(GameObject _go)
         {

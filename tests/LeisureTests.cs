@@ -42,15 +42,7 @@ namespace Tests
         [Fact]
         public void CoffeeShopInvitesACloseGirlAndServesHerADish()
         {
-            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100012");
-            try
-            {
-                MainBuildingMenu("10014");
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100012", () => MainBuildingMenu("10014"));
             Harness.RunUntil(() => UMain.mr.uWinCoffee != null, "the coffee shop");
             UWinCoffee tWin = UMain.mr.uWinCoffee;
             Harness.Click(Label(tWin.go, "邀请").transform.parent.gameObject);
@@ -97,15 +89,7 @@ namespace Tests
         [Fact]
         public void BarMakesTheChosenItemFromThreePickedMaterials()
         {
-            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100021");
-            try
-            {
-                MainBuildingMenu("10015");
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100021", () => MainBuildingMenu("10015"));
             Harness.RunUntil(() => UMain.mr.uWinBar != null, "the bar");
             UWinBar tWin = UMain.mr.uWinBar;
             int tErrors = EngineLoop.ErrorCount;
@@ -186,15 +170,7 @@ namespace Tests
         /// <summary>Signs in as the seeded player whose activity is the barbecue (cbb.tp18 1001) and taps the menu's activity button.</summary>
         static UWinBarb OpenBarb()
         {
-            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100006");
-            try
-            {
-                Harness.EnterHome();
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100006", Harness.EnterHome);
             Harness.Click(UMain.mr.menu.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == "menu_act03").gameObject);
             Harness.RunUntil(() => UMain.mr.uWinBarb != null, "the barbecue");
             Assert.Contains(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("type") == "bag" && r.query.GetValueOrDefault("a") == "101");

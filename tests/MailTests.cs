@@ -61,15 +61,7 @@ namespace Tests
         public void WithEveryMailTakenTheWindowClosesAndAnEmptyListOpensNoWindow()
         {
             // a player of her own: the server forgets the mails she takes
-            Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100002");
-            try
-            {
-                Harness.EnterHome();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100002", Harness.EnterHome);
             TapMail();
             Harness.RunUntil(() => UMain.mr.uWinMail != null, "the mail window");
             TapClaim();

@@ -169,15 +169,7 @@ namespace Tests
         public void MagicShopExchangesTwoAndShowsWhatIsLeft()
         {
             // the market account's board has the magic shop (300009, bid 9), which the exchange needs
-            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100026");
-            try
-            {
-                Harness.EnterHome();
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100026", Harness.EnterHome);
             int tErrors = EngineLoop.ErrorCount;
             Harness.Click(UMain.mr.newBoard.mDicHadBuild[9].mBuild.go);
             Harness.RunUntil(() => UMain.mr.uWinItemShop != null, "the item shop");

@@ -134,15 +134,7 @@ namespace Tests
         public void TheLandIsExpandedWithTheGemsItCosts()
         {
             // the seeded player with 200 gems
-            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100009");
-            try
-            {
-                EnterHome();
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100009", EnterHome);
             Harness.Click(Find(UMain.mr.newBoard.go, "RgSprite_expend"));
             Harness.RunUntil(() => UMain.mr.uWinExpand != null, "the expand window");
             Harness.Click(Find(UMain.mr.uWinExpand.go, "RgSprite_expand_01"));
@@ -276,15 +268,7 @@ namespace Tests
         public void ALevelUpOnACollectShowsWhatTheLevelBrings()
         {
             // the seeded player whose collect reply brings level 6 (l, pl: the level left)
-            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100005");
-            try
-            {
-                EnterHome();
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100005", EnterHome);
             Build tShop = UMain.mr.newBoard.mDicHadBuild[6];
             Harness.RunUntil(() => tShop.mCollect != null, "the workshop's collect bubble");
             TapBuilding(6);

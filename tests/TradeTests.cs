@@ -130,16 +130,8 @@ namespace Tests
         public void EmptyPosterBoardPutsUpGoodsAtThePlayersExchange()
         {
             // the market account's poster reply lists nothing; its board has the exchange (300012)
-            System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100026");
-            UWinAd tAd;
-            try
-            {
-                tAd = OpenPosters();
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            UWinAd tAd = null;
+            Harness.As("100026", () => tAd = OpenPosters());
             Assert.True(HasLabel(tAd.mAdCont, "还没有商品上架"));
             int tFrom = LastSeen();
             Harness.Click(LabelParent(tAd.mAdCont, "上架货品"));
