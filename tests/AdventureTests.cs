@@ -320,6 +320,7 @@ namespace Tests
             // the third pool: 300 gems, the player has 100
             Recruit(tWin, 2);
             Assert.Contains("充值", Labels(UMain.mr));
+            Assert.Contains("珍贵的魔法钻石。", Labels(UMain.mr));
             Assert.DoesNotContain("发布招募信息", string.Join("", Labels(UMain.mr)));
             Assert.False(Sent("c9"));
         }

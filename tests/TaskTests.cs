@@ -189,19 +189,30 @@ namespace Tests
             ClickStep("the friend list tab");
             ClickStep("the visit button, once the list's guide came");
             Harness.RunUntil(() => UMain.mr.uWinFriendHome != null && SceneMgr.inst.isFinished, "the friend's home");
+            TalkLine("学园长，好友家里有一个宝箱。");
             ClickStep("the friend's box, once her home has loaded");
             Assert.NotNull(UMain.mr.uWinFriendBox);
             ClickStep("the box's open button");
             Harness.RunUntil(() => LessonMgr.inst.mCurLesson.mid == 32, "the friend home lesson");
             Assert.Equal("20001", Seen("action").Last(q => q["key"] == "i14")["fid"]);
 
-            // 32, the track's last: close the box, tap her event building; i8 saves the guide at 32
+            // 32, the track's last: close the box, tap her event building (300002, which the guide picks); i8 saves the guide at 32
             ClickStep("the box's close");
+            TalkLine("好友家的建筑上出现了事件。");
             ClickStep("the friend's event building");
             Harness.RunUntil(() => LessonMgr.inst.mCurLesson.isFinished && Dt.inst.mguide.Split(',')[5] == "32", "the end of the track");
-            Assert.Equal(new[] { "i8", "5" }, new[] { Seen("action").Last()["key"], Seen("action").Last()["a"] });
+            Assert.Equal("i8", Seen("action").Last()["key"]);
+            Assert.Equal(300002, UMain.mr.newBoard.mDicHadBuild[int.Parse(Seen("action").Last()["a"])].mId);
             Assert.NotNull(UMain.mr.uWinFriendHome.mBoxEvent);
             Assert.Equal(0, EngineLoop.ErrorCount);
+        }
+
+        /// <summary>The step's talk, its first line shown in full on a tap.</summary>
+        static void TalkLine(string _line)
+        {
+            Harness.RunUntil(() => TalkMgr.inst.mCurTalkGroup != null && TalkMgr.inst.mCurTalkGroup.mCurTalk != null, "the step's talk");
+            Tap();
+            Assert.Contains(_line, Labels(UMain.mr));
         }
 
         /// <summary>The running lesson step's highlight, once it shows (its talk, if any, tapped through), tapped.</summary>
