@@ -150,15 +150,7 @@ namespace Tests
         public void TheGuideTrackRunsOnItsStepsClicksFromTheMailLessonToItsLast()
         {
             // a player whose guide (mguide) stands at lesson 3 of track 5: the mail lesson (29) comes next
-            Environment.SetEnvironmentVariable("BSGAMESDK_UID", "100003");
-            try
-            {
-                Harness.EnterHome();
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("BSGAMESDK_UID", null);
-            }
+            Harness.As("100003", Harness.EnterHome);
             Harness.Click(UMain.mr.uHomeInfo.tMenuMail.go);
             Harness.RunUntil(() => UMain.mr.uWinMail != null, "the mail window");
             Assert.Equal(29, LessonMgr.inst.mCurLesson.mid);
