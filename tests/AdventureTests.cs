@@ -146,6 +146,7 @@ namespace Tests
             Assert.Single(Harness.Sprites(tWin.mFetteCont, "head_100101"));
             Assert.Single(Harness.Sprites(tWin.mFetteCont, "head_100601"));
             Assert.DoesNotContain(Labels(tWin), l => l.Contains("ID Not Founded"));
+            Assert.Contains("地区：森林迷宫", Labels(tWin));
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
 
