@@ -178,6 +178,7 @@ namespace Tests
         public void TappingAnEventBuildingOpensItsBoxAndPickingOneOpensIt()
         {
             UWinFriend tWin = OpenFriends();
+            int tErrors = EngineLoop.ErrorCount;
             Harness.Click(Button(tWin, "访问", 0));
             Harness.RunUntil(() => UMain.mr.uWinFriendHome != null && SceneMgr.inst.isFinished, "the friend's home");
             // the event marker AddNextEvent put on one of her buildings; the i8 reply is a box event (e 2)
@@ -196,6 +197,9 @@ namespace Tests
             // the event is done: one less left to do and the building's marker is gone
             Assert.Equal(UMain.mr.uWinFriendHome.mMaxEventId - 1, UMain.mr.uWinFriendHome.mHadEventId);
             Assert.Null(tBuild.mCollect);
+            // the picked box shows its reward, an item (t 2) from the item table
+            Assert.Contains(MultiLanguage.inst.Format("90198"), UMain.mr.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+            Assert.Equal(tErrors, EngineLoop.ErrorCount);
         }
     }
 }
