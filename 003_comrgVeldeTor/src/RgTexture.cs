@@ -20,93 +20,18 @@ namespace com.rg.VeldeTor
         /// </summary>
         override public void Show(string _path, string _name)
         {
-            mGo.name = mNamePrefix + _name;
-
-            // 换图前先释放旧的资源引用
-            if (mAssetRef != null && mAddedRef)
-            {
-                mAddedRef = false;
-                mAssetRef.Release();
-            }
-            mAssetRef = null;
-
-            if (string.IsNullOrEmpty(_path))
-            {
-                Debug.Log("路径有问题. _path = " + _path + ", _name = " + _name);
-                return;
-            }
-
-            mAssetRef = RgAsset.instance.GetRef(_path, typeof(Texture));
-            if (mAssetRef == null)
-            {
-                return;
-            }
-            bool tNeedLoad = false;
-            mAssetRef.RegisterListener(RgAsset.ListenerType.End, delegate() {
-                // 回调可能晚于控件销毁
-                if (mGo == null || mAssetRef == null)
-                {
-                    return;
-                }
-
-                Texture tTexture = mAssetRef.GetAsset() as Texture;
-                mAddedRef = true;
+            LoadView(_path, _name, typeof(Texture), delegate(UnityEngine.Object tAsset) {
+                Texture tTexture = tAsset as Texture;
                 if (tTexture == null)
                 {
                     Debug.Log("tTexture不存在, _path = " + _path + ", _name = " + _name);
-                    return;
+                    return false;
                 }
-
-                mHasView = true;
 
                 uiTexture.mainTexture = tTexture;
                 uiTexture.MakePixelPerfect();
-
-                // 补设加载前记下的值
-                if ((bool)dsWidth.value)
-                {
-                    Width = (float)dsWidth.key;
-                    dsWidth.value = false;
-                }
-                if ((bool)dsHeight.value)
-                {
-                    Height = (float)dsHeight.key;
-                    dsHeight.value = false;
-                }
-                if ((bool)dsAlpha.value)
-                {
-                    SetAlpha((float)dsAlpha.key);
-                    dsAlpha.value = false;
-                }
-                if ((bool)dsColor.value)
-                {
-                    SetColor((Color)dsColor.key);
-                    dsColor.value = false;
-                }
-                if ((bool)dsAlign.value)
-                {
-                    SetAlign((UIWidget.Pivot)dsAlign.key);
-                    dsAlign.value = false;
-                }
-                if ((bool)dsWHScale.value)
-                {
-                    SetWHScale((float)dsWHScale.key);
-                    dsWHScale.value = false;
-                }
-                // 延迟加载完成后尺寸变了, 刷新父容器的碰撞框
-                if (tNeedLoad)
-                {
-                    for (RgContainer tParent = parent; tParent != null; tParent = tParent.parent)
-                    {
-                        if (tParent.collider != null)
-                        {
-                            tParent.GetCollider();
-                        }
-                    }
-                }
+                return true;
             });
-            mAssetRef.BeginLoad();
-            tNeedLoad = mAssetRef.loadStep == RgAsset.LoadStep.End ? false : true;
         }
 
         override protected UIWidget GetUIWidget()

@@ -153,6 +153,97 @@ namespace com.rg.VeldeTor
 		protected DDS.KV dsAlign = new DDS.KV(UIWidget.Pivot.Center,false);
 		protected DDS.KV dsWHScale = new DDS.KV(0f,false);
 
+		/// <summary>
+		/// RgSprite 和 RgTexture 共用的载入: 释放旧的资源引用, 载入 _path 的 _type 资源, 完成后由 _onLoad 显示
+		/// (资源不可用时它记日志并返回 false), 再补设加载前记下的宽高,透明度,颜色,对齐和缩放.
+		/// </summary>
+		protected void LoadView(string _path, string _name, Type _type, Func<UnityEngine.Object, bool> _onLoad)
+		{
+			mGo.name = mNamePrefix + _name;
+
+			// 换资源前先释放旧的资源引用
+			if (mAssetRef != null && mAddedRef)
+			{
+				mAddedRef = false;
+				mAssetRef.Release();
+			}
+			mAssetRef = null;
+
+			if (string.IsNullOrEmpty(_path))
+			{
+				Debug.Log("路径有问题. _path = " + _path + ", _name = " + _name);
+				return;
+			}
+
+			mAssetRef = RgAsset.instance.GetRef(_path, _type);
+			if (mAssetRef == null)
+			{
+				return;
+			}
+			bool tNeedLoad = false;
+			mAssetRef.RegisterListener(RgAsset.ListenerType.End, delegate() {
+				// 回调可能晚于控件销毁
+				if (mGo == null || mAssetRef == null)
+				{
+					return;
+				}
+
+				UnityEngine.Object tAsset = mAssetRef.GetAsset() as UnityEngine.Object;
+				mAddedRef = true;
+				if (!_onLoad(tAsset))
+				{
+					return;
+				}
+
+				mHasView = true;
+
+				// 补设加载前记下的值
+				if ((bool)dsWidth.value)
+				{
+					Width = (float)dsWidth.key;
+					dsWidth.value = false;
+				}
+				if ((bool)dsHeight.value)
+				{
+					Height = (float)dsHeight.key;
+					dsHeight.value = false;
+				}
+				if ((bool)dsAlpha.value)
+				{
+					SetAlpha((float)dsAlpha.key);
+					dsAlpha.value = false;
+				}
+				if ((bool)dsColor.value)
+				{
+					SetColor((Color)dsColor.key);
+					dsColor.value = false;
+				}
+				if ((bool)dsAlign.value)
+				{
+					SetAlign((UIWidget.Pivot)dsAlign.key);
+					dsAlign.value = false;
+				}
+				if ((bool)dsWHScale.value)
+				{
+					SetWHScale((float)dsWHScale.key);
+					dsWHScale.value = false;
+				}
+				// 延迟加载完成后尺寸变了, 刷新父容器的碰撞框
+				if (tNeedLoad)
+				{
+					for (RgContainer tParent = parent; tParent != null; tParent = tParent.parent)
+					{
+						if (tParent.collider != null)
+						{
+							tParent.GetCollider();
+						}
+					}
+				}
+			});
+			mAssetRef.BeginLoad();
+			tNeedLoad = mAssetRef.loadStep == RgAsset.LoadStep.End ? false : true;
+		}
+
 		public virtual void SetColor(Color _color)
 		{
 			// Before the widget exists the colour is only recorded; GetUIWidget returns null in
