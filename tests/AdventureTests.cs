@@ -36,9 +36,7 @@ namespace Tests
         {
             Harness.EnterHome();
             sErrors = EngineLoop.ErrorCount;
-            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
-            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
-            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => "10010".Equals(l.parameter)).gameObject);
+            Harness.MainBuildingFunction("10010");
             Harness.RunUntil(() => UMain.mr.uWinAdven != null, "the adventure window");
             UWinAdventurer tWin = UMain.mr.uWinAdven;
             Harness.Click(tWin.mMaps[0].mCont.go);

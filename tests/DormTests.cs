@@ -48,11 +48,6 @@ namespace Tests
         }
 
         /// <summary>Taps 确定 on the confirm box that is showing.</summary>
-        static void Confirm()
-        {
-            Harness.Click(UMain.mr.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "确定").transform.parent.gameObject);
-        }
-
         static List<string> Keys(string _key)
         {
             return Harness.Server.SeenRequests().Where(r => r.query.GetValueOrDefault("key") == _key).Select(r => r.query.GetValueOrDefault("c")).ToList();
@@ -101,12 +96,12 @@ namespace Tests
             Assert.DoesNotContain("少女进阶", Labels(tWin));
             GameObject tBattle = tWin.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "出战" && l.transform.parent.GetComponent<UISprite>()?.spriteName == "redBtn_bg").transform.parent.gameObject;
             Harness.Click(tBattle);
-            Confirm();
+            Harness.Confirm();
             Harness.RunUntil(() => tWin.currentBattleID == 100101, "the battle outfit");
             Assert.Equal(new[] { "100101" }, Keys("f2"));
             Assert.Contains("已参战", Labels(tWin));
             Harness.Click(tBattle);
-            Confirm();
+            Harness.Confirm();
             Harness.RunUntil(() => UMain.mr.go.GetComponentsInChildren<UILabel>(true).Any(l => l.text == "当前服装"), "the prompt");
             Assert.Single(Keys("f2"));
             Assert.Empty(Keys("f6"));
@@ -121,13 +116,13 @@ namespace Tests
             UWinDormShop tShop = UMain.mr.uWinDormShop;
             List<GameObject> tBtns = tShop.go.GetComponentsInChildren<UILabel>(true).Where(l => l.text == "开店").Select(l => l.transform.parent.gameObject).ToList();
             Harness.Click(tBtns[0]);
-            Confirm();
+            Harness.Confirm();
             Harness.RunUntil(() => Labels(tShop).Contains("已开店"), "the opened shop");
             Assert.Equal("100001", Harness.Server.SeenRequests().Single(r => r.query.GetValueOrDefault("key") == "f5").query["a"]);
             Assert.Equal(4700, Dt.inst.dCub.s);
             Assert.Contains("4700", Labels(tShop));
             Harness.Click(tBtns[1]);
-            Confirm();
+            Harness.Confirm();
             Harness.RunUntil(() => Labels(tShop).Contains("金钱不足"), "the prompt");
             Assert.Single(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "f5");
         }

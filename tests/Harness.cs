@@ -94,6 +94,20 @@ namespace Tests
             UIEventListener.Get(_go).onClick(_go);
         }
 
+        /// <summary>Taps the main building (bid 1), then the entry of _function in its function menu.</summary>
+        public static void MainBuildingFunction(string _function)
+        {
+            Click(com.rg.VeldeTor.UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
+            RunUntil(() => com.rg.VeldeTor.UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
+            Click(com.rg.VeldeTor.UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => _function.Equals(l.parameter)).gameObject);
+        }
+
+        /// <summary>Taps 确定 on the confirm window that is open.</summary>
+        public static void Confirm()
+        {
+            Click(com.rg.VeldeTor.UMain.mr.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "确定").transform.parent.gameObject);
+        }
+
         // Lookups the window tests share: a window's labels and sprites, and the requests the server saw.
         public static List<string> Labels(com.rg.VeldeTor.RgContainer _win)
         {

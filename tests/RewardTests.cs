@@ -12,9 +12,7 @@ namespace Tests
         static void MainBuildingMenu(string _function)
         {
             Harness.EnterHome();
-            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
-            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
-            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => _function.Equals(l.parameter)).gameObject);
+            Harness.MainBuildingFunction(_function);
         }
 
         /// <summary>The activity window opens on its sign-in tab; _tab is another tab's sprite, or null.</summary>

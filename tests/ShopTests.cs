@@ -197,9 +197,7 @@ namespace Tests
         static void OpenActivityTab(string _tab)
         {
             Harness.EnterHome();
-            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
-            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
-            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => "10012".Equals(l.parameter)).gameObject);
+            Harness.MainBuildingFunction("10012");
             Harness.RunUntil(() => UMain.mr.uWinActivity != null, "the activity window");
             Harness.Click(UMain.mr.uWinActivity.go.GetComponentsInChildren<UISprite>(true).First(s => s.spriteName == _tab).gameObject);
         }

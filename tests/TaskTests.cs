@@ -25,9 +25,7 @@ namespace Tests
         /// <summary>The main building's function menu, then its task entry (function 10013), as a player taps them.</summary>
         static void OpenTasks()
         {
-            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
-            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
-            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => "10013".Equals(l.parameter)).gameObject);
+            Harness.MainBuildingFunction("10013");
             Harness.RunUntil(() => UMain.mr.uWinTask != null, "the task window");
         }
 

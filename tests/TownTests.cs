@@ -38,11 +38,6 @@ namespace Tests
         }
 
         /// <summary>Taps 确定 on the confirm box that is showing.</summary>
-        static void Confirm()
-        {
-            Harness.Click(UMain.mr.go.GetComponentsInChildren<UILabel>(true).First(l => l.text == "确定").transform.parent.gameObject);
-        }
-
         static void TapBuilding(int _bid)
         {
             Harness.Click(UMain.mr.newBoard.mDicHadBuild[_bid].mBuild.go);
@@ -68,7 +63,7 @@ namespace Tests
             Assert.Contains("lv.2", Labels(UMain.mr.uWinBuildFunction));
 
             Harness.Click(Find(UMain.mr.uWinBuildFunction.go, "RgSprite_redBtn_bg"));
-            Confirm();
+            Harness.Confirm();
             Harness.RunUntil(() => Dt.inst.dBInfo.l == 2, "the upgrade");
             Assert.Equal("5", Seen("action", "b8").Single()["a"]);
             Assert.Equal(4900, Dt.inst.dCub.s);
@@ -124,7 +119,7 @@ namespace Tests
             Assert.Contains("125", Labels(UMain.mr.uWinExpand));
             Assert.Contains("250000", Labels(UMain.mr.uWinExpand));
             Harness.Click(Find(UMain.mr.uWinExpand.go, "RgSprite_expand_01"));
-            Confirm();
+            Harness.Confirm();
             Assert.Contains("钻石不足", UMain.mr.go.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
             Assert.NotNull(UMain.mr.uWinExpand);
             Assert.Empty(Seen("action", "b12"));
@@ -138,7 +133,7 @@ namespace Tests
             Harness.Click(Find(UMain.mr.newBoard.go, "RgSprite_expend"));
             Harness.RunUntil(() => UMain.mr.uWinExpand != null, "the expand window");
             Harness.Click(Find(UMain.mr.uWinExpand.go, "RgSprite_expand_01"));
-            Confirm();
+            Harness.Confirm();
             Assert.Null(UMain.mr.uWinExpand);
             Harness.RunUntil(() => Dt.inst.dCub.xy == 25, "the expand reply");
             Assert.Equal("1", Seen("action", "b12").Single()["a"]);
@@ -163,7 +158,7 @@ namespace Tests
             Assert.Contains("空闲", Labels(UMain.mr.uWinBuildFunction));
 
             Harness.Click(UMain.mr.uWinBuildFunction.go.GetComponentsInChildren<Transform>(true).First(t => t.name == "RgContainer_mGirlCont").gameObject);
-            Confirm();
+            Harness.Confirm();
             Harness.Click(Find(UMain.mr.uWinBuildFunction.go, "RgSprite_maintip_close"));
             Harness.RunUntil(() => UMain.mr.uWinBuildFunction == null, "the window closed");
             Dictionary<string, string> tSent = Seen("action", "c16").Single();
@@ -256,7 +251,7 @@ namespace Tests
             Harness.RunUntil(() => tWin.tUpSpeedBtn != null, "the speed-up button");
 
             Harness.Click(tWin.tUpSpeedBtn.go);
-            Confirm();
+            Harness.Confirm();
             Harness.RunUntil(() => Dt.inst.dBdata.ps.Count == 0, "the speed-up reply");
             Assert.Equal("5", Seen("action", "c19").Single()["a"]);
             Assert.Null(tWin.tUpSpeedBtn);

@@ -18,9 +18,7 @@ namespace Tests
         {
             Harness.EnterHome();
             sErrors = EngineLoop.ErrorCount;
-            Harness.Click(UMain.mr.newBoard.mDicHadBuild[1].mBuild.go);
-            Harness.RunUntil(() => UMain.mr.uSetHadBuildMenu != null, "the main building's menu");
-            Harness.Click(UMain.mr.uSetHadBuildMenu.go.GetComponentsInChildren<UIEventListener>(true).First(l => _function.Equals(l.parameter)).gameObject);
+            Harness.MainBuildingFunction(_function);
         }
 
         static UWinStall OpenStall()
