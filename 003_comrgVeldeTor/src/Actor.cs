@@ -117,7 +117,7 @@ namespace com.rg.VeldeTor
 			}
             
 			mBuildPathKvp = path;
-			mBuildPathBid = path.mId;
+			mBuildPathBid = path != null ? path.mId : -1;
 			if (path != null && path.mPath != null)
 			{
 				for (int i = 0; i < path.mPath.Count; i++)
