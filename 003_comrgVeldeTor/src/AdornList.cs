@@ -80,6 +80,11 @@ namespace com.rg.VeldeTor
             mBackBtn = RgCreator.CreateSprite(mAdornCont, "internalNGUI/Atlas/Base/Base", "atk_back", -470, -260, 3);
             mBackBtn.GetEventLis().onClick += (GameObject go) =>
             {
+                if (scrollView == null)
+                {
+                    QuitAdorn();
+                    return;
+                }
                 ScrollValue();
                 SetTween(false, QuitAdorn);
             };
@@ -272,7 +277,7 @@ namespace com.rg.VeldeTor
                 }
                 tNeedNum.SetColor(Color.black);
 
-                if (mNeedNum[i] >= int.Parse(tNeedCurNum[i]))
+                if (int.Parse(tNeedCurNum[i]) >= mNeedNum[i])
                 {
                     mCanIndex += 1;
                 }
