@@ -225,13 +225,13 @@ namespace com.rg.VeldeTor
             }
         }
         /// <summary>
-        /// Only x and y are replaced; z keeps the object's current world z. For example, an object
+        /// Only x and y are replaced; z keeps the object's current z, world or local as isWorld says. For example, an object
         /// at (3, 4, 7) moved with _toX 0 and _toY 1 tweens toward (0, 1, 7). The default PingPong
         /// style makes it go back and forth instead of stopping.
         /// </summary>
         public TweenPosition SetCamTweenTowardPos(GameObject mGo,float _toX,float _toY,[Optional, DefaultParameterValue(1f)] float duration, [Optional, DefaultParameterValue(UITweener.Style.PingPong)] UITweener.Style tweenStyle, [Optional, DefaultParameterValue(UITweener.Method.EaseOut)] UITweener.Method method, bool isWorld = false)
         {
-            Vector3 startVec = mGo.transform.position;
+            Vector3 startVec = isWorld ? mGo.transform.position : mGo.transform.localPosition;
             startVec.x = _toX;
             startVec.y = _toY;
             this.mTweenPos = TweenPosition.Begin(mGo, duration, startVec, isWorld);
