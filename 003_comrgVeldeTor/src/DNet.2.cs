@@ -123,7 +123,7 @@ namespace com.rg.VeldeTor
             i = net.i;
             u = net.u;
             d = net.d;
-            rguid = net.rgusk;
+            rguid = net.rguid;
             rgusk = net.rgusk;
             // Lists are assigned by reference, so this object and the DNetVersion share the same
             // list instances. Changing one list is visible through the other.
