@@ -35,7 +35,7 @@ namespace com.rg.VeldeTor {
         }
         public void UAlchemyWin() {
             // The screen is built only when at least one of the two lists exists. If just one is
-            // present, the ts1 loop further down still dereferences ts1.
+            // present, the ts1 loop further down skips a missing ts1.
             if (Dt.inst.dDormBlend.ts1 == null && Dt.inst.dDormBlend.ts2 == null) {
                 return;
             }
@@ -83,7 +83,7 @@ namespace com.rg.VeldeTor {
             canDrag.SetWH(450, 200);
             canDrag.SetAlpha(0.01f);
             canDrag.SetDrag(mScrollView);
-            for (int j= 0; j < Dt.inst.dDormBlend.ts1.Count; j++) {
+            for (int j= 0; Dt.inst.dDormBlend.ts1 != null && j < Dt.inst.dDormBlend.ts1.Count; j++) {
                 // Grid layout: 4 columns, 116 apart starting at x=-175, and rows 100 apart going
                 // down from y=50. For example, j=5 lands at column 1, row 1, giving (-59, -50).
                 RgContainer tCont = RgCreator.CreateContainer(mEggsCont, "tCont", -175 + (j % 4) * 116, 50 - (j / 4) * 100, 20);
@@ -262,8 +262,8 @@ namespace com.rg.VeldeTor {
         }
         /// <summary>
         /// Materials counterpart of UpdateEggsInfo. It returns early on an empty ts2, leaving the
-        /// grid empty while the highlight still moves. A null ts2 throws here, unlike the egg
-        /// branch, which checks for null.
+        /// grid empty while the highlight still moves. A null ts2 is treated like an empty one,
+        /// as the egg branch checks for null.
         /// </summary>
         private void UpdateMaterialsInfo() {
             if (mMaterialsCont == null) {
@@ -271,7 +271,7 @@ namespace com.rg.VeldeTor {
                 materialsList.Clear();
                 tDarkBg.X = 66;
                 tDarkBg.RY = 180;
-                if (Dt.inst.dDormBlend.ts2.Count != 0) {
+                if (Dt.inst.dDormBlend.ts2 != null && Dt.inst.dDormBlend.ts2.Count != 0) {
                     mMaterialsCont = RgCreator.CreateContainer(mAppliedMask, "mMaterialsCont", 0, 0);
                     for (int j= 0; j < Dt.inst.dDormBlend.ts2.Count; j++) {
                         RgContainer tCont = RgCreator.CreateContainer(mMaterialsCont, "tCont", -175 + (j % 4) * 116, 50 - (j / 4) * 100);
