@@ -757,7 +757,7 @@ namespace com.rg.VeldeTor
 			// heart level. For example, a tier value of 120 and a base of 30 shows 150.
 			int fightVaule = int.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s, mSelectClothesData.atks)) + int.Parse(atkData[curHeartLevel]);
 			int hpValue = int.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s, mSelectClothesData.hps)) + int.Parse(hpData[curHeartLevel]);
-			float speedValue = float.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s, mSelectClothesData.speeds)) + float.Parse(speedData[curHeartLevel]);
+			float speedValue = float.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s, mSelectClothesData.speeds), System.Globalization.CultureInfo.InvariantCulture) + float.Parse(speedData[curHeartLevel], System.Globalization.CultureInfo.InvariantCulture);
 			mFightValue.Text = fightVaule + string.Empty;
 			mHPValue.Text = hpValue + string.Empty;
 			mSpeedValue.Text = speedValue + string.Empty;
@@ -778,7 +778,7 @@ namespace com.rg.VeldeTor
 				}
 				mNextFightValue.Text = int.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s + 1, mSelectClothesData.atks)) + int.Parse(atkData[curHeartLevel]) + string.Empty;
 				mNextHPValue.Text = int.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s + 1, mSelectClothesData.hps)) + int.Parse(hpData[curHeartLevel]) + string.Empty;
-				mNextSpeedValue.Text = float.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s + 1, mSelectClothesData.speeds)) + float.Parse(speedData[curHeartLevel]) + string.Empty;
+				mNextSpeedValue.Text = float.Parse(BattleMgr.inst.GetLvBattleData(dormClothes.s + 1, mSelectClothesData.speeds), System.Globalization.CultureInfo.InvariantCulture) + float.Parse(speedData[curHeartLevel], System.Globalization.CultureInfo.InvariantCulture) + string.Empty;
 				mNextSkillName.Text = BattleMgr.inst.GetLvBattleData(dormClothes.s + 1, mSelectClothesData.skillnames);
 			}
 			else
@@ -1117,6 +1117,7 @@ namespace com.rg.VeldeTor
 					ShadeCard();
 				}
 				mClothesIndex = t;
+				mCardIndex = 0;
 				mSelectClothesData = TableMgr.inst.GetClothesData(mClothItemList[mClothesIndex].mCardList[0].i);
 				// When that card is the equipped outfit, the right panel is rebuilt in advance
 				// mode instead of change mode.
