@@ -148,7 +148,7 @@ namespace com.rg.VeldeTor
 
         public void SendGift()
         {
-            if (Dt.inst.dDormGift == null || Dt.inst.dDormGift.ts == null)
+            if (Dt.inst.dDormGift == null || Dt.inst.dDormGift.ts == null || Dt.inst.dDormGift.ts.Count == 0)
             {
                 return;
             }
@@ -341,6 +341,7 @@ namespace com.rg.VeldeTor
             //赠送礼物的回调为空，则不再更新数据
             if (Dt.inst.dDormReceive == null)
             {
+                giftOver = true;
                 return;
             }
             //更新好感度数值
@@ -377,8 +378,8 @@ namespace com.rg.VeldeTor
             {
                 UpdateGiftList();
             }
-            // Clearing the busy flag here allows the next SendGift; if this method returns early
-            // above, the flag stays false and sending stays blocked.
+            // Clearing the busy flag here allows the next SendGift; the early return above clears
+            // it as well.
             giftOver = true;
 
             //添加好感度表情
