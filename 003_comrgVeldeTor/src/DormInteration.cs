@@ -484,6 +484,7 @@ namespace com.rg.VeldeTor
 		private void QuitDormInteration ()
 		{
             mHand = null;
+            UMain.mr.uWinDormitory.tNpcActor.GetEventLis(false, false, true).onPress -= GetPressUp;
 			mCont = UtilG.Destory (mCont);
 			UMain.mr.uWinDormitory.mDormInteration = null;
             if (UMain.mr.uWinDormitory.mRoomBtnCont == null)
@@ -510,6 +511,11 @@ namespace com.rg.VeldeTor
 
         public void CheckTime ()
         {
+            if (mCDTimeTask != null)
+            {
+                TaskManager.inst.StopTask(mCDTimeTask);
+                mCDTimeTask = null;
+            }
             if (mCurCountDownTime > 0)
             {
                 mCDTimeTask = UtilUI.NewCountDown(mTimeLabel, mCurCountDownTime, FinishedCall, UpdateCall);
