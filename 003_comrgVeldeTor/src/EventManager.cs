@@ -42,24 +42,27 @@ namespace com.rg.VeldeTor
         /// <returns></returns>
         public ISubscriber SubscribeEvent(string name, int priority)
         {
-            List<Subscriber> subscripts = null;
-            if (!m_subscribers.TryGetValue(name, out subscripts))
+            lock (m_subscribers)
             {
-                subscripts = new List<Subscriber>();
-                m_subscribers.Add(name, subscripts);
-            }
+                List<Subscriber> subscripts = null;
+                if (!m_subscribers.TryGetValue(name, out subscripts))
+                {
+                    subscripts = new List<Subscriber>();
+                    m_subscribers.Add(name, subscripts);
+                }
 
-            var subscriber= new Subscriber(this, name, priority);
-            subscripts.Add(subscriber);
+                var subscriber= new Subscriber(this, name, priority);
+                subscripts.Add(subscriber);
 
-            // Lists stay sorted ascending by priority, so lower numbers are notified first.
-            // List.Sort is not stable, so subscribers with equal priority have no guaranteed
-            // order.
-            if (subscripts.Count > 1) // sort
-            {
-                subscripts.Sort();
+                // Lists stay sorted ascending by priority, so lower numbers are notified first.
+                // List.Sort is not stable, so subscribers with equal priority have no guaranteed
+                // order.
+                if (subscripts.Count > 1) // sort
+                {
+                    subscripts.Sort();
+                }
+                return subscriber;
             }
-            return subscriber;
         }
         
         /// <summary>
@@ -79,18 +82,25 @@ namespace com.rg.VeldeTor
         public void NotifyEvent(string name, EventArgs args)
         {
             List<Subscriber> subscriber = null;
-            if (!m_subscribers.TryGetValue(name, out subscriber))
-                return ;
+            Subscriber[] subs;
+            lock (m_subscribers)
+            {
+                if (!m_subscribers.TryGetValue(name, out subscriber))
+                    return ;
 
-            // Iterates a snapshot so that handlers may subscribe or unsubscribe during
-            // notification without breaking the loop.
-            Subscriber[] subs = subscriber.ToArray();
+                // Iterates a snapshot so that handlers may subscribe or unsubscribe during
+                // notification without breaking the loop.
+                subs = subscriber.ToArray();
+            }
             foreach (var s in subs)
             {
                 // Subscribers removed by an earlier handler in the same notification are skipped,
                 // not called.
-                if (!subscriber.Contains(s))
-                    continue;
+                lock (m_subscribers)
+                {
+                    if (!subscriber.Contains(s))
+                        continue;
+                }
                 s.Notify(args);
             }
         }
@@ -99,7 +109,10 @@ namespace com.rg.VeldeTor
 
         public void Destroy()
         {
-            m_subscribers.Clear ();
+            lock (m_subscribers)
+            {
+                m_subscribers.Clear ();
+            }
         }
 
         class Subscriber : ISubscriber, IComparable<Subscriber>
@@ -138,25 +151,28 @@ namespace com.rg.VeldeTor
 
             public void Unsubscribe()
             {
-                if (String.IsNullOrEmpty(m_subscribeKey))
+                lock (m_mgr.m_subscribers)
                 {
-                    return ;
+                    if (String.IsNullOrEmpty(m_subscribeKey))
+                    {
+                        return ;
+                    }
+
+                    List<Subscriber> subscriber = null;
+                    if (!m_mgr.m_subscribers.TryGetValue(m_subscribeKey, out subscriber))
+                    {
+                        return ;
+                    }
+                    subscriber.Remove(this);
+
+                    // An empty list is removed, so the key no longer exists and a later Notify returns
+                    // immediately.
+                    if (subscriber.Count == 0)
+                        m_mgr.m_subscribers.Remove(m_subscribeKey);
+
+                    // Clearing the key makes further Unsubscribe calls do nothing.
+                    m_subscribeKey = null;
                 }
-
-                List<Subscriber> subscriber = null;
-                if (!m_mgr.m_subscribers.TryGetValue(m_subscribeKey, out subscriber))
-                {
-                    return ;
-                }
-                subscriber.Remove(this);
-
-                // An empty list is removed, so the key no longer exists and a later Notify returns
-                // immediately.
-                if (subscriber.Count == 0)
-                    m_mgr.m_subscribers.Remove(m_subscribeKey);
-
-                // Clearing the key makes further Unsubscribe calls do nothing.
-                m_subscribeKey = null;
             }
 
             public int CompareTo(Subscriber other)
