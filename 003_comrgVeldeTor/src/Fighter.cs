@@ -117,7 +117,7 @@ namespace com.rg.VeldeTor {
             this.mFighterName = MultiLanguage.inst.Format(mMonsterData.name);
             // The enemy's speed is parsed from a config string, so a value that isn't a number
             // throws here.
-            this.mSpeed = float.Parse(mMonsterData.r1speed);
+            this.mSpeed = float.Parse(mMonsterData.r1speed, System.Globalization.CultureInfo.InvariantCulture);
             this.mHp = enemy.mHp;
             this.mMaxHp = this.mHp;
             this.mAllAtk = enemy.mAtk;
