@@ -28,13 +28,12 @@ namespace com.rg.VeldeTor
 			this.tDescBg.active = false;
 			sprite.GetEventLis(false, false, true).onClick += delegate(GameObject _go)
 			{
-				// A click toggles this tooltip and closes other item tooltips. The comparison i !=
-				// j mixes an array index with a slot index, so when resources are present it does
-				// not match this icon's own entry.
+				// A click toggles this tooltip and closes other item tooltips. Entries are compared
+				// by reference, since j is a slot index rather than an array index.
 				this.tDescBg.active = (!this.tDescBg.active);
 				for (int i = 0; i < uWinMake.Iicons.Length; i++)
 				{
-					if (uWinMake.Iicons[i].tDescBg.active && i != j)
+					if (uWinMake.Iicons[i].tDescBg.active && uWinMake.Iicons[i] != this)
 					{
 						uWinMake.Iicons[i].tDescBg.active = false;
 					}
