@@ -5,6 +5,7 @@ namespace com.rg.VeldeTor
 	public class ItemsForMsg 
 	{
 		public RgSprite mDescBg = null;
+		private static RgSprite mShowingDesc = null;
 		/// <summary>
 		/// Tooltip tile for a carried item; rows are 110 apart from y = -170, so id 2 is at 50.
 		/// </summary>
@@ -35,15 +36,20 @@ namespace com.rg.VeldeTor
 				{
 					uWinBattle.mCurShowingItemID = id;
 					mDescBg.active = true;
+					mShowingDesc = mDescBg;
 				}
 				else if(uWinBattle.mCurShowingItemID == id)
 				{
 					mDescBg.active = false;
 					uWinBattle.mCurShowingItemID = -1;
+					mShowingDesc = null;
 				}
 				else
 				{
+					if(mShowingDesc != null)
+						mShowingDesc.active = false;
 					mDescBg.active = true;
+					mShowingDesc = mDescBg;
 					uWinBattle.mCurShowingItemID = id;
 				}
 			};
