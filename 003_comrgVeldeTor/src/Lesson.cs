@@ -56,8 +56,10 @@ namespace com.rg.VeldeTor
 			RgContainer maskCont = UtilUI.CreateMask (mRootCont, new Vector3 (0f, 0f, 0f), new Vector4 (0f, 0f, Cf.screenToAppWidth, Cf.screenToAppHeight), 2900, UIDrawCall.Clipping.None);
 			tBack = UtilUI.CreateCoverLayer (maskCont, 255u, 0.01f, -1);
 			tBack.GetEventLis (false, false, true).onClick += delegate (GameObject _go) {
-				UMain.mr.newBoard.CloseNewItem ();
-				if (this.mCurStep.mSprite != null && !this.mCurStep.mNext) {
+				if (UMain.mr.newBoard != null) {
+					UMain.mr.newBoard.CloseNewItem ();
+				}
+				if (this.mCurStep != null && this.mCurStep.mSprite != null && !this.mCurStep.mNext) {
 					return;
 				}
 			};
