@@ -28,8 +28,8 @@ namespace com.rg.VeldeTor
                     }
                 }
             }
-            // newBoard is used here without a null check, unlike the search above.
-            if (UMain.mr.newBoard.tNewItemCont != null && UMain.mr.newBoard.tNewItemCont.tf != null && UMain.mr.newBoard.tNewItemCont.active)
+            // newBoard is checked for null here, as in the search above.
+            if (UMain.mr.newBoard != null && UMain.mr.newBoard.tNewItemCont != null && UMain.mr.newBoard.tNewItemCont.tf != null && UMain.mr.newBoard.tNewItemCont.active)
             {
                 Vector2 n = new Vector2(0f, 0f);
                 // A step covering the whole screen closes an open new-item popup.
