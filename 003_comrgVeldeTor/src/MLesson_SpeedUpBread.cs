@@ -60,6 +60,10 @@ namespace com.rg.VeldeTor
 
     public void SpeedUp()
     {
+      if (UMain.mr.uWinTeachUse == null)
+      {
+        return;
+      }
       UMain.mr.uWinTeachUse.SpeedUp();
     }
 
@@ -67,6 +71,10 @@ namespace com.rg.VeldeTor
     {
       // The building id comes from the "bdata" reply data, so this also works when Open was
       // skipped.
+      if (UMain.mr.uWinTeachUse == null)
+      {
+        return;
+      }
       RgNetwork.SendHttp(UMain.mr, "action", "&key=c19&a=" + Dt.inst.dBdata.bid, 19);
       UMain.mr.uWinTeachUse.tipCont = UtilG.Destory<RgContainer>(UMain.mr.uWinTeachUse.tipCont);
 
