@@ -74,7 +74,7 @@ namespace com.rg.VeldeTor
 				uWinBattle.mTempGirl = new MagicGirlForMsg(mbattledata);
 				mbattledata = new MagicGirlsForFight(uWinBattle.mTeamGirls[0].mbattledata.mNetData);
 				mHd = UtilG.Destory(mHd);
-				mHd = RgCreator.CreateTexture(mCont,"externalNGUI/Textures/MagicHead/"+mbattledata.mcdata.head,mbattledata.mcdata.head,0,0,uWinBattle.tBattleBg.Depth+1,UIWidget.Pivot.Center,false);
+				mHd = RgCreator.CreateTexture(mCont,"externalNGUI/Textures/MagicHead/"+mbattledata.mcdata.head,mbattledata.mcdata.head,0,0,mBg.Depth+1,UIWidget.Pivot.Center,false);
 				tPro = UtilG.Destory(tPro);
 				tPro = BattleMgr.inst.CreateProSprite(mBg.tf,mbattledata.mcdata.id,95,0,mHd.Depth+1);
 				tPro.SetScale(0.7f);
@@ -82,7 +82,7 @@ namespace com.rg.VeldeTor
 				// reference.
 				firstGirl.mbattledata = new MagicGirlsForFight(uWinBattle.mTempGirl.mbattledata.mNetData);
 				firstGirl.mHd = UtilG.Destory(firstGirl.mHd);
-				firstGirl.mHd = RgCreator.CreateTexture(firstGirl.mCont,"externalNGUI/Textures/MagicHead/"+firstGirl.mbattledata.mcdata.head,firstGirl.mbattledata.mcdata.head,0,0,uWinBattle.tBattleBg.Depth+1,UIWidget.Pivot.Center,false);
+				firstGirl.mHd = RgCreator.CreateTexture(firstGirl.mCont,"externalNGUI/Textures/MagicHead/"+firstGirl.mbattledata.mcdata.head,firstGirl.mbattledata.mcdata.head,0,0,firstGirl.mBg.Depth+1,UIWidget.Pivot.Center,false);
 				firstGirl.tPro = UtilG.Destory(firstGirl.tPro);
 				firstGirl.tPro = BattleMgr.inst.CreateProSprite(firstGirl.mCont.tf,firstGirl.mbattledata.mcdata.id,95,0,firstGirl.mHd.Depth+1);
 				firstGirl.tPro.SetScale(0.7f);
