@@ -77,6 +77,8 @@ namespace com.rg.VeldeTor
 
 		public void  GetSkillDataByID()
 		{
+			if(mcdata == null)
+				return;
 			foreach(CONFIG_SKILL item in TableMgr.inst.SkillArray.items)
 			{
 				// The '|' separated skill list is indexed directly by level, 0-based.
