@@ -627,10 +627,9 @@ namespace com.rg.VeldeTor
         #region 仓库 StoreMenu
         public void UpdateStoreData()
         {
-            // This relies on mStoreItemIDList and mCrbItemList being at least as long as the
-            // dictionary, with matching order. New rows are added only when the dictionary is
-            // shorter than the lists.
-            for (int i = 0; i < mStoreItemDic.Count; i++)
+            // This relies on mCrbItemList being at least as long as mStoreItemIDList, with
+            // matching order. New rows are added for each id not yet in the dictionary.
+            for (int i = 0; i < mStoreItemIDList.Count; i++)
             {
                 if (mStoreItemDic.ContainsKey(mStoreItemIDList[i]))
                 {
