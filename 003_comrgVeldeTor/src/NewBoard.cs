@@ -2322,7 +2322,12 @@ namespace com.rg.VeldeTor
                     }
                 }
                 else
-                    this.CreateNpc(v2.Key, true);
+                {
+                    for (int i = 0; i < v2.Value; i++)
+                    {
+                        this.CreateNpc(v2.Key, true);
+                    }
+                }
             }
         }
 
