@@ -39,8 +39,10 @@ namespace com.rg.VeldeTor {
             RgSprite tLoginAnimal = RgCreator.CreateSprite(mStart, "internalNGUI/Atlas/Base/Base", "WBg_Register", 13, 48f, 1, UIWidget.Pivot.Center);
             RgSprite tLoginBtn = RgCreator.CreateSprite(mStart, "internalNGUI/Atlas/Base/Base", "Btn_Register", 178, -174, 2, UIWidget.Pivot.Center);
             UIEventListener tLoginBtnEvtLis = tLoginBtn.GetEventLis(true,true,true);
-            RgSprite tLoginBtn2 = RgCreator.CreateSprite(mStart, "internalNGUI/Atlas/Base/Base", "Btn_Cancel_1", 178, -174, 2, UIWidget.Pivot.Center);
+            tLoginBtnEvtLis.onClick += UpdateCont;
+            RgSprite tLoginBtn2 = RgCreator.CreateSprite(mStart, "internalNGUI/Atlas/Base/Base", "Btn_Cancel_1", -178, -174, 2, UIWidget.Pivot.Center);
             UIEventListener tLoginBtnEvtLis2 = tLoginBtn2.GetEventLis(true, true, true);
+            tLoginBtnEvtLis2.onClick += ClickLogin2;
 		}
 
 		public void HiddenLoginForm() {
