@@ -83,6 +83,7 @@ namespace com.rg.VeldeTor
             }
 
             mAssetRef = RgAsset.instance.GetRef(_path, typeof(GameObject));
+            var tRef = mAssetRef;
             bool tNeedLoad = false;
             // The callback may run later, so it checks that the view still exists and still holds
             // this reference.
@@ -94,6 +95,10 @@ namespace com.rg.VeldeTor
                 if (mAssetRef == null)
                 {
                     Debug.Log("mAssetRef不存在.");
+                    return;
+                }
+                if (!ReferenceEquals(mAssetRef, tRef))
+                {
                     return;
                 }
 
