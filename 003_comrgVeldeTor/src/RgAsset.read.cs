@@ -319,6 +319,8 @@ namespace com.rg.VeldeTor {
                             else
                             {
                                 AssetBundle bundle = AssetBundle.CreateFromFile(mInfo.fullPath);
+                                if (bundle != null)
+                                {
                                 switch (mInfo.type)
                                 {
                                     case AssetType.NULL:
@@ -339,6 +341,7 @@ namespace com.rg.VeldeTor {
                                 }
                                 this.mRgAsset.mBdls.Add(mInfo.fullPath + mInfo.name, mAsset);
                                 bundle.Unload(false);
+                                }
                             }
                             this.ProcessListener(ListenerType.End);
                             this.ClearAllListener();
