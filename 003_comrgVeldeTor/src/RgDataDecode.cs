@@ -908,13 +908,11 @@ namespace com.rg.VeldeTor
 				Dt.inst.dlevelpl = _rootObject.pl;
 				
 				if (_rootObject.key != null) {
-					if (TalkMgr.inst.mCurTalkGroup != null) {
-						return;
-					}
-					
 					// 如果当前有对话 不进行升级引导
-					// 升级
-					RgDataGet.LevelUp(UMain.mr, Dt.inst.dlevelpl);
+					if (TalkMgr.inst.mCurTalkGroup == null) {
+						// 升级
+						RgDataGet.LevelUp(UMain.mr, Dt.inst.dlevelpl);
+					}
 				}
 			}
 			
