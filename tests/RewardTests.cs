@@ -18,8 +18,11 @@ namespace Tests
         /// <summary>The activity window opens on its sign-in tab; _tab is another tab's sprite, or null.</summary>
         static void OpenActivity(string _tab)
         {
-            MainBuildingMenu("10012");
-            Harness.RunUntil(() => UMain.mr.uWinSignin != null, "the activity window's sign-in tab");
+            Harness.EnterHome();
+            Harness.RunUntil(() => UMain.mr.uWinSignin != null, "the sign-in popup after log in");
+            UWinSignin tAtLogin = UMain.mr.uWinSignin;
+            Harness.MainBuildingFunction("10012");
+            Harness.RunUntil(() => UMain.mr.uWinSignin != null && !ReferenceEquals(UMain.mr.uWinSignin, tAtLogin), "the activity window's sign-in tab");
             if (_tab != null) Harness.Click(Sprite(UMain.mr.uWinActivity.go, _tab));
         }
 

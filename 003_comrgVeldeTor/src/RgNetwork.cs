@@ -64,6 +64,7 @@ namespace com.rg.VeldeTor
 
         private string tResultURL = null;
         private WWW tWWW = null;
+        private bool mRequesting = false;
 
         public class NetworkTimer
         {
@@ -129,6 +130,11 @@ namespace com.rg.VeldeTor
             }
         }
 
+        void OnDisable ()
+        {
+            mRequesting = false;
+        }
+
         public void GetRelatedWithUMain(UMain _uMain)
         {
             mRt = _uMain;
@@ -142,6 +148,9 @@ namespace com.rg.VeldeTor
 
 			if (ret == null)
 				ret = _scene.go.AddComponent <RgNetwork> ();
+
+			ret.mInitCallback = _callback;
+			ret.CheckNetwork ();
 
 
 
@@ -157,7 +166,7 @@ namespace com.rg.VeldeTor
 			switch (mNRNetwork)
 			{
 				case NetworkReachability.NotReachable:
-                    UMain tUI = UI.instance.uMain;
+                    UMain tUI = UI.instance != null ? UI.instance.uMain : null;
                     if (tUI != null)
                     {
                         Debug.Log ("当前未连接网络");
@@ -254,6 +263,11 @@ namespace com.rg.VeldeTor
         {
             var tRgNetwork = instance;
             var tUMain = (UMain) _request [REQUEST_UMAIN];
+            while (mRequesting)
+            {
+                yield return null;
+            }
+            mRequesting = true;
             tResultURL = _request [REQUEST_URL].ToString ();
             string _ac = _request [REQUEST_AC].ToString ();
             Debug.Log ("请求:" + tResultURL.Split ('?')[0]);
@@ -315,6 +329,7 @@ namespace com.rg.VeldeTor
             }
 
             tResponse.Add (RESPONSE, tWWW.responseHeaders);
+            mRequesting = false;
 
             RgDataDecode.DecodeHttp (tUMain, tResponse);
 
