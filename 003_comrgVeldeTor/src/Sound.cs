@@ -72,7 +72,10 @@ namespace com.rg.VeldeTor
         public void SetBgmVolume (int volume)
         {
             BgmVolume = volume;
-            mSingleAudioSource.volume = BgmVolume * 0.2f;
+            if (mSingleAudioSource != null)
+            {
+                mSingleAudioSource.volume = BgmVolume * 0.2f;
+            }
         }
    
         /// <summary>
@@ -194,9 +197,8 @@ namespace com.rg.VeldeTor
 
             tRef.RegisterListener (RgAsset.ListenerType.End, delegate() 
             {
-                // If the music source is absent, this returns early for every channel, not only
-                // music, so effects and voice stay silent too.
-                if (mSingleAudioSource == null)
+                // If this channel's source is absent, there is nothing to play on.
+                if (audioSource == null)
                 {
                     return;
                 }
