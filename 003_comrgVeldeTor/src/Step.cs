@@ -161,8 +161,8 @@ namespace com.rg.VeldeTor
         UMain.mr.newBoard.m_canGetInputForLesson = false;
       }
 
-      // A UI delay postpones ShowUI through a task; hasUI is then ignored.
-      if (mUIWaitTime != 0f)
+      // A UI delay postpones ShowUI through a task when hasUI is set.
+      if (mUIWaitTime != 0f && hasUI)
       {
         TaskManager.inst.RunSimpleTask(UIwaitTime(mUIWaitTime));
       }
