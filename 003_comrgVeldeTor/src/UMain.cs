@@ -1608,9 +1608,15 @@ namespace com.rg.VeldeTor
 		{
 			if (this.uWinWaitForExpend != null)
 			{
-				this.uWinWaitForExpend.RemoveExpand(delegate
+				UWinWaitForExpend oldWin = this.uWinWaitForExpend;
+				oldWin.RemoveExpand(delegate
 				{
-					this.uWinWaitForExpend = UtilG.Destory<UWinWaitForExpend>(this.uWinWaitForExpend);
+					bool stillCurrent = object.ReferenceEquals(this.uWinWaitForExpend, oldWin);
+					UWinWaitForExpend destroyed = UtilG.Destory<UWinWaitForExpend>(oldWin);
+					if (stillCurrent)
+					{
+						this.uWinWaitForExpend = destroyed;
+					}
 				});
 			}
 			if (this.newBoard != null)
@@ -1625,8 +1631,9 @@ namespace com.rg.VeldeTor
 		}
 
 		/// <summary>
-		/// Remove then Add, but the old window's field is cleared only when its RemoveExpand
-		/// callback fires, which can happen after AddWinWaitForExpend has already run.
+		/// Remove then Add. The old window's RemoveExpand callback can fire after
+		/// AddWinWaitForExpend has already run, so it clears the field only while it still holds
+		/// the old window.
 		/// </summary>
 		public void UpdateWaitForExpend()
 		{
