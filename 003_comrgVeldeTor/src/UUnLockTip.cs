@@ -30,7 +30,7 @@ namespace com.rg.VeldeTor {
 				}
 			}
 			foreach (CONFIG_BUILD tData in TableMgr.inst.BuildConfigArray.items) {
-				if (tData.id.ToString() == mBuildUnlockData.newunblock.Split(',')[0]) {
+				if (mBuildUnlockData != null && tData.id.ToString() == mBuildUnlockData.newunblock.Split(',')[0]) {
 					mBuildData = tData;
 					break;
 				}
