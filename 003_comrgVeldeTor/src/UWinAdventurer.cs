@@ -213,7 +213,7 @@ namespace com.rg.VeldeTor
 
      /// <summary>
      /// Lights the dots one by one at half-second steps, then resets all of them and waits again;
-     /// loops until AddStartBtn or Dispose stops it.
+     /// loops until AddStartBtn, CloseMap or Dispose stops it.
      /// </summary>
      public IEnumerator Anime()
      {
@@ -346,6 +346,12 @@ namespace com.rg.VeldeTor
 			 mPoints[i].RemoveSelf();
 		 }
 		 mPoints.Clear();
+		 if (mAnimeTask != null)
+		 {
+			 TaskManager.inst.StopTask(mAnimeTask);
+			 mAnimeTask = null;
+		 }
+		 mAnimePoints.Clear();
 		 mMapCont = UtilG.Destory(mMapCont);
          UMain.mr.newBoard.CantInputForUI();
 	 }
