@@ -109,8 +109,8 @@ namespace com.rg.VeldeTor
 			// The bag snapshot has to be built before the total count is taken and before any
 			// offer can be clicked.
 			this.InitBag();
-			// Taken once per screen build and used as the only stock check when a target is
-			// chosen.
+			// Taken at screen build and again on continue crafting, and used as the only stock
+			// check when a target is chosen.
 			this.mBagItemAllNum = this.BagItemAllNum();
 			this.AddSelectItem();
 		}
@@ -175,11 +175,11 @@ namespace com.rg.VeldeTor
 			{
 				int item = this.mBagDic[id] - 1;
 				this.mBagDic[id] = item;
-			}
-			if (this.mBagDic[id] <= 0)
-			{
-				this.mBagDic.Remove(id);
-				this.mBagList.Remove(id);
+				if (this.mBagDic[id] <= 0)
+				{
+					this.mBagDic.Remove(id);
+					this.mBagList.Remove(id);
+				}
 			}
 			return this.mBagDic.Count;
 		}
@@ -395,16 +395,16 @@ namespace com.rg.VeldeTor
 					}
 					rgLabel.Text = string.Concat(new object[] { "挑选材料：", this.mCurNum, "/", this.mNeedNum });
 					TweenPosition tweenTowardPos = this.mLeftCont.SetTweenTowardPos(-280f, 0f, 0.3f, UITweener.Style.Once, UITweener.Method.EaseOut);
-					// The snapshot is decremented only after the slide-out tween and only when
-					// more picks are needed; the last pick goes straight to the method choice.
+					// The snapshot is decremented after the slide-out tween for every pick; the
+					// last pick then goes straight to the method choice.
 					EventDelegate.Add(tweenTowardPos.onFinished, () => {
+						this.mBagItemSortNum = this.BagItemSortNum(this.mCostItemList[index].mId);
 						if (this.mCurNum >= this.mNeedNum)
 						{
 							this.mLeftCont = UtilG.Destory<RgContainer>(this.mLeftCont);
 							this.AddMakeAway();
 							return;
 						}
-						this.mBagItemSortNum = this.BagItemSortNum(this.mCostItemList[index].mId);
 						this.AddLeft();
 					}, true);
 					// Bottle light effects exist only for picks 1 to 6 (prefab names end in the
@@ -610,6 +610,10 @@ namespace com.rg.VeldeTor
 				{
 					this.mGotItemEffect.RemoveEffect(0f);
 				}
+				this.mBagDic.Clear();
+				this.mBagList.Clear();
+				this.InitBag();
+				this.mBagItemAllNum = this.BagItemAllNum();
 				this.AddSelectItem();
 			};
 			if (!isSuccess)
