@@ -154,9 +154,9 @@ namespace com.rg.VeldeTor {
                 _label5.SetOutline(0xac4451ff, 2f, 2f);
                 _sprite14.GetEventLis(true, false, true).onClick += delegate (GameObject _go) {
                     // The check compares the locally cached bread count with the event cost;
-                    // friend-request fights skip it. This handler reads uHomeInfo without the null
+                    // friend-request fights skip it. This handler reads uHomeInfo with the same null
                     // check used above.
-                    if ((this.mBreadNum < UtilG.ConvertToInt32(this.mNowE.cost)) && !UMain.mr.uHomeInfo.IsAskFriend) {
+                    if ((this.mBreadNum < UtilG.ConvertToInt32(this.mNowE.cost)) && !((UMain.mr.uHomeInfo != null) && UMain.mr.uHomeInfo.IsAskFriend)) {
                         UWinTool.ShowTextPrompt(UMain.mr, "面包不足，请返回学园生产", 10, 0f);
                     }
                     else {
