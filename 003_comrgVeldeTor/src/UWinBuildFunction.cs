@@ -245,7 +245,17 @@ namespace com.rg.VeldeTor
 								if (btnMake != null)
 									btnMake.mUISprite.spriteName = "buildfunc_02";
 								btnWork.mUISprite.spriteName = "buildfunc_06";
-								RgNetwork.SendHttp(UMain.mr, "bresc", "&a=" + mBuild.mBid, 1);
+								if (UMain.mr.uWinBuildGirls != null || UMain.mr.uWinDormUse != null)
+								{
+									CheckGirlChange(() =>
+									{
+										RgNetwork.SendHttp(UMain.mr, "bresc", "&a=" + mBuild.mBid, 1);
+									});
+								}
+								else
+								{
+									RgNetwork.SendHttp(UMain.mr, "bresc", "&a=" + mBuild.mBid, 1);
+								}
 							};
 							break;
 
