@@ -28,6 +28,7 @@ namespace com.rg.VeldeTor
 		RgSprite mSelectedEvent;
 		MonsterItem mCurSelectItem;
 		EventItem mCurEventItem;
+		EventItem mLockEventItem;
 		BlackItem mCurBlackItem;
 		RgSprite tShare;
 		RgSprite tSelect;
@@ -111,14 +112,14 @@ namespace com.rg.VeldeTor
 					{
 						if (mIsEvent)
 						{
-							// mCurEventItem and mCurBlackItem are read without null checks;
+							// mLockEventItem and mCurBlackItem are read without null checks;
 							// mIsLocked with mIsEvent is only set right after the matching item
 							// was assigned.
-							mRegId = mCurEventItem.mFID.ToString();
+							mRegId = mLockEventItem.mFID.ToString();
 							// mLockEventType holds the tab (1 or 2) that was active when the event
 							// was locked, because mEventType is reset to 1 after selection.
 							mCustType = mLockEventType.ToString();
-							mTime = mCurEventItem.mTime.ToString();
+							mTime = mLockEventItem.mTime.ToString();
 						}
 						else
 						{
@@ -300,10 +301,9 @@ namespace com.rg.VeldeTor
 			btnOkay.GetEventLis().onClick += (GameObject _go) =>
 			{
 				tBlackWinCont = UtilG.Destory(tBlackWinCont);
-				// Closing the window resets the type to 1, but the "Black" button later requests
-				// with the stored value, so the default tab and the highlight position can differ
-				// on reopening.
-				mBlackType = 1;
+				// Closing the window resets the type to 2, which matches the left tab highlighted
+				// when the window is built again.
+				mBlackType = 2;
 			};
 		}
 
@@ -438,6 +438,7 @@ namespace com.rg.VeldeTor
 					return;
 				}
 				AddLockTarget(mCurEventItem.mCastTitle);
+				mLockEventItem = mCurEventItem;
 				mIsEvent = true;
 				// mEventType is saved before resetting it to 1, so the next event window opens on
 				// the first tab.
@@ -485,10 +486,11 @@ namespace com.rg.VeldeTor
 		{
 			mEventMask = UtilG.Destory(mEventMask);
 
-			// With no events the list is left empty and mCurEventItem keeps its earlier value, so
-			// share/select may act on an event from a previous list.
+			// With no events the list is left empty and mCurEventItem is cleared, so share/select
+			// just close the window.
 			if (Dt.inst.dBattleList.ts == null || Dt.inst.dBattleList.ts.Count == 0)
 			{
+				mCurEventItem = null;
 				return;
 			}
 			mEventMask = UtilUI.CreateMask(tEventWinCont, new Vector3(0, 0, 0), new Vector4(0, 0, 620, 300),6);
@@ -760,8 +762,9 @@ namespace com.rg.VeldeTor
 			base.CloseWin(_go);
 			if (mCurSelectItem != null)
 			{
-				// A monster sprite is added on every confirm; the old one is not removed here, so
-				// repeated confirms before a launch can stack sprites.
+				// A monster sprite is added on every confirm; the old one is removed first, so
+				// repeated confirms before a launch keep a single sprite.
+				RemoveMonster();
 				tRunMonster = RgCreator.CreateSprite(tRun.tf, BASE_PATH+"Base", "Cast_monster", -2, -100, tRun.Depth + 1);
 			}
 			tWinCont = UtilG.Destory(tWinCont);
