@@ -397,6 +397,8 @@ namespace com.rg.VeldeTor
                     {
                         mGirlList[j].mQLevel = Dt.inst.dMgCoffee.fs[i].blvl;
                         mGirlList[j].mCurQ = Dt.inst.dMgCoffee.fs[i].bosom;
+                        string[] tSs = Dt.inst.dMgCoffee.fs[i].bosom.Split('/');
+                        mGirlList[j].mQPercent = float.Parse(tSs[0])/float.Parse(tSs[1]);
                         mGirlList[j].mFullNum = Dt.inst.dMgCoffee.fs[i].fullness;
                         break;
                     }
@@ -676,8 +678,8 @@ namespace com.rg.VeldeTor
                     }
                 }
             } 
-            // mQPercent is set only in AddGirls and not refreshed by UpdateFullness, so the bar
-            // keeps the ratio from when the list was built.
+            // mQPercent is set in AddGirls and refreshed by UpdateFullness, so the bar follows
+            // the latest bond ratio.
             mHeartBg.SetFillAmount(mGirlList[mGirlIndex].mQPercent);
             mHeartLevel.Text =mGirlList[mGirlIndex].mQLevel+"";
             mHeartValue.Text = mGirlList[mGirlIndex].mCurQ;
