@@ -352,14 +352,19 @@ namespace com.rg.VeldeTor
                 }
             }
             SortForOther(SortType.PowerSort);
-            // Takes mMagicGirls[0..4] and assumes there are at least DEF_MAX_COUNT entries, which
-            // an index out of range otherwise ends; hidden tiles count as entries too.
-            for (int i = 0; i < DEF_MAX_COUNT; i++)
+            // Takes the first DEF_MAX_COUNT visible entries of mMagicGirls; hidden tiles are
+            // skipped and mDefNum counts only the cards placed.
+            mDefNum = 0;
+            for (int i = 0; i < mMagicGirls.Count && mDefNum < DEF_MAX_COUNT; i++)
             {
+                if (!mMagicGirls[i].tBg.active)
+                {
+                    continue;
+                }
                 RemoveGirlFromList(mMagicGirls[i]);
                 AddGirlToDef(mMagicGirls[i]);
+                mDefNum++;
             }
-            mDefNum = DEF_MAX_COUNT;
         }
 
         /// <summary>
