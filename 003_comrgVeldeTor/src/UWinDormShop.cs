@@ -103,6 +103,7 @@ namespace com.rg.VeldeTor
             // Any earlier list mask is destroyed before a new one is built, so running this again
             // replaces the scroll area instead of stacking a second copy on top of it.
             mItemsMask = UtilG.Destory(mItemsMask);
+            mItemList.Clear();
             mItemsMask = UtilUI.CreateMask(mDormShopCont, new Vector3(0, -25, 0), new Vector4(0, 0, 1100, 500), 27, UIDrawCall.Clipping.SoftClip);
             UIScrollView scrollView = mItemsMask.parent.SetDragScrollView(UIScrollView.Movement.Horizontal, UIWidget.Pivot.Top, 5f, true, UIScrollView.DragEffect.MomentumAndSpring);
 
