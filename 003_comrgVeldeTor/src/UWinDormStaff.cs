@@ -106,6 +106,7 @@ namespace com.rg.VeldeTor
 			mask.GetCollider ();
 			mask.SetDrag (sv);
 			
+			mBtnItemList.Clear();
 			for(int i = 0;i < staffImgArray.Length;i++) {
 				//创建btn对象 用于存储按钮的值
 				BtnItem btnItem = new BtnItem();
@@ -168,7 +169,7 @@ namespace com.rg.VeldeTor
 			sliceSpace.SetStyle (UIBasicSprite.Type.Sliced);
 			sliceSpace.SetWH (545, 225);
 
-			// This reads mBtnItemList[index], the first entry for that tier.
+			// This reads mBtnItemList[index], the entry for that tier.
 			RgLabel staffName = RgCreator.CreateText (sliceSpace.tf, mBtnItemList [index].itemName, -190, 85, sliceSpace.Depth + 1, 30, UIWidget.Pivot.Center);
 			staffName.SetColor (0xEF6692ff);
 			staffName.SetOutline ((uint)0xffffffff, 2, 2);
