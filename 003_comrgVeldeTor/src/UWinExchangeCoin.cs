@@ -88,6 +88,7 @@ namespace com.rg.VeldeTor
             {
                 UnityEngine.Debug.Log("取消！");
                 mCoinCont = UtilG.Destory(mCoinCont);
+                mMsgList.Clear();
             };
             RgLabel tEx = RgCreator.CreateText(mCaseBg.tf, "招财猫", -10, 175, mCaseBg.Depth + 1, 25);
             tEx.SetColor(0x2CAAD3FF);
