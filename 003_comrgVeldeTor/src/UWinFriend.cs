@@ -273,6 +273,10 @@ namespace com.rg.VeldeTor
 
         public void ChangeBtnState(ShowType mShow)
         {
+            if (UMain.mr.uHomeInfo.IsAskFriend)
+            {
+                return;
+            }
             switch (mShow)
             {
                 case ShowType.LieBiao:
