@@ -48,6 +48,10 @@ namespace com.rg.VeldeTor
 			this.tLoadBtn.GetEventLis(true, false, true).onClick += delegate(GameObject go)
 			{
 				Debug.Log("装载!!!");
+				if (this.mItemList.Count == 0)
+				{
+					return;
+				}
 				// Only a slot in the Request state can be loaded. When it already holds enough,
 				// the load is sent directly. Otherwise the player is asked to pay gems for the
 				// missing count.
@@ -107,7 +111,7 @@ namespace com.rg.VeldeTor
 		private void AddItem()
 		{
 			// A missing or empty slot list leaves mItemList empty. CurItemInfo then returns early,
-			// but the load button would still index into the list.
+			// and the load button then does nothing.
 			if (Dt.inst.dFShipping == null || Dt.inst.dFShipping.fs == null || Dt.inst.dFShipping.fs.Count == 0)
 			{
 				return;
