@@ -441,10 +441,9 @@ namespace com.rg.VeldeTor
 			}
 			//判断无可选魔女是否显示
 			AddNoGirlTxt();
-			// The new slot goes 110 to the right of the last selected item. This reads the last
-			// element, so the selected list must not be empty here; DecSelectGirl never lets it
-			// drop below one.
-			SelectGirlItem girl=new SelectGirlItem(mItemBg, mSelectGirlList[mSelectGirlList.Count-1].itemBg.X+110, -5, mSelectGirlList.Count, girlId, girlId1,qlv,lv);
+			// The new slot goes 110 to the right of the last selected item, or at x 50 when no
+			// girl is selected yet.
+			SelectGirlItem girl=new SelectGirlItem(mItemBg, mSelectGirlList.Count==0 ? 50 : mSelectGirlList[mSelectGirlList.Count-1].itemBg.X+110, -5, mSelectGirlList.Count, girlId, girlId1,qlv,lv);
 			girl.netData=networkData;
 			girl.OpenClickEvent();
 			mSelectGirlList.Add(girl);
@@ -453,8 +452,7 @@ namespace com.rg.VeldeTor
 
 		public void DecSelectGirl(int idx)
 		{
-			// At least one girl has to stay in the team, which also keeps AddSelectGirl's use of
-			// the last element valid.
+			// At least one girl has to stay in the team.
 			if(mSelectGirlList.Count==1)
 			{
 				UWinTool.ShowTextPrompt(UMain.mr, "必须有一个魔女出阵", 10, 0);
@@ -512,8 +510,8 @@ namespace com.rg.VeldeTor
 			{
 				mRt.uWinBattle.mGirls.Add(new MagicGirlForBattle(i,mRt.uWinFriendHome,Dt.inst.dChoose.gs[i]));
 			}
-			// Slot i of mSelectedGirls is filled from mGs[i], which follows dChoose.gs order. mGs
-			// needs at least as many entries as g has ids, or mGs[i] goes out of range.
+			// Slot i of mSelectedGirls is filled from mGs[i], which follows dChoose.gs order. Only
+			// as many slots are filled as mGs has entries.
 			string[] mGail=Dt.inst.dChoose.g.Split(new char[]{','});
 			mRt.uWinBattle.mSelectedGirls=new MagicGirlForBattle[Dt.inst.dChoose.gs.Count];
 			List<RDChoose.Gs> mGs=new List<RDChoose.Gs>();
@@ -530,7 +528,7 @@ namespace com.rg.VeldeTor
 			}
 			if(mGs.Count>0)
 			{
-				for (int i = 0; i < mGail.Length; i++) 
+				for (int i = 0; i < mGs.Count; i++) 
 				{
 					mRt.uWinBattle.mSelectedGirls[i]=new MagicGirlForBattle(i,mRt.uWinFriendHome,mGs[i]);
 				}
