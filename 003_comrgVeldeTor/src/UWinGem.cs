@@ -85,7 +85,7 @@ namespace com.rg.VeldeTor
 					RgSprite textBg = RgCreator.CreateSprite(itemBg.tf, "internalNGUI/Atlas/Base2/Base2", "shop14",	// 钻石数文字背景
 						-10 - i * 5, 75, itemBg.Depth + 2, UIWidget.Pivot.Center);
 					textBg.SetScale(0.8f);
-					RgLabel gemNum = RgCreator.CreateText(textBg.tf, crData.num, 25, 0, itemBg.Depth + 1, 25, UIWidget.Pivot.Left);
+					RgLabel gemNum = RgCreator.CreateText(textBg.tf, crData.num, 25, 0, textBg.Depth + 1, 25, UIWidget.Pivot.Left);
 					gemNum.SetColor(0xFFAE9DFF);
 					gemNum.SetOutline(0x6E1C1EFF);
 
