@@ -19,7 +19,7 @@ namespace com.rg.VeldeTor
         #endregion
 
         #region 工厂相关
-        public void Init(UMain _rt)
+        public override void Init(UMain _rt)
         {
             base.Init(_rt);
             mRt = _rt;
