@@ -154,9 +154,9 @@ namespace com.rg.VeldeTor {
 				string[] ItemCount = Dt.inst.dHelp.nitem.Split(',');
 				obdelin.CONFIG_ITEM itemData = TableMgr.inst.GetItemData(int.Parse(ItemCount[0]));
 				RgSprite homeAvatar = RgCreator.CreateSprite(tTaskHeadBg.tf, "internalNGUI/Atlas/Base/Base", "icon_gem", 0, 0, tTaskHeadBg.Depth + 1);
-				RgLabel tTaskName = RgCreator.CreateText(tHaveTaskBg.tf, "itemData.name", -17, 0, tHaveTaskBg.Depth + 1, 25, UIWidget.Pivot.Center);
+				RgLabel tTaskName = RgCreator.CreateText(tHaveTaskBg.tf, itemData.name, -17, 0, tHaveTaskBg.Depth + 1, 25, UIWidget.Pivot.Center);
 				tTaskName.SetColor(Color.black);
-				RgLabel tTaskValue = RgCreator.CreateText(tHaveTaskBg.tf, "itemStr[1]", -50, -48, tHaveTaskBg.Depth + 1, 24, UIWidget.Pivot.Center);
+				RgLabel tTaskValue = RgCreator.CreateText(tHaveTaskBg.tf, ItemCount[1], -50, -48, tHaveTaskBg.Depth + 1, 24, UIWidget.Pivot.Center);
 				tTaskValue.SetColor(Color.black);
 				RgLabel tTaskName1 = RgCreator.CreateText(tHaveTaskBg.tf, "神社场景产出", 110, -48, tHaveTaskBg.Depth + 1, 24, UIWidget.Pivot.Center);
 				tTaskName1.SetColor(Color.black);
@@ -221,6 +221,7 @@ namespace com.rg.VeldeTor {
 		}
 		public void UpdateItem() {
 			mOfferBtn.SetColor(Color.white);
+			mOfferBtn.GetEventLis().onClick -= GetAward;
 			mOfferBtn.GetEventLis().onClick += GetAward;
 		}
 		/// <summary>
