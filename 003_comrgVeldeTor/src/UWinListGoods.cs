@@ -150,6 +150,8 @@ namespace com.rg.VeldeTor
 				{
 					pageNum--;
 					AddItem(mItemState, true);
+					mCurIndex = 0;
+					AddCurItemInfo(mCurIndex);
 				}
 			};
 			RgSprite rgSprite5 = RgCreator.CreateSprite(tBg2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_03", -145f, -205f, tBg2.Depth + 2);
@@ -178,6 +180,8 @@ namespace com.rg.VeldeTor
 				{
 					pageNum++;
 					AddItem(mItemState, true);
+					mCurIndex = 0;
+					AddCurItemInfo(mCurIndex);
 				}
 			};
 			RgSprite itemBg = RgCreator.CreateSprite(mCaseBg.tf, "internalNGUI/Atlas/Base4/Base4", "stall_10", -485f, 180f, mCaseBg.Depth + 1);
@@ -421,11 +425,9 @@ namespace com.rg.VeldeTor
 						if (tBtn.X >= -100f && tBtn.X <= 50f)
 						{
 							tBtn.SetPos(new Vector3(tBtn.X + vec2.x, 0f, 0f));
-							// Integer division happens before the float cast, so the step is
-							// truncated. For example, min = 4 gives 150 / 3 = 50, but min = 7
-							// gives 150 / 6 = 25, and min = 200 gives 0, which makes the next
-							// division produce infinity.
-							float num = (float)(150 / (min - 1));
+							// The step is computed in floating point. For example, min = 4 gives
+							// 150 / 3 = 50, and min = 7 gives 150 / 6 = 25.
+							float num = 150f / (float)(min - 1);
 							preNum = mCurNum;
 							// Maps the handle's X range of -100..50 onto a quantity of 1..min. For
 							// example, with min = 4 and X = 0, (0 + 100) / 50 = 2, so 2 + 1 = 3.
