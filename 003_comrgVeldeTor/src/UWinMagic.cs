@@ -158,6 +158,7 @@ namespace com.rg.VeldeTor
 				if (i < level)
 				{
 					this.tLockList[i].active = false;
+					this.canIndex++;
 				}
 				else
 				{
@@ -170,6 +171,7 @@ namespace com.rg.VeldeTor
 			if (this.canIndex == 3)
 			{
 				this.mBm11.SetColor(Color.white);
+				this.mBm11.GetEventLis(true, false, true).onClick -= new UIEventListener.VoidDelegate(this.SendMagic);
 				this.mBm11.GetEventLis(true, false, true).onClick += new UIEventListener.VoidDelegate(this.SendMagic);
 			}
 			else
