@@ -227,10 +227,18 @@ namespace com.rg.VeldeTor
                     string[] sss2 = sss[i].Split(',');
                     obdelin.CONFIG_ITEM itemData = GetItemDataByID(sss2[0]);
                     // The key ends in "z" to mark it as an item and carries the icon name and
-                    // atlas number. Two rewards with the same icon and atlas throw on
-                    // Dictionary.Add.
-                    items.Add(itemData.icon + "," + itemData.iconteam + "z", UtilG.ConvertToInt32(sss2[1]));
-                    itemNames.Add(itemData.name);
+                    // atlas number. Rewards with the same icon and atlas add their counts
+                    // together in one entry.
+                    string itemKey = itemData.icon + "," + itemData.iconteam + "z";
+                    if (items.ContainsKey(itemKey))
+                    {
+                        items[itemKey] += UtilG.ConvertToInt32(sss2[1]);
+                    }
+                    else
+                    {
+                        items.Add(itemKey, UtilG.ConvertToInt32(sss2[1]));
+                        itemNames.Add(itemData.name);
+                    }
                 }
             }
 
