@@ -240,6 +240,7 @@ namespace com.rg.VeldeTor
                 mStatTxt.Text =("收取");
                 mStatTxt.SetOutline(0x5D9937FF, 2, 2);
             }
+            if (mTime == null) return;
             // Starts a countdown if the row has none, for example after TimeUp has stopped at
             // timemax.
             if (mTimeTask == null || mTimeTask.IsFinished)
