@@ -82,6 +82,10 @@ namespace com.rg.VeldeTor
 			// find them null.
 			this.tBg.GetEventLis(false, false, true).onClick += delegate(GameObject _go)
 			{
+				if (Iicons == null || Ricons == null)
+				{
+					return;
+				}
 				for (int i = 0; i < Iicons.Length; i++)
 				{
 					if (Iicons[i].tDescBg.active == true)
@@ -249,18 +253,25 @@ namespace com.rg.VeldeTor
 			{
 				this.tMakeLotBtn[i].active = false;
 			}
-			// Both states are applied in turn. The final state is always the crafting look: batch
-			// buttons shown, the round moved to x = -50 and the label set to craft.
-			TweenPosition tweenPosition = this.tRound.SetTweenTowardPos(0f, this.tRound.Y, 0.2f, UITweener.Style.Once, UITweener.Method.EaseOut);
-			this.tStartTxt.Text = "升级";
-			this.tMakeBtn.mUISprite.spriteName = "make_btn";
-			this.tLvUpBtn.mUISprite.spriteName = "make_btn2";
-			for (int i = 0; i < this.tMakeLotBtn.Length; i++)
+			// The state matching isMake is applied. Upgrading keeps the batch buttons hidden, moves
+			// the round to x = 0 and sets the label to upgrade; crafting shows the batch buttons,
+			// moves the round to x = -50 and sets the label to craft.
+			if (!this.isMake)
 			{
-				this.tMakeLotBtn[i].active = true;
+				TweenPosition tweenPosition = this.tRound.SetTweenTowardPos(0f, this.tRound.Y, 0.2f, UITweener.Style.Once, UITweener.Method.EaseOut);
+				this.tStartTxt.Text = "升级";
+				this.tMakeBtn.mUISprite.spriteName = "make_btn";
+				this.tLvUpBtn.mUISprite.spriteName = "make_btn2";
 			}
-			TweenPosition tweenPosition2 = this.tRound.SetTweenTowardPos(-50f, this.tRound.Y, 0.2f, UITweener.Style.Once, UITweener.Method.EaseOut);
-			this.tStartTxt.Text = "合成";
+			else
+			{
+				for (int i = 0; i < this.tMakeLotBtn.Length; i++)
+				{
+					this.tMakeLotBtn[i].active = true;
+				}
+				TweenPosition tweenPosition2 = this.tRound.SetTweenTowardPos(-50f, this.tRound.Y, 0.2f, UITweener.Style.Once, UITweener.Method.EaseOut);
+				this.tStartTxt.Text = "合成";
+			}
 			if (this.mNowMakeItemMsg == null)
 			{
 				return;
