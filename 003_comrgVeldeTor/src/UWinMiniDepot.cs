@@ -330,7 +330,7 @@ namespace com.rg.VeldeTor
 			//第二种情况 非原材料收起来
 			for (int i = 0; i< mBuildItemList.Count; i++)
 			{
-				if (mBuildItemList[mBuildItemList.Count-1].mID < build.mId)
+				if (mBuildItemList[mBuildItemList.Count-1].mID <= build.mId)
 				{
 					BuildItem item = new BuildItem (build, -440 + 150 * mBuildItemList.Count, -4);
 					mBuildItemList.Add (item);
