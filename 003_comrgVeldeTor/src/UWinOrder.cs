@@ -387,6 +387,8 @@ namespace com.rg.VeldeTor {
 		/// waiting slot (state 3) and an order with no goods show nothing.
 		/// </summary>
 		public void AddOrderInfo(int idx) {
+			mCanLaunch = 0;
+			mIsCanLaunch = false;
 			if(UMain.mr.uWinOrder.mOrderItemList[itemIndex].mState == 3) 
 				return;
 			if(Dt.inst.dOrder.ts[idx].fs.Count == 0)
@@ -406,8 +408,8 @@ namespace com.rg.VeldeTor {
 				RgLabel orderNum = RgCreator.CreateText(orderInfo.numBg.tf, orderInfo.hasNum + "/" + orderInfo.maxNum, 0f, -2f, orderInfo.numBg.Depth + 1, 24);
 				orderNum.SetOutline(0x4d4d4dff, 1, 1);					
 				// mCanLaunch counts goods whose held amount reaches the amount required. The order
-				// can launch only when every good is counted. The counter is never reset, so
-				// calling this again on the same slot adds to the old count.
+				// can launch only when every good is counted. The counter is reset at the start of
+				// each call.
 				if (orderInfo.hasNum >= orderInfo.maxNum) 
 					mCanLaunch++;
 				orderInfo.itemIcon.GetEventLis(true, false, true).onClick += (GameObject a) => {
