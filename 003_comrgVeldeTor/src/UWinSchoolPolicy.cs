@@ -100,6 +100,7 @@ namespace com.rg.VeldeTor
 			RgContainer[] mContainer = new RgContainer[Dt.inst.dSchoolPolicy.ts.Count];
 			for (int i = 0; i <  Dt.inst.dSchoolPolicy.ts.Count; i++)
 			{
+				mPolicies[i] = new Policies(mMessageMask, i, this);
 				mContainer[i] = mPolicies[i].tCont;
 			}
 			UtilUI.SetAlphaTween (mContainer, 300, 4, 0.3f, 0.1f, null);
