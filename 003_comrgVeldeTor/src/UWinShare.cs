@@ -42,6 +42,8 @@ namespace com.rg.VeldeTor
 
         bool loadEnd;
 
+        bool loadFail;
+
         public UWinShare()
         {
 
@@ -165,6 +167,7 @@ namespace com.rg.VeldeTor
             else
             {
                 UWinTool.ShowTextPrompt(mRt, "截屏失败，请换个姿势再来");
+                loadFail = true;
             }
             
         }
@@ -201,12 +204,21 @@ namespace com.rg.VeldeTor
             // expected to write there.
             filePath = Application.persistentDataPath + "/" + name + ".png";
             // LoadSharePic is expected to end in LoadTex, which sets loadEnd; if loading fails,
-            // loadEnd stays false and this loop never ends.
+            // it sets loadFail and the UI state is put back.
+            loadFail = false;
             VeldeTor.instance.LoadSharePic();
 
-            while (!loadEnd)
+            while (!loadEnd && !loadFail)
             {
                 yield return new _Wait(Time.deltaTime);
+            }
+
+            if (loadFail)
+            {
+                UMain.mr.newBoard.CanInputForUI();
+                mShootCont.active = true;
+                tLogo.active = true;
+                yield break;
             }
 
             tLogo.active = false;
