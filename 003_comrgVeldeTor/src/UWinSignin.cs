@@ -27,6 +27,7 @@ namespace com.rg.VeldeTor {
 
         public void AddStatic() {
             mSigninCont = UtilG.Destory<RgContainer>(mSigninCont);
+            mItemList.Clear();
             mSigninCont = RgCreator.CreateContainer(this, "mWinCont", 0f, 0f, 0, 0f);
             mCaseBg = RgCreator.CreateTexture(mSigninCont, "externalNGUI/Textures/signin_02", "signin_02", 120f, 5f, mSigninCont.Depth + 2, UIWidget.Pivot.Center, false);
             RgSprite caseBg = RgCreator.CreateSprite(mCaseBg.tf, "internalNGUI/Atlas/Base3/Base3", "aty_36", 225f, 255f, mCaseBg.Depth + 1, UIWidget.Pivot.Center);
