@@ -219,6 +219,11 @@ namespace com.rg.VeldeTor
         {
             foreach (StallItem i in mStallItemList)
             {
+                if (i.itemTimeTask != null)
+                {
+                    TaskManager.inst.StopTask(i.itemTimeTask);
+                    i.itemTimeTask = null;
+                }
                 i.DestoryItem();
             }
             mStallItemList.Clear();
