@@ -518,10 +518,11 @@ namespace com.rg.VeldeTor
                     if (Dt.inst.dTask.ts[i].f == 1)
                     {
                         // A row can become claimable after it was built, so a claim listener is
-                        // attached on demand. The onClick handler is not hooked up here.
+                        // attached on demand, with its onClick handler hooked up here.
                         if (mTaskItemList[i].itemFinishClick == null)
                         {
                             mTaskItemList[i].itemFinishClick = mTaskItemList[i].itemBtnBg.GetEventLis(true, false, true);
+                            mTaskItemList[i].itemFinishClick.onClick += ClickOverBtn;
                         }
                         mTaskItemList[i].itemFinishClick.parameter = i;
 
