@@ -743,6 +743,7 @@ namespace com.rg.VeldeTor
                 // The shortfall lists are made new on every press. Otherwise repeated presses
                 // would add the same missing items again.
                 lessGold = 0;
+                canMake = true;
                 mLessIdatas = new List<CONFIG_ITEM>();
                 mLess = new List<int>();
                 mDescCont = UtilG.Destory(mDescCont);
