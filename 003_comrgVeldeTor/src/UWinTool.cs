@@ -25,6 +25,11 @@ namespace com.rg.VeldeTor
         /// off each time a tip finishes rising, so the queue drains one entry per tip.
         /// </summary>
         private static List<TipMsg> mTemp = new List<TipMsg>();
+
+        /// <summary>
+        /// First-rise tween of the tip that set mHadMesg. It becomes null if that tip is destroyed.
+        /// </summary>
+        private static TweenPosition mTipTween;
         
         /// <summary>
         /// Builds a modal confirm window at panel depth 30. It always has a confirm button and has
@@ -808,6 +813,10 @@ namespace com.rg.VeldeTor
         {
             // While another tip is showing, the message is queued and nothing is built. The depth
             // and _x given here are then lost.
+            if (mHadMesg && mTipTween == null)
+            {
+                mHadMesg = false;
+            }
             if (mHadMesg)
             {
                 mTemp.Add(new TipMsg(message));
@@ -832,6 +841,7 @@ namespace com.rg.VeldeTor
             tTxtBg.SetWH(tLabel.Width + 60, tLabel.Height + 60);
 
             TweenPosition mPosTween = tContainer.SetTweenTowardPos(_x, 0f, .5f);
+            mTipTween = mPosTween;
             EventDelegate.Add(mPosTween.onFinished, () =>
             {
                 // The second and third moves start from the container's current X, so a tip that
@@ -888,6 +898,10 @@ namespace com.rg.VeldeTor
         /// <param name="QNum">亲密度数值</param>
         public static void ShowToolTip(RgContainer parent, DNetToolTip dtip, int depth = 10,float _x=0,bool isQin=false,int QNum=0)
         {
+            if (mHadMesg && mTipTween == null)
+            {
+                mHadMesg = false;
+            }
             if (mHadMesg)
             {
                 mTemp.Add(new TipMsg(dtip));
@@ -1002,6 +1016,7 @@ namespace com.rg.VeldeTor
 
             }
             TweenPosition mPosTween = tContainer.SetTweenTowardPos(_x, 0f, .5f);
+            mTipTween = mPosTween;
             EventDelegate.Add(mPosTween.onFinished, () =>
             {
                 TweenPosition mPosTween2 = tContainer.SetTweenTowardPos(tContainer.X, 100f, .6f, UITweener.Style.Once, UITweener.Method.Linear);
