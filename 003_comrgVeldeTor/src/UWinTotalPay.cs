@@ -51,6 +51,7 @@ namespace com.rg.VeldeTor
                 mRt.UpdateWinGem();
             };
             // The tiers must exist before CurAward, because it indexes mAwardInfoList.
+            mAwardInfoList.Clear();
             AddPayInfo();
             CurAward(0);
             AddItem();
