@@ -614,6 +614,7 @@ namespace com.rg.VeldeTor
                 // it again and send a fresh claim.
                 mGotGiftClick.onClick -= GotGiftClick;
                 mIsGotGift = false;
+                uClickCancel.onClick -= CloseWin;
                 tWinCont = UtilG.Destory(tWinCont);
                 fallEggIcon = UtilG.Destory(fallEggIcon);
                 mFinishBg = UtilG.Destory(mFinishBg);
