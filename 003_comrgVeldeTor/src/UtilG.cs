@@ -34,7 +34,7 @@ namespace com.rg.VeldeTor
 					// created, so input is handed back before it goes.
 					if (tc.go != null && tc.go.name=="UI_Mask")
 					{
-						if (UMain.mr.newBoard != null || MazeMgr.inst.mIsMazeStart)
+						if (UMain.mr.newBoard != null)
 						{
 							UMain.mr.newBoard.CanInputForUI();
 						}
@@ -208,7 +208,7 @@ namespace com.rg.VeldeTor
 			try
 			{
 				// Unparsable input gives 0f, the same as a real zero.
-				_result = Convert.ToSingle(_obj);
+				_result = Convert.ToSingle(_obj, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch (Exception)
 			{
