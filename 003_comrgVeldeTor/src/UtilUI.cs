@@ -264,8 +264,8 @@ namespace com.rg.VeldeTor
                 curTime -= Time.deltaTime;
                 if (call != null)
                     call();
-                int pT = (int)preTime;
-                int cT = (int)curTime;
+                int pT = Mathf.FloorToInt(preTime);
+                int cT = Mathf.FloorToInt(curTime);
                 // The label and the end check only run when the whole-second part changes, which
                 // avoids rebuilding the string every frame.
                 if (pT != cT)
@@ -426,11 +426,11 @@ namespace com.rg.VeldeTor
                 --_s;
                 if (_updta != null)
                     _updta();
-                if (_curTime > 3600)
+                if (_h > 0)
                 {
                     time = _hStr + "时";
                 }
-                else if (_curTime > 60)
+                else if (_m > 0)
                 {
                     time = _mStr + "分";
                 }
@@ -530,11 +530,11 @@ namespace com.rg.VeldeTor
                 if (_updta != null)
                     _updta();
 
-                if (_curTime > 3600)
+                if (_h > 0)
                 {
                     time = _hStr + "时";
                 }
-                else if (_curTime > 60)
+                else if (_m > 0)
                 {
                     time = _mStr + "分";
                 }
