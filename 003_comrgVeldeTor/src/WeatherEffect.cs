@@ -83,6 +83,7 @@ namespace com.rg.VeldeTor
                 // At night the countdown targets the first entry's hour, wrapping past midnight
                 // when needed.
                 countDownSecond = GetSecondByH(nowHour, nowMin, mTimeEffectConfig.mTimeEffects[0].mTime);
+                nowTimeEffect = mTimeEffectConfig.mTimeEffects.Count - 1;
                 TimeEffect effect = mTimeEffectConfig.mTimeEffects[(mTimeEffectConfig.mTimeEffects.Count - 1)];
                 for (int j = 0; j < effect.mEffectData.Count; j++)
                 {
@@ -139,9 +140,8 @@ namespace com.rg.VeldeTor
         public void ChangeWeather()
         {
             ClearEffect();
-            // Advances to the next entry without a bounds check, so it relies on the caller never
-            // stepping past the last entry.
-            nowTimeEffect++;
+            // Advances to the next entry, wrapping from the last entry back to the first.
+            nowTimeEffect = (nowTimeEffect + 1) % mTimeEffectConfig.mTimeEffects.Count;
             for (int j = 0; j < mTimeEffectConfig.mTimeEffects[nowTimeEffect].mEffectData.Count; j++)
             {
                     TimeEffectData data = mTimeEffectConfig.mTimeEffects[nowTimeEffect].mEffectData[j];
@@ -200,6 +200,7 @@ namespace com.rg.VeldeTor
                 UMain.mr.newBoard.light = RgCreator.CreateSprite(UMain.mr.newBoard, "internalNGUI/Atlas/Base/Base", "bg19", 0, 0, 10000,UIWidget.Pivot.Center);
             }
             nowHour = System.DateTime.Now.Hour;
+            nowMin = System.DateTime.Now.Minute;
             // The curve value is computed but the alpha set below is always 0.
             float tempAlpha = GetCurveValue(mTimeEffectConfig.mTimeCurve, nowHour); 
             UMain.mr.newBoard.light.SetColor(255u);
