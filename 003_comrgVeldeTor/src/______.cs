@@ -88,6 +88,7 @@ namespace com.rg.VeldeTor
 			// The mask is destroyed and recreated on every build, which discards all old cards
 			// with it.
 			mItemsMask = UtilG.Destory(mItemsMask);
+			mDisItemList.Clear();
 			mItemsMask = UtilUI.CreateMask(mDiscountCont, new Vector3(134,-60,0), new Vector4(0, 0, 760, 360), 2, UIDrawCall.Clipping.SoftClip);
 			
 			UIScrollView scrollView = mItemsMask.parent.SetDragScrollView(UIScrollView.Movement.Horizontal, UIWidget.Pivot.Top, 5, true, UIScrollView.DragEffect.MomentumAndSpring);			
