@@ -171,6 +171,19 @@ namespace Tests
             Harness.RunUntil(() => true, "a frame");
             Assert.Single(Harness.Server.SeenRequests(), r => r.query.GetValueOrDefault("key") == "f8");
         }
+
+        [Fact]
+        public void LeavingTheInteractionAndComingBackLeavesOnePressOnTheGirl()
+        {
+            UWinDormitory tWin = OpenInteraction();
+            Harness.Click(Sprite(tWin.mDormInteration.mCont, "dorm_24"));
+            Harness.RunUntil(() => tWin.mDormInteration == null && tWin.mRoomBtnCont != null, "the room menu");
+            Harness.Click(tWin.mRoomBtnCont.go.GetComponentsInChildren<UIEventListener>(true).First(l => (int)l.parameter == 0).gameObject);
+            Harness.RunUntil(() => tWin.mDormInteration != null, "the interaction again");
+            Pat(tWin);
+            Harness.RunUntil(() => Dt.inst.dDorm.ts[0].q == "1300/4000", "the pat's heart");
+            Assert.Single(UIEventListener.Get(tWin.tNpcActor.go).onPress.GetInvocationList());
+        }
             [Fact]
         public void TheDormBuildingsWorkTabShowsItsRentAndItsSlotsFromTheBrescReply()
         {
