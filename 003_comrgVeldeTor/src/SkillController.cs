@@ -382,7 +382,7 @@ namespace com.rg.VeldeTor
                 tPos = new Vector3(tPos.x, tPos.y, -1f);
                 float mutiple = 4.5f;
                 // The 4.5 default is overwritten at once; float.Parse throws if speed is empty.
-                mutiple = float.Parse(this.mSkillData.speed);
+                mutiple = float.Parse(this.mSkillData.speed, System.Globalization.CultureInfo.InvariantCulture);
                 this.bigFlyEffect.Go.transform.position = Vector3.MoveTowards(this.bigFlyEffect.Go.transform.position, tPos, Time.deltaTime * mutiple);
                 if (Vector3.Distance(this.bigFlyEffect.Go.transform.position, tPos) <= 0.2f)
                 {
