@@ -1159,9 +1159,9 @@ namespace com.rg.VeldeTor {
                 tHpString = "血量+" + (float.Parse(tHpArr[level]) - float.Parse(tHpArr[level - 1]));
                 tProperty += tHpString;
             }
-            if (float.Parse(tSpeedArr[level]) > float.Parse(tSpeedArr[level - 1]))
+            if (float.Parse(tSpeedArr[level], System.Globalization.CultureInfo.InvariantCulture) > float.Parse(tSpeedArr[level - 1], System.Globalization.CultureInfo.InvariantCulture))
             {
-                tSpeedString = " 速度+" + (float.Parse(tSpeedArr[level]) - float.Parse(tSpeedArr[level - 1]));
+                tSpeedString = " 速度+" + (float.Parse(tSpeedArr[level], System.Globalization.CultureInfo.InvariantCulture) - float.Parse(tSpeedArr[level - 1], System.Globalization.CultureInfo.InvariantCulture));
                 tProperty += tSpeedString;
             }
             if (float.Parse(tAtkArr[level]) > float.Parse(tAtkArr[level - 1]))
