@@ -180,10 +180,11 @@ namespace com.rg.VeldeTor
 			{
 				return;
 			}
+			RgAsset.Ref tRef = mAssetRef;
 			bool tNeedLoad = false;
 			mAssetRef.RegisterListener(RgAsset.ListenerType.End, delegate() {
-				// 回调可能晚于控件销毁
-				if (mGo == null || mAssetRef == null)
+				// 回调可能晚于控件销毁, 或晚于再次换资源
+				if (mGo == null || mAssetRef != tRef)
 				{
 					return;
 				}
