@@ -118,6 +118,31 @@ namespace Tests
         }
 
         [Fact]
+        public void BarContinuesWithTheBagLeftAfterMaking()
+        {
+            Harness.As("100021", () => MainBuildingMenu("10015"));
+            Harness.RunUntil(() => UMain.mr.uWinBar != null, "the bar");
+            UWinBar tWin = UMain.mr.uWinBar;
+            Harness.Click(Harness.Sprites(tWin, "bar_01")[1]);
+            GameObject tPicked = null;
+            for (int i = 0; i < 3; i++)
+            {
+                Harness.RunUntil(() => tPicked == null && HasLabel(tWin.go, "挑选材料：" + i + "/3"), "the materials");
+                tPicked = Harness.Sprites(tWin, "bar_03").First();
+                Harness.Click(tPicked);
+            }
+            Harness.RunUntil(() => HasLabel(tWin.go, "挑选炼成方式"), "the ways to make");
+            Harness.Click(Label(tWin.go, "普通炼成").transform.parent.gameObject);
+            Harness.Click(Harness.LabelParent(tWin, "确认"));
+            Harness.RunUntil(() => HasLabel(tWin.go, "继续炼成") && Label(tWin.go, "继续炼成").transform.parent.gameObject.activeInHierarchy, "the made item");
+            // the reply's bag holds two items now, too few for 6075's three
+            Harness.Click(Label(tWin.go, "继续炼成").transform.parent.gameObject);
+            EngineLoop.Run(1);
+            Harness.Click(Harness.Sprites(tWin, "bar_01")[1]);
+            Assert.True(HasLabel(UMain.mr.go, "背包道具不足"));
+        }
+
+        [Fact]
         public void DollShopWillNotRepairBeforeEveryGemSlotIsFilled()
         {
             MainBuildingMenu("10016");
