@@ -85,6 +85,7 @@ namespace com.rg.VeldeTor
 			RgContainer[] mContainer = new RgContainer[Dt.inst.dSchoolMagic.ts.Count];
 			for (int i = 0; i <  Dt.inst.dSchoolMagic.ts.Count; i++)
 			{
+				mMessageForSchoolMagic[i] = new MessageForSchoolMagic(i, this);
 				mContainer[i] = mMessageForSchoolMagic[i].tCont;
 			}
 			
