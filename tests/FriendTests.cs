@@ -108,6 +108,21 @@ namespace Tests
         }
 
         [Fact]
+        public void PickingAGirlWithAnEmptyTeamPutsHerInTheFirstSlot()
+        {
+            UWinFriend tWin = OpenFriends();
+            Harness.Click(Button(tWin, "访问", 0));
+            Harness.RunUntil(() => UMain.mr.uWinFriendHome != null && SceneMgr.inst.isFinished, "the friend's home");
+            UWinFriendHome tHome = UMain.mr.uWinFriendHome;
+            // the choose reply's team string is empty: no girl is selected yet
+            Assert.Empty(tHome.mSelectGirlList);
+            Harness.Click(Sprite(tHome, "fri_02"));
+            Harness.Click(tHome.mCurGirlList[0].itemBg.go);
+            Assert.Equal(100001, tHome.mSelectGirlList.Single().itemGirlID);
+            Assert.Equal(50, tHome.mSelectGirlList[0].itemBg.X);
+        }
+
+        [Fact]
         public void RemovingRefusingAndCancellingTakeTheCardOffItsTab()
         {
             UWinFriend tWin = OpenFriends();
