@@ -128,6 +128,24 @@ namespace Tests
         }
 
         [Fact]
+        public void AShopClosedUnderItsPromptLeavesTheNextPromptToShow()
+        {
+            UWinDormitory tWin = OpenDorm();
+            for (int i = 0; i < 2; i++)
+            {
+                TapTypeBtn(tWin, 1);
+                Harness.RunUntil(() => UMain.mr.uWinDormShop != null && Labels(UMain.mr.uWinDormShop).Count(t => t == "开店") == 2, "the girls' shops");
+                UWinDormShop tShop = UMain.mr.uWinDormShop;
+                Harness.Click(tShop.go.GetComponentsInChildren<UILabel>(true).Where(l => l.text == "开店").Select(l => l.transform.parent.gameObject).Last());
+                Harness.Confirm();
+                Assert.Contains("金钱不足", Labels(tShop));
+                // closed before the prompt's first rise ends
+                Harness.Click(Sprite(tShop, "shop05"));
+                Harness.RunUntil(() => UMain.mr.uWinDormShop == null, "the closed shop");
+            }
+        }
+
+        [Fact]
         public void TheStaffWindowShowsEachTiersCostAndNoneForTheHighest()
         {
             UWinDormitory tWin = OpenRoom(2);
