@@ -7,7 +7,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Adventure and battle (issue 19) against the server stand-in.</summary>
+    /// <summary>Adventure and battle against the server stand-in.</summary>
     public class AdventureTests
     {
         static GameObject Sprite(RgContainer _win, string _spriteName)

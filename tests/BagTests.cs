@@ -7,7 +7,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>The bag and the depot (issue 13) against the server stand-in.</summary>
+    /// <summary>The bag and the depot against the server stand-in.</summary>
     public class BagTests
     {
 

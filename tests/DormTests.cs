@@ -8,7 +8,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>The dormitory and leisure windows (issue 21) against the server stand-in.</summary>
+    /// <summary>The dormitory and leisure windows against the server stand-in.</summary>
     public class DormTests
     {
 

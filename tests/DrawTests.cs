@@ -8,7 +8,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>The one-stroke treasure hunt (yibihua, issue 11) against the server stand-in.</summary>
+    /// <summary>The one-stroke treasure hunt (yibihua) against the server stand-in.</summary>
     public class DrawTests
     {
 

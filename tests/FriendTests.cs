@@ -7,7 +7,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>The friends window and a friend's home (issue 14) against the server stand-in.</summary>
+    /// <summary>The friends window and a friend's home against the server stand-in.</summary>
     public class FriendTests
     {
 

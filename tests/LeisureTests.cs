@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Leisure (issue 21) and the gacha machine (issue 11): the main building's coffee shop, pet shop, bar and doll functions, against the server stand-in.</summary>
+    /// <summary>Leisure and the gacha machine: the main building's coffee shop, pet shop, bar and doll functions, against the server stand-in.</summary>
     public class LeisureTests
     {
         /// <summary>Taps the main building and one of its menu's functions.</summary>

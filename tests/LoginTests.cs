@@ -9,7 +9,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Resource update and log in (issue 8 parts 1 and 2) against the server stand-in.</summary>
+    /// <summary>Resource update and log in against the server stand-in.</summary>
     public class LoginTests
     {
         static readonly string sFiles = Path.Combine(AppContext.BaseDirectory, "files", "5.0.22");

@@ -8,7 +8,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Magic girls and school windows (issue 20) against the server stand-in.</summary>
+    /// <summary>Magic girls and school windows against the server stand-in.</summary>
     public class MagicTests
     {
 

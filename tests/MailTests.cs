@@ -8,7 +8,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>The mail window (issue 15) against the server stand-in.</summary>
+    /// <summary>The mail window against the server stand-in.</summary>
     public class MailTests
     {
 

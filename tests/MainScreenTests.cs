@@ -7,7 +7,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>The main screen built from the home reply (issue 8 part 3) against the server stand-in.</summary>
+    /// <summary>The main screen built from the home reply against the server stand-in.</summary>
     public class MainScreenTests
     {
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Payment (issues 18, 25): the gem shop's packs, their order (p3) and the SDK's answer, against the server stand-in.</summary>
+    /// <summary>Payment: the gem shop's packs, their order (p3) and the SDK's answer, against the server stand-in.</summary>
     public class PaymentTests
     {
         /// <summary>The home bar's gem counter opens the gem shop (UWinGem); the pack priced _rmb, by its price button.</summary>

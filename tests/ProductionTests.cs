@@ -7,7 +7,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Production and NPC trade (issue 10) against the server stand-in.</summary>
+    /// <summary>Production and NPC trade against the server stand-in.</summary>
     public class ProductionTests
     {
 

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Rewards and energy (issue 17): the activity window's tabs, the round pan and the divine shop, against the server stand-in.</summary>
+    /// <summary>Rewards and energy: the activity window's tabs, the round pan and the divine shop, against the server stand-in.</summary>
     public class RewardTests
     {
         /// <summary>Taps the main building and one of its menu's functions.</summary>

@@ -8,7 +8,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Settings, sound, share, ranking and loading (issue 22) against the server stand-in.</summary>
+    /// <summary>Settings, sound, share, ranking and loading against the server stand-in.</summary>
     public class SettingsTests
     {
 

@@ -7,7 +7,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>The shops (issue 11) against the server stand-in.</summary>
+    /// <summary>The shops against the server stand-in.</summary>
     public class ShopTests
     {
 

@@ -8,7 +8,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Tasks, tips, tutorials and story (issue 16) against the server stand-in.</summary>
+    /// <summary>Tasks, tips, tutorials and story against the server stand-in.</summary>
     public class TaskTests
     {
 

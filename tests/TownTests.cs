@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The town board and its buildings' windows (issue 9) against the server stand-in.</summary>
+    /// <summary>The town board and its buildings' windows against the server stand-in.</summary>
     public class TownTests
     {
         static GameObject Find(GameObject _root, string _name)

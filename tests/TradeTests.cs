@@ -7,7 +7,7 @@ using static Tests.Harness;
 
 namespace Tests
 {
-    /// <summary>Trade with other players (issue 12) against the server stand-in.</summary>
+    /// <summary>Trade with other players against the server stand-in.</summary>
     public class TradeTests
     {
 
