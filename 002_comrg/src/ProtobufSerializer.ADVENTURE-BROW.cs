@@ -4,556 +4,556 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 namespace com.rg { 
 public sealed partial class ProtobufSerializer : TypeModel {
-private static void Write(obdelin.CONFIG_ADVENTURE a, ProtoWriter b) {
+private static void Write(obdelin.CONFIG_ADVENTURE obj, ProtoWriter writer) {
         // Writes one adventure row as fields 1 to 28, emitting only fields that hold a non-default
         // value. An all-default row therefore produces no bytes except any unknown fields kept
         // from an earlier Read.
-        if (a.GetType() != typeof(obdelin.CONFIG_ADVENTURE)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ADVENTURE), a.GetType());
+        if (obj.GetType() != typeof(obdelin.CONFIG_ADVENTURE)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ADVENTURE), obj.GetType());
         int fieldValue;
-        fieldValue = ((obdelin.CONFIG_ADVENTURE)a).id;
+        fieldValue = ((obdelin.CONFIG_ADVENTURE)obj).id;
         // Zero is the default and is skipped, so a reader sees id 0 the same way whether zero was
         // written or the field was absent. Negative values are sign-extended varints: -1 takes ten
         // bytes, while 300 takes two (0xAC 0x02).
         if(fieldValue != 0){
             // A tag is (field << 3) | wire type, so field 1 with Varint encodes as the single byte
             // 8.
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt32(fieldValue,b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(fieldValue,writer);
         }
         string fieldValue1;
-        fieldValue1 = ((obdelin.CONFIG_ADVENTURE)a).name;
+        fieldValue1 = ((obdelin.CONFIG_ADVENTURE)obj).name;
         // Null and empty are both left out, so after a round trip the two cannot be told apart. On
         // Read the field keeps whatever value the object already holds.
         if(fieldValue1 != null && fieldValue1 != ""){
             // Field 2 with the String wire type gives tag (2 << 3) | 2 = 18, one byte, followed by
             // the length-prefixed text.
-            ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue1,b);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue1,writer);
         }
         string fieldValue2;
-        fieldValue2 = ((obdelin.CONFIG_ADVENTURE)a).step1gold;
+        fieldValue2 = ((obdelin.CONFIG_ADVENTURE)obj).step1gold;
         if(fieldValue2 != null && fieldValue2 != ""){
-            ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue2,b);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue2,writer);
         }
         string fieldValue3;
-        fieldValue3 = ((obdelin.CONFIG_ADVENTURE)a).step1min;
+        fieldValue3 = ((obdelin.CONFIG_ADVENTURE)obj).step1min;
         if(fieldValue3 != null && fieldValue3 != ""){
-            ProtoWriter.WriteFieldHeader(4, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue3,b);
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue3,writer);
         }
         string fieldValue4;
-        fieldValue4 = ((obdelin.CONFIG_ADVENTURE)a).step1max;
+        fieldValue4 = ((obdelin.CONFIG_ADVENTURE)obj).step1max;
         if(fieldValue4 != null && fieldValue4 != ""){
-            ProtoWriter.WriteFieldHeader(5, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue4,b);
+            ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue4,writer);
         }
         string fieldValue5;
-        fieldValue5 = ((obdelin.CONFIG_ADVENTURE)a).time1need;
+        fieldValue5 = ((obdelin.CONFIG_ADVENTURE)obj).time1need;
         if(fieldValue5 != null && fieldValue5 != ""){
-            ProtoWriter.WriteFieldHeader(6, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue5,b);
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue5,writer);
         }
         string fieldValue6;
-        fieldValue6 = ((obdelin.CONFIG_ADVENTURE)a).step2gold;
+        fieldValue6 = ((obdelin.CONFIG_ADVENTURE)obj).step2gold;
         if(fieldValue6 != null && fieldValue6 != ""){
-            ProtoWriter.WriteFieldHeader(7, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue6,b);
+            ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue6,writer);
         }
         string fieldValue7;
-        fieldValue7 = ((obdelin.CONFIG_ADVENTURE)a).step2min;
+        fieldValue7 = ((obdelin.CONFIG_ADVENTURE)obj).step2min;
         if(fieldValue7 != null && fieldValue7 != ""){
-            ProtoWriter.WriteFieldHeader(8, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue7,b);
+            ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue7,writer);
         }
         string fieldValue8;
-        fieldValue8 = ((obdelin.CONFIG_ADVENTURE)a).step2max;
+        fieldValue8 = ((obdelin.CONFIG_ADVENTURE)obj).step2max;
         if(fieldValue8 != null && fieldValue8 != ""){
-            ProtoWriter.WriteFieldHeader(9, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue8,b);
+            ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue8,writer);
         }
         string fieldValue9;
-        fieldValue9 = ((obdelin.CONFIG_ADVENTURE)a).time2need;
+        fieldValue9 = ((obdelin.CONFIG_ADVENTURE)obj).time2need;
         if(fieldValue9 != null && fieldValue9 != ""){
-            ProtoWriter.WriteFieldHeader(10, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue9,b);
+            ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue9,writer);
         }
         string fieldValue10;
-        fieldValue10 = ((obdelin.CONFIG_ADVENTURE)a).step3gold;
+        fieldValue10 = ((obdelin.CONFIG_ADVENTURE)obj).step3gold;
         if(fieldValue10 != null && fieldValue10 != ""){
-            ProtoWriter.WriteFieldHeader(11, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue10,b);
+            ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue10,writer);
         }
         string fieldValue11;
-        fieldValue11 = ((obdelin.CONFIG_ADVENTURE)a).step3min;
+        fieldValue11 = ((obdelin.CONFIG_ADVENTURE)obj).step3min;
         if(fieldValue11 != null && fieldValue11 != ""){
-            ProtoWriter.WriteFieldHeader(12, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue11,b);
+            ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue11,writer);
         }
         string fieldValue12;
-        fieldValue12 = ((obdelin.CONFIG_ADVENTURE)a).step3max;
+        fieldValue12 = ((obdelin.CONFIG_ADVENTURE)obj).step3max;
         if(fieldValue12 != null && fieldValue12 != ""){
-            ProtoWriter.WriteFieldHeader(13, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue12,b);
+            ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue12,writer);
         }
         string fieldValue13;
-        fieldValue13 = ((obdelin.CONFIG_ADVENTURE)a).time3need;
+        fieldValue13 = ((obdelin.CONFIG_ADVENTURE)obj).time3need;
         if(fieldValue13 != null && fieldValue13 != ""){
-            ProtoWriter.WriteFieldHeader(14, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue13,b);
+            ProtoWriter.WriteFieldHeader(14, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue13,writer);
         }
         string fieldValue14;
-        fieldValue14 = ((obdelin.CONFIG_ADVENTURE)a).step4gold;
+        fieldValue14 = ((obdelin.CONFIG_ADVENTURE)obj).step4gold;
         if(fieldValue14 != null && fieldValue14 != ""){
             // From field 16 on, the tag no longer fits in seven bits: (16 << 3) | 2 = 130, so each
             // of these headers takes two bytes instead of one. Fields 1 to 15 keep one-byte tags,
             // so renumbering fields changes the output size.
-            ProtoWriter.WriteFieldHeader(15, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue14,b);
+            ProtoWriter.WriteFieldHeader(15, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue14,writer);
         }
         string fieldValue15;
-        fieldValue15 = ((obdelin.CONFIG_ADVENTURE)a).step4min;
+        fieldValue15 = ((obdelin.CONFIG_ADVENTURE)obj).step4min;
         if(fieldValue15 != null && fieldValue15 != ""){
-            ProtoWriter.WriteFieldHeader(16, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue15,b);
+            ProtoWriter.WriteFieldHeader(16, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue15,writer);
         }
         string fieldValue16;
-        fieldValue16 = ((obdelin.CONFIG_ADVENTURE)a).step4max;
+        fieldValue16 = ((obdelin.CONFIG_ADVENTURE)obj).step4max;
         if(fieldValue16 != null && fieldValue16 != ""){
-            ProtoWriter.WriteFieldHeader(17, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue16,b);
+            ProtoWriter.WriteFieldHeader(17, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue16,writer);
         }
         string fieldValue17;
-        fieldValue17 = ((obdelin.CONFIG_ADVENTURE)a).time4need;
+        fieldValue17 = ((obdelin.CONFIG_ADVENTURE)obj).time4need;
         if(fieldValue17 != null && fieldValue17 != ""){
-            ProtoWriter.WriteFieldHeader(18, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue17,b);
+            ProtoWriter.WriteFieldHeader(18, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue17,writer);
         }
         string fieldValue18;
-        fieldValue18 = ((obdelin.CONFIG_ADVENTURE)a).award123;
+        fieldValue18 = ((obdelin.CONFIG_ADVENTURE)obj).award123;
         if(fieldValue18 != null && fieldValue18 != ""){
-            ProtoWriter.WriteFieldHeader(19, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue18,b);
+            ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue18,writer);
         }
         string fieldValue19;
-        fieldValue19 = ((obdelin.CONFIG_ADVENTURE)a).awardnum;
+        fieldValue19 = ((obdelin.CONFIG_ADVENTURE)obj).awardnum;
         if(fieldValue19 != null && fieldValue19 != ""){
-            ProtoWriter.WriteFieldHeader(20, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue19,b);
+            ProtoWriter.WriteFieldHeader(20, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue19,writer);
         }
         string fieldValue20;
-        fieldValue20 = ((obdelin.CONFIG_ADVENTURE)a).award4;
+        fieldValue20 = ((obdelin.CONFIG_ADVENTURE)obj).award4;
         if(fieldValue20 != null && fieldValue20 != ""){
-            ProtoWriter.WriteFieldHeader(21, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue20,b);
+            ProtoWriter.WriteFieldHeader(21, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue20,writer);
         }
         string fieldValue21;
-        fieldValue21 = ((obdelin.CONFIG_ADVENTURE)a).award4num;
+        fieldValue21 = ((obdelin.CONFIG_ADVENTURE)obj).award4num;
         if(fieldValue21 != null && fieldValue21 != ""){
-            ProtoWriter.WriteFieldHeader(22, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue21,b);
+            ProtoWriter.WriteFieldHeader(22, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue21,writer);
         }
         string fieldValue22;
-        fieldValue22 = ((obdelin.CONFIG_ADVENTURE)a).fightpoint;
+        fieldValue22 = ((obdelin.CONFIG_ADVENTURE)obj).fightpoint;
         if(fieldValue22 != null && fieldValue22 != ""){
-            ProtoWriter.WriteFieldHeader(23, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue22,b);
+            ProtoWriter.WriteFieldHeader(23, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue22,writer);
         }
         string fieldValue23;
-        fieldValue23 = ((obdelin.CONFIG_ADVENTURE)a).pay;
+        fieldValue23 = ((obdelin.CONFIG_ADVENTURE)obj).pay;
         if(fieldValue23 != null && fieldValue23 != ""){
-            ProtoWriter.WriteFieldHeader(24, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue23,b);
+            ProtoWriter.WriteFieldHeader(24, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue23,writer);
         }
         string fieldValue24;
-        fieldValue24 = ((obdelin.CONFIG_ADVENTURE)a).minpow;
+        fieldValue24 = ((obdelin.CONFIG_ADVENTURE)obj).minpow;
         if(fieldValue24 != null && fieldValue24 != ""){
-            ProtoWriter.WriteFieldHeader(25, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue24,b);
+            ProtoWriter.WriteFieldHeader(25, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue24,writer);
         }
         string fieldValue25;
-        fieldValue25 = ((obdelin.CONFIG_ADVENTURE)a).maxpow;
+        fieldValue25 = ((obdelin.CONFIG_ADVENTURE)obj).maxpow;
         if(fieldValue25 != null && fieldValue25 != ""){
-            ProtoWriter.WriteFieldHeader(26, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue25,b);
+            ProtoWriter.WriteFieldHeader(26, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue25,writer);
         }
         string fieldValue26;
-        fieldValue26 = ((obdelin.CONFIG_ADVENTURE)a).needtime;
+        fieldValue26 = ((obdelin.CONFIG_ADVENTURE)obj).needtime;
         if(fieldValue26 != null && fieldValue26 != ""){
-            ProtoWriter.WriteFieldHeader(27, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue26,b);
+            ProtoWriter.WriteFieldHeader(27, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue26,writer);
         }
         string fieldValue27;
-        fieldValue27 = ((obdelin.CONFIG_ADVENTURE)a).fiedicon;
+        fieldValue27 = ((obdelin.CONFIG_ADVENTURE)obj).fiedicon;
         if(fieldValue27 != null && fieldValue27 != ""){
-            ProtoWriter.WriteFieldHeader(28, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue27,b);
+            ProtoWriter.WriteFieldHeader(28, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue27,writer);
         }
         // Unknown fields captured during Read are written back here, after all known fields. They
         // survive a round trip but may move relative to the known fields in the input.
-        ProtoWriter.AppendExtensionData((IExtensible)a, b);
+        ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
     }
     /// <summary>
-    /// Decodes one adventure row. a may be null, in which case a new instance is created on the
+    /// Decodes one adventure row. obj may be null, in which case a new instance is created on the
     /// first field.
     /// </summary>
-    private static obdelin.CONFIG_ADVENTURE Read(obdelin.CONFIG_ADVENTURE a, ProtoReader b) {
+    private static obdelin.CONFIG_ADVENTURE Read(obdelin.CONFIG_ADVENTURE obj, ProtoReader reader) {
         int num;
         // ReadFieldHeader returns 0 at the end of the message or of the enclosing sub-item, which
-        // ends the loop. When a is passed in, only fields present in the data overwrite it, so
+        // ends the loop. When obj is passed in, only fields present in the data overwrite it, so
         // this merges rather than resets. A field number that appears twice keeps its last value.
-        while((num = b.ReadFieldHeader()) > 0) {
+        while((num = reader.ReadFieldHeader()) > 0) {
             switch(num)
             {
             // A field number not handled below is stored as raw extension data on the object
             // instead of being dropped, so Write can emit it again.
             default:
-                if (a == null) {
+                if (obj == null) {
                     // The instance is created lazily and passed to NoteObject right after
                     // construction, before any field is assigned. Every branch below repeats this
                     // so the object exists whichever field arrives first.
                     obdelin.CONFIG_ADVENTURE objbuildertmp0 = new obdelin.CONFIG_ADVENTURE();
-                    ProtoReader.NoteObject(objbuildertmp0, b);
-                    a = objbuildertmp0;
+                    ProtoReader.NoteObject(objbuildertmp0, reader);
+                    obj = objbuildertmp0;
                 }
-                b.AppendExtensionData((IExtensible)a);
+                reader.AppendExtensionData((IExtensible)obj);
                 // break leaves only the switch. The while loop then reads the next header, just as
                 // continue does in the numbered cases.
                 break;
             case 1: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp1 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp1, b);
-                        a = objbuildertmp1;
+                        ProtoReader.NoteObject(objbuildertmp1, reader);
+                        obj = objbuildertmp1;
                     }
                     // No range check is made here. A negative id written as a ten-byte varint
                     // reads back to the same value.
-                    a.id = ((int)b.ReadInt32());
+                    obj.id = ((int)reader.ReadInt32());
                     continue;
                 }
             case 2: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp2 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp2, b);
-                        a = objbuildertmp2;
+                        ProtoReader.NoteObject(objbuildertmp2, reader);
+                        obj = objbuildertmp2;
                     }
-                    string newVal3 = b.ReadString();
+                    string newVal3 = reader.ReadString();
                     // A null result leaves the previous value in place, so merging into an
                     // existing object never clears a string.
                     if(newVal3 != null) {
-                        a.name = newVal3;
+                        obj.name = newVal3;
                     }
                     continue;
                 }
             case 3: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp4 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp4, b);
-                        a = objbuildertmp4;
+                        ProtoReader.NoteObject(objbuildertmp4, reader);
+                        obj = objbuildertmp4;
                     }
-                    string newVal5 = b.ReadString();
+                    string newVal5 = reader.ReadString();
                     if(newVal5 != null) {
-                        a.step1gold = newVal5;
+                        obj.step1gold = newVal5;
                     }
                     continue;
                 }
             case 4: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp6 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp6, b);
-                        a = objbuildertmp6;
+                        ProtoReader.NoteObject(objbuildertmp6, reader);
+                        obj = objbuildertmp6;
                     }
-                    string newVal7 = b.ReadString();
+                    string newVal7 = reader.ReadString();
                     if(newVal7 != null) {
-                        a.step1min = newVal7;
+                        obj.step1min = newVal7;
                     }
                     continue;
                 }
             case 5: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp8 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp8, b);
-                        a = objbuildertmp8;
+                        ProtoReader.NoteObject(objbuildertmp8, reader);
+                        obj = objbuildertmp8;
                     }
-                    string newVal9 = b.ReadString();
+                    string newVal9 = reader.ReadString();
                     if(newVal9 != null) {
-                        a.step1max = newVal9;
+                        obj.step1max = newVal9;
                     }
                     continue;
                 }
             case 6: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp10 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp10, b);
-                        a = objbuildertmp10;
+                        ProtoReader.NoteObject(objbuildertmp10, reader);
+                        obj = objbuildertmp10;
                     }
-                    string newVal11 = b.ReadString();
+                    string newVal11 = reader.ReadString();
                     if(newVal11 != null) {
-                        a.time1need = newVal11;
+                        obj.time1need = newVal11;
                     }
                     continue;
                 }
             case 7: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp12 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp12, b);
-                        a = objbuildertmp12;
+                        ProtoReader.NoteObject(objbuildertmp12, reader);
+                        obj = objbuildertmp12;
                     }
-                    string newVal13 = b.ReadString();
+                    string newVal13 = reader.ReadString();
                     if(newVal13 != null) {
-                        a.step2gold = newVal13;
+                        obj.step2gold = newVal13;
                     }
                     continue;
                 }
             case 8: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp14 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp14, b);
-                        a = objbuildertmp14;
+                        ProtoReader.NoteObject(objbuildertmp14, reader);
+                        obj = objbuildertmp14;
                     }
-                    string newVal15 = b.ReadString();
+                    string newVal15 = reader.ReadString();
                     if(newVal15 != null) {
-                        a.step2min = newVal15;
+                        obj.step2min = newVal15;
                     }
                     continue;
                 }
             case 9: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp16 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp16, b);
-                        a = objbuildertmp16;
+                        ProtoReader.NoteObject(objbuildertmp16, reader);
+                        obj = objbuildertmp16;
                     }
-                    string newVal17 = b.ReadString();
+                    string newVal17 = reader.ReadString();
                     if(newVal17 != null) {
-                        a.step2max = newVal17;
+                        obj.step2max = newVal17;
                     }
                     continue;
                 }
             case 10: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp18 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp18, b);
-                        a = objbuildertmp18;
+                        ProtoReader.NoteObject(objbuildertmp18, reader);
+                        obj = objbuildertmp18;
                     }
-                    string newVal19 = b.ReadString();
+                    string newVal19 = reader.ReadString();
                     if(newVal19 != null) {
-                        a.time2need = newVal19;
+                        obj.time2need = newVal19;
                     }
                     continue;
                 }
             case 11: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp20 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp20, b);
-                        a = objbuildertmp20;
+                        ProtoReader.NoteObject(objbuildertmp20, reader);
+                        obj = objbuildertmp20;
                     }
-                    string newVal21 = b.ReadString();
+                    string newVal21 = reader.ReadString();
                     if(newVal21 != null) {
-                        a.step3gold = newVal21;
+                        obj.step3gold = newVal21;
                     }
                     continue;
                 }
             case 12: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp22 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp22, b);
-                        a = objbuildertmp22;
+                        ProtoReader.NoteObject(objbuildertmp22, reader);
+                        obj = objbuildertmp22;
                     }
-                    string newVal23 = b.ReadString();
+                    string newVal23 = reader.ReadString();
                     if(newVal23 != null) {
-                        a.step3min = newVal23;
+                        obj.step3min = newVal23;
                     }
                     continue;
                 }
             case 13: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp24 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp24, b);
-                        a = objbuildertmp24;
+                        ProtoReader.NoteObject(objbuildertmp24, reader);
+                        obj = objbuildertmp24;
                     }
-                    string newVal25 = b.ReadString();
+                    string newVal25 = reader.ReadString();
                     if(newVal25 != null) {
-                        a.step3max = newVal25;
+                        obj.step3max = newVal25;
                     }
                     continue;
                 }
             case 14: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp26 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp26, b);
-                        a = objbuildertmp26;
+                        ProtoReader.NoteObject(objbuildertmp26, reader);
+                        obj = objbuildertmp26;
                     }
-                    string newVal27 = b.ReadString();
+                    string newVal27 = reader.ReadString();
                     if(newVal27 != null) {
-                        a.time3need = newVal27;
+                        obj.time3need = newVal27;
                     }
                     continue;
                 }
             case 15: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp28 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp28, b);
-                        a = objbuildertmp28;
+                        ProtoReader.NoteObject(objbuildertmp28, reader);
+                        obj = objbuildertmp28;
                     }
-                    string newVal29 = b.ReadString();
+                    string newVal29 = reader.ReadString();
                     if(newVal29 != null) {
-                        a.step4gold = newVal29;
+                        obj.step4gold = newVal29;
                     }
                     continue;
                 }
             case 16: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp30 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp30, b);
-                        a = objbuildertmp30;
+                        ProtoReader.NoteObject(objbuildertmp30, reader);
+                        obj = objbuildertmp30;
                     }
-                    string newVal31 = b.ReadString();
+                    string newVal31 = reader.ReadString();
                     if(newVal31 != null) {
-                        a.step4min = newVal31;
+                        obj.step4min = newVal31;
                     }
                     continue;
                 }
             case 17: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp32 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp32, b);
-                        a = objbuildertmp32;
+                        ProtoReader.NoteObject(objbuildertmp32, reader);
+                        obj = objbuildertmp32;
                     }
-                    string newVal33 = b.ReadString();
+                    string newVal33 = reader.ReadString();
                     if(newVal33 != null) {
-                        a.step4max = newVal33;
+                        obj.step4max = newVal33;
                     }
                     continue;
                 }
             case 18: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp34 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp34, b);
-                        a = objbuildertmp34;
+                        ProtoReader.NoteObject(objbuildertmp34, reader);
+                        obj = objbuildertmp34;
                     }
-                    string newVal35 = b.ReadString();
+                    string newVal35 = reader.ReadString();
                     if(newVal35 != null) {
-                        a.time4need = newVal35;
+                        obj.time4need = newVal35;
                     }
                     continue;
                 }
             case 19: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp36 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp36, b);
-                        a = objbuildertmp36;
+                        ProtoReader.NoteObject(objbuildertmp36, reader);
+                        obj = objbuildertmp36;
                     }
-                    string newVal37 = b.ReadString();
+                    string newVal37 = reader.ReadString();
                     if(newVal37 != null) {
-                        a.award123 = newVal37;
+                        obj.award123 = newVal37;
                     }
                     continue;
                 }
             case 20: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp38 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp38, b);
-                        a = objbuildertmp38;
+                        ProtoReader.NoteObject(objbuildertmp38, reader);
+                        obj = objbuildertmp38;
                     }
-                    string newVal39 = b.ReadString();
+                    string newVal39 = reader.ReadString();
                     if(newVal39 != null) {
-                        a.awardnum = newVal39;
+                        obj.awardnum = newVal39;
                     }
                     continue;
                 }
             case 21: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp40 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp40, b);
-                        a = objbuildertmp40;
+                        ProtoReader.NoteObject(objbuildertmp40, reader);
+                        obj = objbuildertmp40;
                     }
-                    string newVal41 = b.ReadString();
+                    string newVal41 = reader.ReadString();
                     if(newVal41 != null) {
-                        a.award4 = newVal41;
+                        obj.award4 = newVal41;
                     }
                     continue;
                 }
             case 22: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp42 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp42, b);
-                        a = objbuildertmp42;
+                        ProtoReader.NoteObject(objbuildertmp42, reader);
+                        obj = objbuildertmp42;
                     }
-                    string newVal43 = b.ReadString();
+                    string newVal43 = reader.ReadString();
                     if(newVal43 != null) {
-                        a.award4num = newVal43;
+                        obj.award4num = newVal43;
                     }
                     continue;
                 }
             case 23: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp44 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp44, b);
-                        a = objbuildertmp44;
+                        ProtoReader.NoteObject(objbuildertmp44, reader);
+                        obj = objbuildertmp44;
                     }
-                    string newVal45 = b.ReadString();
+                    string newVal45 = reader.ReadString();
                     if(newVal45 != null) {
-                        a.fightpoint = newVal45;
+                        obj.fightpoint = newVal45;
                     }
                     continue;
                 }
             case 24: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp46 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp46, b);
-                        a = objbuildertmp46;
+                        ProtoReader.NoteObject(objbuildertmp46, reader);
+                        obj = objbuildertmp46;
                     }
-                    string newVal47 = b.ReadString();
+                    string newVal47 = reader.ReadString();
                     if(newVal47 != null) {
-                        a.pay = newVal47;
+                        obj.pay = newVal47;
                     }
                     continue;
                 }
             case 25: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp48 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp48, b);
-                        a = objbuildertmp48;
+                        ProtoReader.NoteObject(objbuildertmp48, reader);
+                        obj = objbuildertmp48;
                     }
-                    string newVal49 = b.ReadString();
+                    string newVal49 = reader.ReadString();
                     if(newVal49 != null) {
-                        a.minpow = newVal49;
+                        obj.minpow = newVal49;
                     }
                     continue;
                 }
             case 26: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp50 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp50, b);
-                        a = objbuildertmp50;
+                        ProtoReader.NoteObject(objbuildertmp50, reader);
+                        obj = objbuildertmp50;
                     }
-                    string newVal51 = b.ReadString();
+                    string newVal51 = reader.ReadString();
                     if(newVal51 != null) {
-                        a.maxpow = newVal51;
+                        obj.maxpow = newVal51;
                     }
                     continue;
                 }
             case 27: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp52 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp52, b);
-                        a = objbuildertmp52;
+                        ProtoReader.NoteObject(objbuildertmp52, reader);
+                        obj = objbuildertmp52;
                     }
-                    string newVal53 = b.ReadString();
+                    string newVal53 = reader.ReadString();
                     if(newVal53 != null) {
-                        a.needtime = newVal53;
+                        obj.needtime = newVal53;
                     }
                     continue;
                 }
             case 28: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE objbuildertmp54 = new obdelin.CONFIG_ADVENTURE();
-                        ProtoReader.NoteObject(objbuildertmp54, b);
-                        a = objbuildertmp54;
+                        ProtoReader.NoteObject(objbuildertmp54, reader);
+                        obj = objbuildertmp54;
                     }
-                    string newVal55 = b.ReadString();
+                    string newVal55 = reader.ReadString();
                     if(newVal55 != null) {
-                        a.fiedicon = newVal55;
+                        obj.fiedicon = newVal55;
                     }
                     continue;
                 }
@@ -561,278 +561,278 @@ private static void Write(obdelin.CONFIG_ADVENTURE a, ProtoWriter b) {
         }
         // An input with zero fields still yields a new registered instance, so this method never
         // returns null.
-        if (a == null) {
+        if (obj == null) {
             obdelin.CONFIG_ADVENTURE objbuildertmp56 = new obdelin.CONFIG_ADVENTURE();
-            ProtoReader.NoteObject(objbuildertmp56, b);
-            a = objbuildertmp56;
+            ProtoReader.NoteObject(objbuildertmp56, reader);
+            obj = objbuildertmp56;
         }
-        return a;
+        return obj;
     }
 /// <summary>
 /// Writes the list as repeated, non-packed field 1, with one length-prefixed sub-message per
 /// element, in list order.
 /// </summary>
-private static void Write(obdelin.CONFIG_ADVENTURE_ARRAY a, ProtoWriter b) {
-        if (a.GetType() != typeof(obdelin.CONFIG_ADVENTURE_ARRAY)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ADVENTURE_ARRAY), a.GetType());
+private static void Write(obdelin.CONFIG_ADVENTURE_ARRAY obj, ProtoWriter writer) {
+        if (obj.GetType() != typeof(obdelin.CONFIG_ADVENTURE_ARRAY)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ADVENTURE_ARRAY), obj.GetType());
         System.Collections.Generic.List<obdelin.CONFIG_ADVENTURE> items;
-        items = ((obdelin.CONFIG_ADVENTURE_ARRAY)a).items;
+        items = ((obdelin.CONFIG_ADVENTURE_ARRAY)obj).items;
         // A null list and an empty list produce the same output: no field 1 at all.
         if (items != null){
             foreach(obdelin.CONFIG_ADVENTURE val1 in items) {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 // StartSubItem reserves room for the length prefix and EndSubItem fills it in. The
                 // two calls must stay paired for every element or the framing of the rest of the
                 // stream is wrong.
-                SubItemToken token1 = ProtoWriter.StartSubItem(val1, b);
-                ProtobufSerializer.Write(val1, b);
-                ProtoWriter.EndSubItem(token1, b);
+                SubItemToken token1 = ProtoWriter.StartSubItem(val1, writer);
+                ProtobufSerializer.Write(val1, writer);
+                ProtoWriter.EndSubItem(token1, writer);
             }
         }
         // Unknown fields of the array wrapper itself are written after all elements.
-        ProtoWriter.AppendExtensionData((IExtensible)a, b);
+        ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
     }
     /// <summary>
     /// Decodes the adventure list. All field-1 entries, consecutive or not, go through the list
     /// handling below. Any other field number is kept as extension data.
     /// </summary>
-    private static obdelin.CONFIG_ADVENTURE_ARRAY Read(obdelin.CONFIG_ADVENTURE_ARRAY a, ProtoReader b) {
+    private static obdelin.CONFIG_ADVENTURE_ARRAY Read(obdelin.CONFIG_ADVENTURE_ARRAY obj, ProtoReader reader) {
         int num;
-        while((num = b.ReadFieldHeader()) > 0) {
+        while((num = reader.ReadFieldHeader()) > 0) {
             switch(num)
             {
             default:
-                if (a == null) {
+                if (obj == null) {
                     obdelin.CONFIG_ADVENTURE_ARRAY objbuildertmp0 = new obdelin.CONFIG_ADVENTURE_ARRAY();
-                    ProtoReader.NoteObject(objbuildertmp0, b);
-                    a = objbuildertmp0;
+                    ProtoReader.NoteObject(objbuildertmp0, reader);
+                    obj = objbuildertmp0;
                 }
-                b.AppendExtensionData((IExtensible)a);
+                reader.AppendExtensionData((IExtensible)obj);
                 break;
             case 1:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_ADVENTURE_ARRAY objbuildertmp1 = new obdelin.CONFIG_ADVENTURE_ARRAY();
-                        ProtoReader.NoteObject(objbuildertmp1, b);
-                        a = objbuildertmp1;
+                        ProtoReader.NoteObject(objbuildertmp1, reader);
+                        obj = objbuildertmp1;
                     }
                     {
-                        // When a.items already holds a list, decoded elements are appended to it.
+                        // When obj.items already holds a list, decoded elements are appended to it.
                         // Reading into a populated object therefore extends the list instead of
                         // replacing it.
-                        List<obdelin.CONFIG_ADVENTURE> oldVal3 = a.items;
+                        List<obdelin.CONFIG_ADVENTURE> oldVal3 = obj.items;
                         List<obdelin.CONFIG_ADVENTURE> items = oldVal3 != null ? oldVal3 : new List<obdelin.CONFIG_ADVENTURE>();
                         // The field number is kept so the inner loop can take consecutive field-1
                         // entries directly, without going back through the outer switch for each
                         // element.
-                        int num2 = b.FieldNumber;
+                        int num2 = reader.FieldNumber;
                         do {
                             {
                                 List<obdelin.CONFIG_ADVENTURE> list = items;
                                 // The sub-item token limits the nested Read to this element's
                                 // length prefix, so the element's ReadFieldHeader returns 0 at its
                                 // end instead of running into the next element.
-                                SubItemToken token = ProtoReader.StartSubItem(b);
+                                SubItemToken token = ProtoReader.StartSubItem(reader);
                                 // Each element is read with a null target, so every element is a
                                 // fresh CONFIG_ADVENTURE and never merged into an earlier one.
-                                obdelin.CONFIG_ADVENTURE item = ProtobufSerializer.Read((obdelin.CONFIG_ADVENTURE)null, b);
+                                obdelin.CONFIG_ADVENTURE item = ProtobufSerializer.Read((obdelin.CONFIG_ADVENTURE)null, reader);
                                 // EndSubItem checks that the element consumed exactly its declared
                                 // length before the next header is read.
-                                ProtoReader.EndSubItem(token, b);
+                                ProtoReader.EndSubItem(token, reader);
                                 list.Add(item);
                             }
                         }
-                        while(b.TryReadFieldHeader(num2));
+                        while(reader.TryReadFieldHeader(num2));
                     }
                     continue;
             }
         }
         // Input with no fields still returns a new registered wrapper rather than null.
-        if (a == null) {
+        if (obj == null) {
             obdelin.CONFIG_ADVENTURE_ARRAY objbuildertmp13 = new obdelin.CONFIG_ADVENTURE_ARRAY();
-            ProtoReader.NoteObject(objbuildertmp13, b);
-            a = objbuildertmp13;
+            ProtoReader.NoteObject(objbuildertmp13, reader);
+            obj = objbuildertmp13;
         }
-        return a;
+        return obj;
     }
 /// <summary>
 /// Writes one expression layout as fields 1 to 8. Only id is emitted unconditionally.
 /// </summary>
-private static void Write(obdelin.CONFIG_BROW a, ProtoWriter b) {
+private static void Write(obdelin.CONFIG_BROW obj, ProtoWriter writer) {
         // The exact-type check rejects derived instances, because this writer knows only the
         // fields listed below.
-        if (a.GetType() != typeof(obdelin.CONFIG_BROW)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_BROW), a.GetType());
+        if (obj.GetType() != typeof(obdelin.CONFIG_BROW)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_BROW), obj.GetType());
         int fieldValue;
-        fieldValue = ((obdelin.CONFIG_BROW)a).id;
+        fieldValue = ((obdelin.CONFIG_BROW)obj).id;
         // Unlike the adventure writer, id is always written here, even when it is 0. Each row
         // therefore costs at least two bytes (tag 8, value 0), and an explicit zero is present on
         // the wire.
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(fieldValue, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(fieldValue, writer);
         string fieldValue1;
-        fieldValue1 = ((obdelin.CONFIG_BROW)a).desc;
+        fieldValue1 = ((obdelin.CONFIG_BROW)obj).desc;
         // Null and empty are both skipped, so neither survives a round trip as a distinct value.
         if(fieldValue1 != null && fieldValue1 != ""){
-            ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue1,b);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue1,writer);
         }
         string fieldValue2;
-        fieldValue2 = ((obdelin.CONFIG_BROW)a).eye;
+        fieldValue2 = ((obdelin.CONFIG_BROW)obj).eye;
         if(fieldValue2 != null && fieldValue2 != ""){
-            ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue2,b);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue2,writer);
         }
         string fieldValue3;
-        fieldValue3 = ((obdelin.CONFIG_BROW)a).positione;
+        fieldValue3 = ((obdelin.CONFIG_BROW)obj).positione;
         if(fieldValue3 != null && fieldValue3 != ""){
-            ProtoWriter.WriteFieldHeader(4, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue3,b);
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue3,writer);
         }
         string fieldValue4;
-        fieldValue4 = ((obdelin.CONFIG_BROW)a).flipe;
+        fieldValue4 = ((obdelin.CONFIG_BROW)obj).flipe;
         if(fieldValue4 != null && fieldValue4 != ""){
-            ProtoWriter.WriteFieldHeader(5, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue4,b);
+            ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue4,writer);
         }
         string fieldValue5;
-        fieldValue5 = ((obdelin.CONFIG_BROW)a).mouth;
+        fieldValue5 = ((obdelin.CONFIG_BROW)obj).mouth;
         if(fieldValue5 != null && fieldValue5 != ""){
-            ProtoWriter.WriteFieldHeader(6, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue5,b);
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue5,writer);
         }
         string fieldValue6;
-        fieldValue6 = ((obdelin.CONFIG_BROW)a).positionm;
+        fieldValue6 = ((obdelin.CONFIG_BROW)obj).positionm;
         if(fieldValue6 != null && fieldValue6 != ""){
-            ProtoWriter.WriteFieldHeader(7, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue6,b);
+            ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue6,writer);
         }
         string fieldValue7;
-        fieldValue7 = ((obdelin.CONFIG_BROW)a).flipm;
+        fieldValue7 = ((obdelin.CONFIG_BROW)obj).flipm;
         if(fieldValue7 != null && fieldValue7 != ""){
-            ProtoWriter.WriteFieldHeader(8, WireType.String, b);
-            ProtoWriter.WriteString(fieldValue7,b);
+            ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
+            ProtoWriter.WriteString(fieldValue7,writer);
         }
         // Unknown fields kept from an earlier Read are re-emitted after the known ones.
-        ProtoWriter.AppendExtensionData((IExtensible)a, b);
+        ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
     }
     /// <summary>
     /// Decodes one expression layout with the same merge rules as the adventure reader. Fields
     /// present in the data overwrite a, and fields that are absent leave it unchanged.
     /// </summary>
-    private static obdelin.CONFIG_BROW Read(obdelin.CONFIG_BROW a, ProtoReader b) {
+    private static obdelin.CONFIG_BROW Read(obdelin.CONFIG_BROW obj, ProtoReader reader) {
         int num;
-        while((num = b.ReadFieldHeader()) > 0) {
+        while((num = reader.ReadFieldHeader()) > 0) {
             switch(num)
             {
             // Unrecognised field numbers are kept as raw extension data so Write can emit them
             // again.
             default:
-                if (a == null) {
+                if (obj == null) {
                     obdelin.CONFIG_BROW objbuildertmp0 = new obdelin.CONFIG_BROW();
-                    ProtoReader.NoteObject(objbuildertmp0, b);
-                    a = objbuildertmp0;
+                    ProtoReader.NoteObject(objbuildertmp0, reader);
+                    obj = objbuildertmp0;
                 }
-                b.AppendExtensionData((IExtensible)a);
+                reader.AppendExtensionData((IExtensible)obj);
                 break;
             case 1: {
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp1 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp1, b);
-                        a = objbuildertmp1;
+                        ProtoReader.NoteObject(objbuildertmp1, reader);
+                        obj = objbuildertmp1;
                     }
                     // An explicit zero id on the wire sets id to 0 even when merging into an
                     // object that had a different id.
-                    a.id = ((int)b.ReadInt32());
+                    obj.id = ((int)reader.ReadInt32());
                     continue;
                 }
             // Each string branch creates the instance first, then reads the value. The value is
             // assigned only when it is non-null.
             case 2:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp3 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp3, b);
-                        a = objbuildertmp3;
+                        ProtoReader.NoteObject(objbuildertmp3, reader);
+                        obj = objbuildertmp3;
                     }
                     {
-                        string newVal2 = b.ReadString();
+                        string newVal2 = reader.ReadString();
                         if(newVal2 != null) {
-                            a.desc = newVal2;
+                            obj.desc = newVal2;
                         }
                     }
                     continue;
             case 3:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp6 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp6, b);
-                        a = objbuildertmp6;
+                        ProtoReader.NoteObject(objbuildertmp6, reader);
+                        obj = objbuildertmp6;
                     }
                     {
-                        string newVal5 = b.ReadString();
+                        string newVal5 = reader.ReadString();
                         if(newVal5 != null) {
-                            a.eye = newVal5;
+                            obj.eye = newVal5;
                         }
                     }
                     continue;
             case 4:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp8 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp8, b);
-                        a = objbuildertmp8;
+                        ProtoReader.NoteObject(objbuildertmp8, reader);
+                        obj = objbuildertmp8;
                     }
                     {
-                        string newVal7 = b.ReadString();
+                        string newVal7 = reader.ReadString();
                         if(newVal7 != null) {
-                            a.positione = newVal7;
+                            obj.positione = newVal7;
                         }
                     }
                     continue;
             case 5:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp10 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp10, b);
-                        a = objbuildertmp10;
+                        ProtoReader.NoteObject(objbuildertmp10, reader);
+                        obj = objbuildertmp10;
                     }
                     {
-                        string newVal9 = b.ReadString();
+                        string newVal9 = reader.ReadString();
                         if(newVal9 != null) {
-                            a.flipe = newVal9;
+                            obj.flipe = newVal9;
                         }
                     }
                     continue;
             case 6:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp12 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp12, b);
-                        a = objbuildertmp12;
+                        ProtoReader.NoteObject(objbuildertmp12, reader);
+                        obj = objbuildertmp12;
                     }
                     {
-                        string newVal11 = b.ReadString();
+                        string newVal11 = reader.ReadString();
                         if(newVal11 != null) {
-                            a.mouth = newVal11;
+                            obj.mouth = newVal11;
                         }
                     }
                     continue;
             case 7:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp14 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp14, b);
-                        a = objbuildertmp14;
+                        ProtoReader.NoteObject(objbuildertmp14, reader);
+                        obj = objbuildertmp14;
                     }
                     {
-                        string newVal13 = b.ReadString();
+                        string newVal13 = reader.ReadString();
                         if(newVal13 != null) {
-                            a.positionm = newVal13;
+                            obj.positionm = newVal13;
                         }
                     }
                     continue;
             case 8:
-                    if(a == null) {
+                    if(obj == null) {
                         obdelin.CONFIG_BROW objbuildertmp16 = new obdelin.CONFIG_BROW();
-                        ProtoReader.NoteObject(objbuildertmp16, b);
-                        a = objbuildertmp16;
+                        ProtoReader.NoteObject(objbuildertmp16, reader);
+                        obj = objbuildertmp16;
                     }
                     {
-                        string newVal15 = b.ReadString();
+                        string newVal15 = reader.ReadString();
                         if(newVal15 != null) {
-                            a.flipm = newVal15;
+                            obj.flipm = newVal15;
                         }
                     }
                     continue;
@@ -840,34 +840,34 @@ private static void Write(obdelin.CONFIG_BROW a, ProtoWriter b) {
         }
         // Input with no fields still produces a new registered instance, so the caller never
         // receives null.
-        if (a == null) {
+        if (obj == null) {
             obdelin.CONFIG_BROW objbuildertmp17 = new obdelin.CONFIG_BROW();
-            ProtoReader.NoteObject(objbuildertmp17, b);
-            a = objbuildertmp17;
+            ProtoReader.NoteObject(objbuildertmp17, reader);
+            obj = objbuildertmp17;
         }
-        return a;
+        return obj;
     }
 /// <summary>
 /// Writes the expression list as repeated field 1, one length-prefixed sub-message per element, in
 /// list order. A null list and an empty list both write nothing.
 /// </summary>
-private static void Write(obdelin.CONFIG_BROW_ARRAY a, ProtoWriter b) {
-        if (a.GetType() != typeof(obdelin.CONFIG_BROW_ARRAY)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_BROW_ARRAY), a.GetType());
+private static void Write(obdelin.CONFIG_BROW_ARRAY obj, ProtoWriter writer) {
+        if (obj.GetType() != typeof(obdelin.CONFIG_BROW_ARRAY)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_BROW_ARRAY), obj.GetType());
         System.Collections.Generic.List<obdelin.CONFIG_BROW> items;
-        items = ((obdelin.CONFIG_BROW_ARRAY)a).items;
+        items = ((obdelin.CONFIG_BROW_ARRAY)obj).items;
         if (items != null){
             foreach(obdelin.CONFIG_BROW val1 in items) {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 // The length prefix is settled only by the matching EndSubItem, so each element's
                 // Write must stay between these two calls.
-                SubItemToken token1 = ProtoWriter.StartSubItem(val1, b);
-                ProtobufSerializer.Write(val1, b);
-                ProtoWriter.EndSubItem(token1, b);
+                SubItemToken token1 = ProtoWriter.StartSubItem(val1, writer);
+                ProtobufSerializer.Write(val1, writer);
+                ProtoWriter.EndSubItem(token1, writer);
             }
         }
 
         // Unknown fields of the wrapper follow all elements.
-        ProtoWriter.AppendExtensionData((IExtensible)a, b);
+        ProtoWriter.AppendExtensionData((IExtensible)obj, writer);
     }
 }
 }
