@@ -10,7 +10,7 @@ private static void Write(obdelin.CONFIG_ADVENTURE obj, ProtoWriter writer) {
         // from an earlier Read.
         if (obj.GetType() != typeof(obdelin.CONFIG_ADVENTURE)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ADVENTURE), obj.GetType());
         int fieldValue;
-        fieldValue = ((obdelin.CONFIG_ADVENTURE)obj).id;
+        fieldValue = obj.id;
         // Zero is the default and is skipped, so a reader sees id 0 the same way whether zero was
         // written or the field was absent. Negative values are sign-extended varints: -1 takes ten
         // bytes, while 300 takes two (0xAC 0x02).
@@ -21,7 +21,7 @@ private static void Write(obdelin.CONFIG_ADVENTURE obj, ProtoWriter writer) {
             ProtoWriter.WriteInt32(fieldValue,writer);
         }
         string fieldValue1;
-        fieldValue1 = ((obdelin.CONFIG_ADVENTURE)obj).name;
+        fieldValue1 = obj.name;
         // Null and empty are both left out, so after a round trip the two cannot be told apart. On
         // Read the field keeps whatever value the object already holds.
         if(fieldValue1 != null && fieldValue1 != ""){
@@ -31,79 +31,79 @@ private static void Write(obdelin.CONFIG_ADVENTURE obj, ProtoWriter writer) {
             ProtoWriter.WriteString(fieldValue1,writer);
         }
         string fieldValue2;
-        fieldValue2 = ((obdelin.CONFIG_ADVENTURE)obj).step1gold;
+        fieldValue2 = obj.step1gold;
         if(fieldValue2 != null && fieldValue2 != ""){
             ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue2,writer);
         }
         string fieldValue3;
-        fieldValue3 = ((obdelin.CONFIG_ADVENTURE)obj).step1min;
+        fieldValue3 = obj.step1min;
         if(fieldValue3 != null && fieldValue3 != ""){
             ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue3,writer);
         }
         string fieldValue4;
-        fieldValue4 = ((obdelin.CONFIG_ADVENTURE)obj).step1max;
+        fieldValue4 = obj.step1max;
         if(fieldValue4 != null && fieldValue4 != ""){
             ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue4,writer);
         }
         string fieldValue5;
-        fieldValue5 = ((obdelin.CONFIG_ADVENTURE)obj).time1need;
+        fieldValue5 = obj.time1need;
         if(fieldValue5 != null && fieldValue5 != ""){
             ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue5,writer);
         }
         string fieldValue6;
-        fieldValue6 = ((obdelin.CONFIG_ADVENTURE)obj).step2gold;
+        fieldValue6 = obj.step2gold;
         if(fieldValue6 != null && fieldValue6 != ""){
             ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue6,writer);
         }
         string fieldValue7;
-        fieldValue7 = ((obdelin.CONFIG_ADVENTURE)obj).step2min;
+        fieldValue7 = obj.step2min;
         if(fieldValue7 != null && fieldValue7 != ""){
             ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue7,writer);
         }
         string fieldValue8;
-        fieldValue8 = ((obdelin.CONFIG_ADVENTURE)obj).step2max;
+        fieldValue8 = obj.step2max;
         if(fieldValue8 != null && fieldValue8 != ""){
             ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue8,writer);
         }
         string fieldValue9;
-        fieldValue9 = ((obdelin.CONFIG_ADVENTURE)obj).time2need;
+        fieldValue9 = obj.time2need;
         if(fieldValue9 != null && fieldValue9 != ""){
             ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue9,writer);
         }
         string fieldValue10;
-        fieldValue10 = ((obdelin.CONFIG_ADVENTURE)obj).step3gold;
+        fieldValue10 = obj.step3gold;
         if(fieldValue10 != null && fieldValue10 != ""){
             ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue10,writer);
         }
         string fieldValue11;
-        fieldValue11 = ((obdelin.CONFIG_ADVENTURE)obj).step3min;
+        fieldValue11 = obj.step3min;
         if(fieldValue11 != null && fieldValue11 != ""){
             ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue11,writer);
         }
         string fieldValue12;
-        fieldValue12 = ((obdelin.CONFIG_ADVENTURE)obj).step3max;
+        fieldValue12 = obj.step3max;
         if(fieldValue12 != null && fieldValue12 != ""){
             ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue12,writer);
         }
         string fieldValue13;
-        fieldValue13 = ((obdelin.CONFIG_ADVENTURE)obj).time3need;
+        fieldValue13 = obj.time3need;
         if(fieldValue13 != null && fieldValue13 != ""){
             ProtoWriter.WriteFieldHeader(14, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue13,writer);
         }
         string fieldValue14;
-        fieldValue14 = ((obdelin.CONFIG_ADVENTURE)obj).step4gold;
+        fieldValue14 = obj.step4gold;
         if(fieldValue14 != null && fieldValue14 != ""){
             // From field 16 on, the tag no longer fits in seven bits: (16 << 3) | 2 = 130, so each
             // of these headers takes two bytes instead of one. Fields 1 to 15 keep one-byte tags,
@@ -112,79 +112,79 @@ private static void Write(obdelin.CONFIG_ADVENTURE obj, ProtoWriter writer) {
             ProtoWriter.WriteString(fieldValue14,writer);
         }
         string fieldValue15;
-        fieldValue15 = ((obdelin.CONFIG_ADVENTURE)obj).step4min;
+        fieldValue15 = obj.step4min;
         if(fieldValue15 != null && fieldValue15 != ""){
             ProtoWriter.WriteFieldHeader(16, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue15,writer);
         }
         string fieldValue16;
-        fieldValue16 = ((obdelin.CONFIG_ADVENTURE)obj).step4max;
+        fieldValue16 = obj.step4max;
         if(fieldValue16 != null && fieldValue16 != ""){
             ProtoWriter.WriteFieldHeader(17, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue16,writer);
         }
         string fieldValue17;
-        fieldValue17 = ((obdelin.CONFIG_ADVENTURE)obj).time4need;
+        fieldValue17 = obj.time4need;
         if(fieldValue17 != null && fieldValue17 != ""){
             ProtoWriter.WriteFieldHeader(18, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue17,writer);
         }
         string fieldValue18;
-        fieldValue18 = ((obdelin.CONFIG_ADVENTURE)obj).award123;
+        fieldValue18 = obj.award123;
         if(fieldValue18 != null && fieldValue18 != ""){
             ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue18,writer);
         }
         string fieldValue19;
-        fieldValue19 = ((obdelin.CONFIG_ADVENTURE)obj).awardnum;
+        fieldValue19 = obj.awardnum;
         if(fieldValue19 != null && fieldValue19 != ""){
             ProtoWriter.WriteFieldHeader(20, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue19,writer);
         }
         string fieldValue20;
-        fieldValue20 = ((obdelin.CONFIG_ADVENTURE)obj).award4;
+        fieldValue20 = obj.award4;
         if(fieldValue20 != null && fieldValue20 != ""){
             ProtoWriter.WriteFieldHeader(21, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue20,writer);
         }
         string fieldValue21;
-        fieldValue21 = ((obdelin.CONFIG_ADVENTURE)obj).award4num;
+        fieldValue21 = obj.award4num;
         if(fieldValue21 != null && fieldValue21 != ""){
             ProtoWriter.WriteFieldHeader(22, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue21,writer);
         }
         string fieldValue22;
-        fieldValue22 = ((obdelin.CONFIG_ADVENTURE)obj).fightpoint;
+        fieldValue22 = obj.fightpoint;
         if(fieldValue22 != null && fieldValue22 != ""){
             ProtoWriter.WriteFieldHeader(23, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue22,writer);
         }
         string fieldValue23;
-        fieldValue23 = ((obdelin.CONFIG_ADVENTURE)obj).pay;
+        fieldValue23 = obj.pay;
         if(fieldValue23 != null && fieldValue23 != ""){
             ProtoWriter.WriteFieldHeader(24, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue23,writer);
         }
         string fieldValue24;
-        fieldValue24 = ((obdelin.CONFIG_ADVENTURE)obj).minpow;
+        fieldValue24 = obj.minpow;
         if(fieldValue24 != null && fieldValue24 != ""){
             ProtoWriter.WriteFieldHeader(25, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue24,writer);
         }
         string fieldValue25;
-        fieldValue25 = ((obdelin.CONFIG_ADVENTURE)obj).maxpow;
+        fieldValue25 = obj.maxpow;
         if(fieldValue25 != null && fieldValue25 != ""){
             ProtoWriter.WriteFieldHeader(26, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue25,writer);
         }
         string fieldValue26;
-        fieldValue26 = ((obdelin.CONFIG_ADVENTURE)obj).needtime;
+        fieldValue26 = obj.needtime;
         if(fieldValue26 != null && fieldValue26 != ""){
             ProtoWriter.WriteFieldHeader(27, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue26,writer);
         }
         string fieldValue27;
-        fieldValue27 = ((obdelin.CONFIG_ADVENTURE)obj).fiedicon;
+        fieldValue27 = obj.fiedicon;
         if(fieldValue27 != null && fieldValue27 != ""){
             ProtoWriter.WriteFieldHeader(28, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue27,writer);
@@ -575,7 +575,7 @@ private static void Write(obdelin.CONFIG_ADVENTURE obj, ProtoWriter writer) {
 private static void Write(obdelin.CONFIG_ADVENTURE_ARRAY obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(obdelin.CONFIG_ADVENTURE_ARRAY)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_ADVENTURE_ARRAY), obj.GetType());
         System.Collections.Generic.List<obdelin.CONFIG_ADVENTURE> items;
-        items = ((obdelin.CONFIG_ADVENTURE_ARRAY)obj).items;
+        items = obj.items;
         // A null list and an empty list produce the same output: no field 1 at all.
         if (items != null){
             foreach(obdelin.CONFIG_ADVENTURE val1 in items) {
@@ -661,51 +661,51 @@ private static void Write(obdelin.CONFIG_BROW obj, ProtoWriter writer) {
         // fields listed below.
         if (obj.GetType() != typeof(obdelin.CONFIG_BROW)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_BROW), obj.GetType());
         int fieldValue;
-        fieldValue = ((obdelin.CONFIG_BROW)obj).id;
+        fieldValue = obj.id;
         // Unlike the adventure writer, id is always written here, even when it is 0. Each row
         // therefore costs at least two bytes (tag 8, value 0), and an explicit zero is present on
         // the wire.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(fieldValue, writer);
         string fieldValue1;
-        fieldValue1 = ((obdelin.CONFIG_BROW)obj).desc;
+        fieldValue1 = obj.desc;
         // Null and empty are both skipped, so neither survives a round trip as a distinct value.
         if(fieldValue1 != null && fieldValue1 != ""){
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue1,writer);
         }
         string fieldValue2;
-        fieldValue2 = ((obdelin.CONFIG_BROW)obj).eye;
+        fieldValue2 = obj.eye;
         if(fieldValue2 != null && fieldValue2 != ""){
             ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue2,writer);
         }
         string fieldValue3;
-        fieldValue3 = ((obdelin.CONFIG_BROW)obj).positione;
+        fieldValue3 = obj.positione;
         if(fieldValue3 != null && fieldValue3 != ""){
             ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue3,writer);
         }
         string fieldValue4;
-        fieldValue4 = ((obdelin.CONFIG_BROW)obj).flipe;
+        fieldValue4 = obj.flipe;
         if(fieldValue4 != null && fieldValue4 != ""){
             ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue4,writer);
         }
         string fieldValue5;
-        fieldValue5 = ((obdelin.CONFIG_BROW)obj).mouth;
+        fieldValue5 = obj.mouth;
         if(fieldValue5 != null && fieldValue5 != ""){
             ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue5,writer);
         }
         string fieldValue6;
-        fieldValue6 = ((obdelin.CONFIG_BROW)obj).positionm;
+        fieldValue6 = obj.positionm;
         if(fieldValue6 != null && fieldValue6 != ""){
             ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue6,writer);
         }
         string fieldValue7;
-        fieldValue7 = ((obdelin.CONFIG_BROW)obj).flipm;
+        fieldValue7 = obj.flipm;
         if(fieldValue7 != null && fieldValue7 != ""){
             ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
             ProtoWriter.WriteString(fieldValue7,writer);
@@ -854,7 +854,7 @@ private static void Write(obdelin.CONFIG_BROW obj, ProtoWriter writer) {
 private static void Write(obdelin.CONFIG_BROW_ARRAY obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(obdelin.CONFIG_BROW_ARRAY)) TypeModel.ThrowUnexpectedSubtype(typeof(obdelin.CONFIG_BROW_ARRAY), obj.GetType());
         System.Collections.Generic.List<obdelin.CONFIG_BROW> items;
-        items = ((obdelin.CONFIG_BROW_ARRAY)obj).items;
+        items = obj.items;
         if (items != null){
             foreach(obdelin.CONFIG_BROW val1 in items) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);

@@ -77,12 +77,12 @@ namespace com.rg
 		/// of this type would be written.
 		/// </summary>
 		static private void Write(global::obdelin.CONFIG_BUILDLV_ARRAY instance, ProtoBuf.ProtoWriter dest)
-		{if(((global::obdelin.CONFIG_BUILDLV_ARRAY)instance).GetType() != typeof(global::obdelin.CONFIG_BUILDLV_ARRAY))
-                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_BUILDLV_ARRAY), ((global::obdelin.CONFIG_BUILDLV_ARRAY)instance).GetType());
+		{if(instance.GetType() != typeof(global::obdelin.CONFIG_BUILDLV_ARRAY))
+                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_BUILDLV_ARRAY), instance.GetType());
 // A null list writes no field 1 at all. On read this cannot be told apart from an empty list.
-if(((global::obdelin.CONFIG_BUILDLV_ARRAY)instance).items != null)
+if(instance.items != null)
 {
-IEnumerator<global::obdelin.CONFIG_BUILDLV> en = ((global::obdelin.CONFIG_BUILDLV_ARRAY)instance).items.GetEnumerator();
+IEnumerator<global::obdelin.CONFIG_BUILDLV> en = instance.items.GetEnumerator();
 try {
    while (en.MoveNext())
    { var item = en.Current;
@@ -109,7 +109,7 @@ ProtoWriter.WriteFieldHeader(1, WireType.String, dest);var tok = ProtoWriter.Sta
 				{
 				case 1:
                   if(instance == null) {instance = new global::obdelin.CONFIG_BUILDLV_ARRAY();ProtoReader.NoteObject(instance, source);};
-{ List<global::obdelin.CONFIG_BUILDLV> list = ((global::obdelin.CONFIG_BUILDLV_ARRAY)instance).items;
+{ List<global::obdelin.CONFIG_BUILDLV> list = instance.items;
 if(list == null) list = new List<global::obdelin.CONFIG_BUILDLV>();
 // endField is captured before the loop because TryReadFieldHeader consumes the next header only if
 // it carries this same number. A different number is left for the outer switch.
@@ -132,24 +132,24 @@ do { SubItemToken tok = ProtoReader.StartSubItem(source); var item = Read((globa
 		/// Writes one CONFIG_BUSSINESS in field order 1 to 7, each as a string.
 		/// </summary>
 		static private void Write(global::obdelin.CONFIG_BUSSINESS instance, ProtoBuf.ProtoWriter dest)
-		{if(((global::obdelin.CONFIG_BUSSINESS)instance).GetType() != typeof(global::obdelin.CONFIG_BUSSINESS))
-                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_BUSSINESS), ((global::obdelin.CONFIG_BUSSINESS)instance).GetType());
-String val = ((global::obdelin.CONFIG_BUSSINESS)instance).id;
+		{if(instance.GetType() != typeof(global::obdelin.CONFIG_BUSSINESS))
+                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_BUSSINESS), instance.GetType());
+String val = instance.id;
              // Both null and empty strings are skipped. After a round trip, an empty id is
              // therefore indistinguishable from a missing one.
              if(val != null && val != "") {ProtoWriter.WriteFieldHeader(1, WireType.String, dest);ProtoWriter.WriteString(val,dest);}
-val = ((global::obdelin.CONFIG_BUSSINESS)instance).info;
+val = instance.info;
              if(val != null && val != "") {ProtoWriter.WriteFieldHeader(2, WireType.String, dest);ProtoWriter.WriteString(val,dest);}
-val = ((global::obdelin.CONFIG_BUSSINESS)instance).talk;
+val = instance.talk;
              if(val != null && val != "") {ProtoWriter.WriteFieldHeader(3, WireType.String, dest);ProtoWriter.WriteString(val,dest);}
-val = ((global::obdelin.CONFIG_BUSSINESS)instance).brows;
+val = instance.brows;
              if(val != null && val != "") {ProtoWriter.WriteFieldHeader(4, WireType.String, dest);ProtoWriter.WriteString(val,dest);}
-val = ((global::obdelin.CONFIG_BUSSINESS)instance).bubble;
+val = instance.bubble;
              if(val != null && val != "") {ProtoWriter.WriteFieldHeader(5, WireType.String, dest);ProtoWriter.WriteString(val,dest);}
-val = ((global::obdelin.CONFIG_BUSSINESS)instance).up;
+val = instance.up;
              if(val != null && val != "") {ProtoWriter.WriteFieldHeader(6, WireType.String, dest);ProtoWriter.WriteString(val,dest);}
 // The member is named with the C# keyword escape; on the wire it is simply field 7.
-val = ((global::obdelin.CONFIG_BUSSINESS)instance).@default;
+val = instance.@default;
              if(val != null && val != "") {ProtoWriter.WriteFieldHeader(7, WireType.String, dest);ProtoWriter.WriteString(val,dest);}
              ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)instance, dest);}
 		/// <summary>
@@ -182,12 +182,12 @@ val = ((global::obdelin.CONFIG_BUSSINESS)instance).@default;
 		/// one sub-item per element under field 1.
 		/// </summary>
 		static private void Write(global::obdelin.CONFIG_BUSSINESS_ARRAY instance, ProtoBuf.ProtoWriter dest)
-		{if(((global::obdelin.CONFIG_BUSSINESS_ARRAY)instance).GetType() != typeof(global::obdelin.CONFIG_BUSSINESS_ARRAY))
-                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_BUSSINESS_ARRAY), ((global::obdelin.CONFIG_BUSSINESS_ARRAY)instance).GetType());
+		{if(instance.GetType() != typeof(global::obdelin.CONFIG_BUSSINESS_ARRAY))
+                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_BUSSINESS_ARRAY), instance.GetType());
 // A null list produces no entries on the wire.
-if(((global::obdelin.CONFIG_BUSSINESS_ARRAY)instance).items != null)
+if(instance.items != null)
 {
-IEnumerator<global::obdelin.CONFIG_BUSSINESS> en = ((global::obdelin.CONFIG_BUSSINESS_ARRAY)instance).items.GetEnumerator();
+IEnumerator<global::obdelin.CONFIG_BUSSINESS> en = instance.items.GetEnumerator();
 try {
    while (en.MoveNext())
    { var item = en.Current;
@@ -209,7 +209,7 @@ ProtoWriter.WriteFieldHeader(1, WireType.String, dest);var tok = ProtoWriter.Sta
 				{
 				case 1:
                   if(instance == null) {instance = new global::obdelin.CONFIG_BUSSINESS_ARRAY();ProtoReader.NoteObject(instance, source);};
-{ List<global::obdelin.CONFIG_BUSSINESS> list = ((global::obdelin.CONFIG_BUSSINESS_ARRAY)instance).items;
+{ List<global::obdelin.CONFIG_BUSSINESS> list = instance.items;
 if(list == null) list = new List<global::obdelin.CONFIG_BUSSINESS>();
 int endField = source.FieldNumber;
 do { SubItemToken tok = ProtoReader.StartSubItem(source); var item = Read((global::obdelin.CONFIG_BUSSINESS)null, source); ProtoReader.EndSubItem(tok, source); list.Add(item); } while (source.TryReadFieldHeader(endField));
@@ -228,22 +228,22 @@ do { SubItemToken tok = ProtoReader.StartSubItem(source); var item = Read((globa
 		/// Writes one CONFIG_CAPACITY, with field 1 as a varint and fields 2 to 5 as strings.
 		/// </summary>
 		static private void Write(global::obdelin.CONFIG_CAPACITY instance, ProtoBuf.ProtoWriter dest)
-		{if(((global::obdelin.CONFIG_CAPACITY)instance).GetType() != typeof(global::obdelin.CONFIG_CAPACITY))
-                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_CAPACITY), ((global::obdelin.CONFIG_CAPACITY)instance).GetType());
-int val = ((global::obdelin.CONFIG_CAPACITY)instance).id;
+		{if(instance.GetType() != typeof(global::obdelin.CONFIG_CAPACITY))
+                  ThrowUnexpectedSubtype(typeof(global::obdelin.CONFIG_CAPACITY), instance.GetType());
+int val = instance.id;
              // The id is written on every call, even when it is 0, so field 1 is always present in
              // a CONFIG_CAPACITY record, unlike the string fields.
              ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);ProtoWriter.WriteInt32(val, dest);
-String val0 = ((global::obdelin.CONFIG_CAPACITY)instance).need1;
+String val0 = instance.need1;
              if(val0 != null && val0 != "") {ProtoWriter.WriteFieldHeader(2, WireType.String, dest);ProtoWriter.WriteString(val0,dest);}
-val0 = ((global::obdelin.CONFIG_CAPACITY)instance).capacity1;
+val0 = instance.capacity1;
              // Only null is skipped here, so an empty capacity1 is still written as a zero-length
              // field 3. need1 above also skips empty strings, so the two kinds of field behave
              // differently on output.
              if(val0 != null) {ProtoWriter.WriteFieldHeader(3, WireType.String, dest);ProtoWriter.WriteString(val0,dest);}
-val0 = ((global::obdelin.CONFIG_CAPACITY)instance).need2;
+val0 = instance.need2;
              if(val0 != null && val0 != "") {ProtoWriter.WriteFieldHeader(4, WireType.String, dest);ProtoWriter.WriteString(val0,dest);}
-val0 = ((global::obdelin.CONFIG_CAPACITY)instance).capacity2;
+val0 = instance.capacity2;
              // capacity2 follows the same rule as capacity1: an empty string is still written as
              // field 5.
              if(val0 != null) {ProtoWriter.WriteFieldHeader(5, WireType.String, dest);ProtoWriter.WriteString(val0,dest);}
