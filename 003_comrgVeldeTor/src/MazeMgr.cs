@@ -281,8 +281,8 @@ namespace com.rg.VeldeTor {
 				posList = AStarMgr.inst.CalRoad(UMain.mr.newBoard.mDicHadBuild[UMain.mr.newBoard.plazeBid]);
 				// The int Random.Range excludes its upper bound, so the last entry of posList is
 				// never picked. An empty list makes the index access below throw.
-				int _RRangom = UnityEngine.Random.Range(0, posList.Count - 1);
-				Vector2 temppos = posList[_RRangom];
+				int randomIndex = UnityEngine.Random.Range(0, posList.Count - 1);
+				Vector2 temppos = posList[randomIndex];
 				// Positions from CalRoad are offset by one relative to maze keys, so one is
 				// subtracted from each axis, as AddGridEvent does.
 				mCurActorGrid = new Vector2(temppos.x - 1, temppos.y - 1);
@@ -553,13 +553,13 @@ namespace com.rg.VeldeTor {
 			int sizeW = F_GRID_HEIGHT;
 			int offH = 25;
 
-			int _ddd;
+			int mapWidth;
 			int offY;
 			if(mIsFriend) {
-				_ddd = Dt.inst.dFhome.fxy;
+				mapWidth = Dt.inst.dFhome.fxy;
 				offY = 240;
 			}else {
-				_ddd = mMapWidth;
+				mapWidth = mMapWidth;
 				offY = 0;
 			}
 
@@ -567,12 +567,12 @@ namespace com.rg.VeldeTor {
 			mMazeGridDic.Clear();
 			// Keys run row by row: index i maps to (i % width, i / width), so a width of 25 gives
 			// 625 tiles keyed (0,0) through (24,24).
-			for(int i = 0; i < _ddd * _ddd; i++) {
-				Vector2 key = new Vector2(i % _ddd, i / _ddd);
+			for(int i = 0; i < mapWidth * mapWidth; i++) {
+				Vector2 key = new Vector2(i % mapWidth, i / mapWidth);
 				// Tiles form an isometric diamond: each step in x moves right 50 and down 25, each
 				// step in y moves left 50 and down 25. Example with width 25: key (1,0) sits at
 				// (50, -50) and key (0,1) at (-50, -50), both relative to offY.
-				Vector2 pos = new Vector3(i % _ddd * sizeW - i / _ddd * sizeW, 	offY - i * offH + i / _ddd * offH * (_ddd - 1) - offH);
+				Vector2 pos = new Vector3(i % mapWidth * sizeW - i / mapWidth * sizeW, 	offY - i * offH + i / mapWidth * offH * (mapWidth - 1) - offH);
 				mMazeGridDic.Add(key, new MazeGrid(key, pos));
 			}
 		}
