@@ -221,22 +221,22 @@ namespace com.rg.VeldeTor
             // "1001,5;1002,2" gives two entries with counts 5 and 2.
             if (!string.IsNullOrEmpty(netData.d))
             {
-                string[] sss = netData.d.Split(';');
-                for (int i = 0; i < sss.Length; i++)
+                string[] tPairs = netData.d.Split(';');
+                for (int i = 0; i < tPairs.Length; i++)
                 {
-                    string[] sss2 = sss[i].Split(',');
-                    obdelin.CONFIG_ITEM itemData = GetItemDataByID(sss2[0]);
+                    string[] tPair = tPairs[i].Split(',');
+                    obdelin.CONFIG_ITEM itemData = GetItemDataByID(tPair[0]);
                     // The key ends in "z" to mark it as an item and carries the icon name and
                     // atlas number. Rewards with the same icon and atlas add their counts
                     // together in one entry.
                     string itemKey = itemData.icon + "," + itemData.iconteam + "z";
                     if (items.ContainsKey(itemKey))
                     {
-                        items[itemKey] += UtilG.ConvertToInt32(sss2[1]);
+                        items[itemKey] += UtilG.ConvertToInt32(tPair[1]);
                     }
                     else
                     {
-                        items.Add(itemKey, UtilG.ConvertToInt32(sss2[1]));
+                        items.Add(itemKey, UtilG.ConvertToInt32(tPair[1]));
                         itemNames.Add(itemData.name);
                     }
                 }
