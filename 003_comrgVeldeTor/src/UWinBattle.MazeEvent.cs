@@ -85,11 +85,11 @@ namespace com.rg.VeldeTor
             tTitleName.SetOutline(0x358CB9FFu, 2, 2);
             tTitleName.SpacingX = 5;
 
-            RgSprite bggbg = RgCreator.CreateSprite(tMainContBg.tf, "internalNGUI/Atlas/Base/Base", "atk_bot", 0, -160, tMainContBg.Depth + 1);
-            bggbg.SetStyle(UIBasicSprite.Type.Sliced);
-            bggbg.SetWH(440, 80);
+            RgSprite tDescBg = RgCreator.CreateSprite(tMainContBg.tf, "internalNGUI/Atlas/Base/Base", "atk_bot", 0, -160, tMainContBg.Depth + 1);
+            tDescBg.SetStyle(UIBasicSprite.Type.Sliced);
+            tDescBg.SetWH(440, 80);
 
-            RgLabel tTitleDes = RgCreator.CreateText(bggbg.tf, desc, -205, 0, bggbg.Depth + 1, 24, UIWidget.Pivot.Left);
+            RgLabel tTitleDes = RgCreator.CreateText(tDescBg.tf, desc, -205, 0, tDescBg.Depth + 1, 24, UIWidget.Pivot.Left);
             tTitleDes.SetMaxWidth(410);
             tTitleDes.SpacingY = 5;
 
