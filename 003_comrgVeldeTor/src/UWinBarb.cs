@@ -276,7 +276,7 @@ public class UWinBarb : UWin
                 {
                     mLineHight -= 0.5f;
                 }
-                mLine.SetWH(12, (int)222+mLineHight);
+                mLine.SetWH(12, 222+mLineHight);
             }
 			
 		}
@@ -284,7 +284,7 @@ public class UWinBarb : UWin
         {
             // Assumes mLine was created, which AddStatic always does before the update is
             // registered to run.
-            mLine.SetWH(12, (int)222);
+            mLine.SetWH(12, 222);
         }
 	}
 
