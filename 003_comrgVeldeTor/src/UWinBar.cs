@@ -140,11 +140,13 @@ namespace com.rg.VeldeTor
 		}
 
 		/// <summary>
-		/// Builds a local count per item id from the bag. Several stacks of one id are added
+		/// Builds a local count per item id from the bag, in place of any earlier one. Several stacks of one id are added
 		/// together, and the first time an id is seen fixes its place in mBagList.
 		/// </summary>
 		private void InitBag()
 		{
+			this.mBagDic.Clear();
+			this.mBagList.Clear();
 			int num = 0;
 			while (num < Dt.inst.dBag.ts.Count)
 			{
@@ -610,8 +612,6 @@ namespace com.rg.VeldeTor
 				{
 					this.mGotItemEffect.RemoveEffect(0f);
 				}
-				this.mBagDic.Clear();
-				this.mBagList.Clear();
 				this.InitBag();
 				this.mBagItemAllNum = this.BagItemAllNum();
 				this.AddSelectItem();
