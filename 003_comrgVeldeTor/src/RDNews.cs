@@ -15,7 +15,7 @@ namespace com.rg.VeldeTor
 			{
 				return;
 			}
-			com.rg.VeldeTor.DNetBag dNetBag = (com.rg.VeldeTor.DNetBag)_data;
+			com.rg.VeldeTor.DNetNews dNetNews = (com.rg.VeldeTor.DNetNews)_data;
 			return;
 		}
 
