@@ -293,10 +293,11 @@ namespace com.rg.VeldeTor
                                 item.Go.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, -50f));
                             }
                         }
-                        // Hit is called directly because no projectile will arrive to call it.
-                        this.Hit(target, false);
                         EffectMgr.inst.DestroyEffect(item, 1f);
                     }
+                    // Hit is called directly because no projectile will arrive to call it, with or
+                    // without a hit effect.
+                    this.Hit(target, false);
                 }
                 if ((this.mFighter.mType == FighterType.Enemy) || (this.mFighter.mIndex == 0))
                 {
