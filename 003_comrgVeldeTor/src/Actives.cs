@@ -13,6 +13,17 @@ namespace com.rg.VeldeTor
 		public string 			flag;
 		public Actives (RgContainer	mMessageMask,int i,UWinSchoolAction uWinSchoolAction)
 		{
+			// The row's widgets: state, countdown, the start button (its parameter is the row index)
+			// and the running label in the button's place.
+			tCont = RgCreator.CreateContainer(mMessageMask, "tCont", 0, 110 - i * 100, 2);
+			mState = RgCreator.CreateText(tCont, string.Empty, -200, 0, 3, 25);
+			mTimeLabel = RgCreator.CreateText(tCont, string.Empty, 20, 0, 3, 25);
+			mStartBtn = RgCreator.CreateSprite(tCont, "internalNGUI/Atlas/Base/Base", "btn1_big", 220, 0, 3);
+			RgCreator.CreateText(mStartBtn.tf, "开始", 0, 0, 4, 30);
+			UIEventListener tStartLis = mStartBtn.GetEventLis(true, false, true);
+			tStartLis.parameter = i;
+			tStartLis.onClick += uWinSchoolAction.Start;
+			tIsStarted = RgCreator.CreateText(tCont, MultiLanguage.inst.Format("480"), 220, 0, 3, 25);
 			// A flag other than "0" means the activity is running, and the flag is read as the
 			// countdown value. When the countdown ends it calls UpdateData with this row's index.
 			if(Dt.inst.dSchoolAction.ts[i].flag != "0"){

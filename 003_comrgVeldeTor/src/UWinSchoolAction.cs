@@ -92,6 +92,7 @@ public class UWinSchoolAction : UWin
 		RgContainer[] conts = new RgContainer[Dt.inst.dSchoolAction.ts.Count];
 		for(int i = 0; i < Dt.inst.dSchoolAction.ts.Count; i ++)
 		{
+			mActives[i] = new Actives(mMessageMask, i, this);
 			conts[i] = mActives[i].tCont;
 		}
 		// The scroll view is created only after the fade-in finishes, so rows cannot be dragged
