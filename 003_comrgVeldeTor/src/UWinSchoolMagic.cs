@@ -90,17 +90,17 @@ namespace com.rg.VeldeTor
 			}
 			
 			// The scroll view and its drag bar are built only after the alpha tween on the row
-			// containers finishes.
+			// containers finishes; the rows are bound to it there.
 			UtilUI.SetAlphaTween (mContainer, 300, 4, 0.3f, 0.1f, delegate() { 
 				scrollView = mMessageMask.parent.SetDragScrollView(UIScrollView.Movement.Vertical, UIWidget.Pivot.Top, 5, true, UIScrollView.DragEffect.MomentumAndSpring);
 				RgSprite 			scrollViewBar = RgCreator.CreateSprite(mWinCont, "internalNGUI/Atlas/Base/Base", "bg_09", 0, 10, 1);
 				scrollViewBar.SetStyle(UIBasicSprite.Type.Sliced);
 				scrollViewBar.SetWH(640, 330);
 				scrollViewBar.SetDrag(scrollView);
+				for (int i = 0; i < mMessageForSchoolMagic.Length; i++) {
+					mMessageForSchoolMagic[i].tCont.SetDrag(scrollView);
+				}
 			});
-			for (int i = 0; i < mMessageForSchoolMagic.Length; i++) {
-				mMessageForSchoolMagic[i].tCont.SetDrag(scrollView);
-			}
 		}
 
 		public void Unlock(GameObject _go)
@@ -148,7 +148,22 @@ namespace com.rg.VeldeTor
 
 		
 		public MessageForSchoolMagic(int i, UWinSchoolMagic uWinSchoolMagic){
-			
+			// The row's widgets: state, the unlock button (its parameter is the row index), the
+			// unlocked label in the button's place and the black cover, which follows the last flag
+			// as ReFreshList does. The row has no cost items.
+			tCont = RgCreator.CreateContainer(uWinSchoolMagic.mMessageMask, "tCont", 0, 110 - i * 100, 2);
+			tState = RgCreator.CreateText(tCont, string.Empty, -200, 0, 3, 25);
+			tUnlocked = RgCreator.CreateSprite(tCont, "internalNGUI/Atlas/Base/Base", "btn1_big", 220, 0, 3);
+			RgCreator.CreateText(tUnlocked.tf, "解锁", 0, 0, 4, 30);
+			UIEventListener tUnlockLis = tUnlocked.GetEventLis(true, false, true);
+			tUnlockLis.parameter = i;
+			tUnlockLis.onClick += uWinSchoolMagic.Unlock;
+			tIsUnlocked = RgCreator.CreateText(tCont, MultiLanguage.inst.Format("514"), 220, 0, 3, 25);
+			tIsUnlocked.active = false;
+			tItem = new RgSprite[0];
+			flags = Dt.inst.dSchoolMagic.ts[i].flag.Split(',');
+			tBlack = RgCreator.CreateSprite(tCont, "internalNGUI/Atlas/Base/Base", "def_black", 0, 0, 5);
+			tBlack.active = flags[flags.Length - 1] == "0";
 		}
 	}
 }
