@@ -133,6 +133,24 @@ namespace Tests
             Assert.Null(UMain.mr.uAccount);
         }
 
+        /// <summary>On a fresh device the form sends version 5.0.0, so the resource update runs before the log in.</summary>
+        [Fact]
+        public void LoginWithNameAndPasswordOnAFreshDeviceRunsTheResourceUpdate()
+        {
+            BootToTap();
+            int tFrom = LastSeen();
+            UIInput[] tInputs = OpenNameForm();
+            tInputs[0].value = "test";
+            tInputs[1].value = "123456";
+            Click(Sprite(UMain.mr.uAccount, "UA_DL"));
+            Harness.RunUntil(() => Seen(tFrom, "/member/member.php").Count == 1, "the server reply");
+
+            Assert.Equal("5.0.0", Seen(tFrom, "/member/member.php").Single()["v"]);
+            Harness.RunUntil(() => PlayerPrefs.GetString("VERSION_KEY") == "5.0.22" && UMain.mr.uWinUncompress != null, "the end of the update", 1500);
+            Assert.True(HasLabel(UMain.mr.uWinUncompress, "100%"));
+            Assert.NotEmpty(Harness.Server.SeenRequests().Where(s => s.n > tFrom && s.path.StartsWith("/elriro5/5.0.22/Assets/")));
+        }
+
         [Fact]
         public void WrongPasswordShowsTheServersPrompt()
         {

@@ -239,9 +239,6 @@ namespace com.rg.VeldeTor
 				}
 			}
 
-			UnityEngine.PlayerPrefs.SetString("VERSION_KEY", "5.0.22");
-			pversion = "5.0.22";
-
 			RgNetwork.SendHttp(this.mRt, "server", string.Concat(new string[]
 			{
 				"&type=login&username=",
