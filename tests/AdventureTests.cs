@@ -271,6 +271,18 @@ namespace Tests
             Assert.Equal(sErrors, EngineLoop.ErrorCount);
         }
 
+        [Fact]
+        public void ALostBattlesThirdButtonClosesTheMazeForTheBreadNotTheDorm()
+        {
+            UWinBattle tWin = Fight(3, 3);
+            Harness.RunUntil(() => tWin.mResultCont != null, "the loss", 20000);
+            Harness.Click(Sprite(tWin, "maze_07"));
+            Harness.RunUntil(() => !MazeMgr.inst.mIsMazeStart && RgNetwork.instance.mNetworkDic.Count == 0, "the maze closed");
+            Assert.True(Sent("k9"));
+            Assert.False(Harness.Server.SeenRequests().Any(r => r.n > sSeen && r.query.GetValueOrDefault("type") == "dorm"));
+            Assert.Equal(sErrors, EngineLoop.ErrorCount);
+        }
+
         /// <summary>The menu's card album (menu_choose): gacha, then the album window.</summary>
         static UWinChooseCard OpenChooseCard()
         {

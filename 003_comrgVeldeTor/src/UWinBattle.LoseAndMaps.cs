@@ -53,8 +53,8 @@ namespace com.rg.VeldeTor
 			RgSprite rgSprite = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_05", -200f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
 			rgSprite.GetEventLis(true, false, true).onClick += delegate(GameObject _go)
 			{
-				// Outside a friend's maze these buttons close the maze with a code (2 or 3); in a
-				// friend's maze they request the home screen with code 5 or 6 instead.
+				// Outside a friend's maze these buttons close the maze with a code (2, 3 or 4); in a
+				// friend's maze they request the home screen with code 5, 6 or 7 instead.
 				if (!MazeMgr.inst.mIsFriend)
 				{
 					this.CloseWin(_go);
@@ -77,18 +77,17 @@ namespace com.rg.VeldeTor
 				this.CloseWin(_go);
 				RgNetwork.SendHttp(this.mRt, "home", string.Empty, 6);
 			};
-			// This button does exactly what the middle one does.
 			RgSprite rgSprite3 = RgCreator.CreateSprite(rgTexture2.tf, "internalNGUI/Atlas/Base3/Base3", "maze_07", 200f, -120f, rgTexture2.Depth + 1, global::UIWidget.Pivot.Center);
 			rgSprite3.GetEventLis(true, false, true).onClick += delegate(GameObject _go)
 			{
 				if (!MazeMgr.inst.mIsFriend)
 				{
 					this.CloseWin(_go);
-					MazeMgr.inst.CloseMaze(3);
+					MazeMgr.inst.CloseMaze(4);
 					return;
 				}
 				this.CloseWin(_go);
-				RgNetwork.SendHttp(this.mRt, "home", string.Empty, 6);
+				RgNetwork.SendHttp(this.mRt, "home", string.Empty, 7);
 			};
 		}
 
