@@ -73,6 +73,35 @@ namespace Tests
             Harness.RunUntil(() => HasLabel(tWin.go, "※投食可减少10分钟CD"), "the feeding buttons once the egg has dropped");
         }
 
+        /// <summary>Feeding a hatching egg restarts its clock at the server's longer time; the old clock's end no longer hatches the egg.</summary>
+        [Fact]
+        public void PetShopFeedingAHatchingEggKeepsOnlyTheNewClock()
+        {
+            Harness.As("100017", () => MainBuildingMenu("10017"));
+            Harness.RunUntil(() => UMain.mr.uWinToyEgg != null, "the gacha machine");
+            UWinToyEgg tWin = UMain.mr.uWinToyEgg;
+            Harness.Click(Label(tWin.go, "※投食可减少10分钟CD").transform.parent.gameObject);
+            Harness.Confirm();
+            Harness.RunUntil(() => Dt.inst.dMgPet.time == 600, "the fed egg's time");
+            // past the 5 s the egg had before feeding
+            EngineLoop.Run(200);
+            Assert.Single(Harness.Sprites(tWin, "toyEgg_12"));
+            Assert.False(HasLabel(tWin.go, "孵化成功，点击宠物蛋获得奖励哦！"));
+        }
+
+        /// <summary>Closing the gacha machine while an egg hatches stops its clock: the hatch time passes without errors.</summary>
+        [Fact]
+        public void PetShopClosedWhileAnEggHatchesStopsItsClock()
+        {
+            Harness.As("100017", () => MainBuildingMenu("10017"));
+            Harness.RunUntil(() => UMain.mr.uWinToyEgg != null, "the gacha machine");
+            int tErrors = EngineLoop.ErrorCount;
+            Harness.Click(Harness.Sprite(UMain.mr.uWinToyEgg, "btn_close4"));
+            Assert.Null(UMain.mr.uWinToyEgg);
+            EngineLoop.Run(200);
+            Assert.Equal(tErrors, EngineLoop.ErrorCount);
+        }
+
         [Fact]
         public void BarRefusesATargetWhenTheBagHoldsTooFewMaterials()
         {

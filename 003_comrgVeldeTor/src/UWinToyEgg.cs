@@ -518,8 +518,8 @@ namespace com.rg.VeldeTor
             {
                 mTimeBg = UtilG.Destory(mTimeBg);
             }
-            // The reference is only dropped here; the running countdown task is not stopped by
-            // this line.
+            // A countdown still running is stopped before the new one starts.
+            TaskManager.inst.StopTask(mCDTimeTask);
             mCDTimeTask = null;
             mTimeBg = RgCreator.CreateSprite(tCreatEggBg.tf, "internalNGUI/Atlas/Base5/Base5", "toyEgg_12", 0, 60,
              tCreatEggBg.Depth + 1);
@@ -539,6 +539,7 @@ namespace com.rg.VeldeTor
         {
             // This runs after a server reply. A time still above zero restarts the clock;
             // otherwise hatching is done and the NPC panel is shown.
+            TaskManager.inst.StopTask(mCDTimeTask);
             mCDTimeTask = null;
             mCurCountDownTime = Dt.inst.dMgPet.time;
             if (mCurCountDownTime > 0)
@@ -739,8 +740,8 @@ namespace com.rg.VeldeTor
         }
         public override void CloseWin(GameObject go)
         {
-            // The task reference is only cleared here and the countdown itself is not stopped, so
-            // its callbacks may still reach this window.
+            // The countdown is stopped, so its callbacks cannot reach the closed window.
+            TaskManager.inst.StopTask(mCDTimeTask);
             mCDTimeTask = null;
             base.CloseWin(go);
             mToyEggMain = UtilG.Destory(mToyEggMain);
