@@ -236,6 +236,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ABuildingAtLevelZeroIsMovedInTheLayoutMode()
+        {
+            // the seeded player whose workshop (bid 6) and its move's reply are at level 0
+            Harness.As("100034", EnterHome);
+            int tErrors = EngineLoop.ErrorCount;
+            Harness.Click(UMain.mr.menu.tMenuMove.go);
+            Harness.RunUntil(() => UMain.mr.uWinMiniDepot != null && Dt.inst.dDepot != null && UMain.mr.uWinWait == null, "the mini depot's list");
+            TapBuilding(6);
+            Build tShop = UMain.mr.newBoard.mCurMoveBuild;
+            Input.SetTouches(new Touch { phase = TouchPhase.Ended });
+            Harness.RunUntil(() => tShop.tHook != null, "the tool bar");
+            Input.SetTouches();
+            UMain.mr.newBoard.ClickGrid(UMain.mr.newBoard.mDicGridsOffset[new Vector2(22, 3)]);
+            Harness.Click(tShop.tHook.go);
+            Harness.RunUntil(() => UMain.mr.newBoard.mCurMoveBuild == null, "the move's reply");
+            Assert.Equal(22, UMain.mr.newBoard.mDicHadBuild[6].mIndexX);
+            Assert.Equal(tErrors, EngineLoop.ErrorCount);
+        }
+
+        [Fact]
         public void AProductionIsSpedUpAndItsGoodsWaitOnTheBoard()
         {
             EnterHome();

@@ -82,11 +82,10 @@ namespace com.rg.VeldeTor
                             mBuildSkinName = mData.lvbuildbot.Split(';')[mLevel - 1];
                         }
                     }
-                    if (Cf.IS_SET_BUILD)
+                    if (Cf.IS_SET_BUILD && mLevel != 0)
                     {
                         // While editing the layout the skin is re-read from mLevel even when the
-                        // server sent no data, so the constructor's level argument must be 1 or
-                        // more here. A level of 0 makes the index -1 and throws.
+                        // server sent no data; a level of 0 leaves it unset (build_<id>), as above.
                         mBuildSkinName = mData.lvbuildbot.Split(';')[mLevel - 1];
                     }
                 }
@@ -100,7 +99,7 @@ namespace com.rg.VeldeTor
                             mBuildSkinName = mData.buildskin.Split(';')[mLevel - 1];
                         }
                     }
-                    if (Cf.IS_SET_BUILD)
+                    if (Cf.IS_SET_BUILD && mLevel != 0)
                     {
                         mBuildSkinName = mData.buildskin.Split(';')[mLevel - 1];
                     }
