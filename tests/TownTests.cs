@@ -208,6 +208,22 @@ namespace Tests
             Assert.Empty(Seen("action"));
         }
 
+        /// <summary>In the layout mode, moves the workshop (bid 6) to cell (22,3) and waits for the move's reply; returns the building picked up.</summary>
+        static Build MoveTheWorkshopTo22And3()
+        {
+            // in the layout mode a tap picks the workshop up; the finger lifted shows the tool bar
+            TapBuilding(6);
+            Build tShop = UMain.mr.newBoard.mCurMoveBuild;
+            Input.SetTouches(new Touch { phase = TouchPhase.Ended });
+            Harness.RunUntil(() => tShop.tHook != null, "the tool bar");
+            Input.SetTouches();
+            // the tap on a free cell (the stand-in's ray hits nothing: the cell the tap handler is handed)
+            UMain.mr.newBoard.ClickGrid(UMain.mr.newBoard.mDicGridsOffset[new Vector2(22, 3)]);
+            Harness.Click(tShop.tHook.go);
+            Harness.RunUntil(() => UMain.mr.newBoard.mCurMoveBuild == null, "the move's reply");
+            return tShop;
+        }
+
         [Fact]
         public void TheMenusMoveButtonLetsABuildingBeMovedToAnotherCell()
         {
@@ -216,17 +232,7 @@ namespace Tests
             Assert.True(Cf.IS_SET_BUILD);
             Harness.RunUntil(() => UMain.mr.uWinMiniDepot != null && Dt.inst.dDepot != null && UMain.mr.uWinWait == null, "the mini depot's list");
             Assert.Single(Seen("depot"));
-            // in the layout mode a tap picks the workshop up; the finger lifted shows the tool bar
-            TapBuilding(6);
-            Build tShop = UMain.mr.newBoard.mCurMoveBuild;
-            Assert.Equal(6, tShop.mBid);
-            Input.SetTouches(new Touch { phase = TouchPhase.Ended });
-            Harness.RunUntil(() => tShop.tHook != null, "the tool bar");
-            Input.SetTouches();
-            // the tap on a free cell (the stand-in's ray hits nothing: the cell the tap handler is handed)
-            UMain.mr.newBoard.ClickGrid(UMain.mr.newBoard.mDicGridsOffset[new Vector2(22, 3)]);
-            Harness.Click(tShop.tHook.go);
-            Harness.RunUntil(() => UMain.mr.newBoard.mCurMoveBuild == null, "the move's reply");
+            Assert.Equal(6, MoveTheWorkshopTo22And3().mBid);
             Dictionary<string, string> tSent = Seen("action", "b2").Single();
             Assert.Equal("6", tSent["a"]);
             Assert.StartsWith("22,3;", tSent["b"]);
@@ -243,14 +249,7 @@ namespace Tests
             int tErrors = EngineLoop.ErrorCount;
             Harness.Click(UMain.mr.menu.tMenuMove.go);
             Harness.RunUntil(() => UMain.mr.uWinMiniDepot != null && Dt.inst.dDepot != null && UMain.mr.uWinWait == null, "the mini depot's list");
-            TapBuilding(6);
-            Build tShop = UMain.mr.newBoard.mCurMoveBuild;
-            Input.SetTouches(new Touch { phase = TouchPhase.Ended });
-            Harness.RunUntil(() => tShop.tHook != null, "the tool bar");
-            Input.SetTouches();
-            UMain.mr.newBoard.ClickGrid(UMain.mr.newBoard.mDicGridsOffset[new Vector2(22, 3)]);
-            Harness.Click(tShop.tHook.go);
-            Harness.RunUntil(() => UMain.mr.newBoard.mCurMoveBuild == null, "the move's reply");
+            MoveTheWorkshopTo22And3();
             Assert.Equal(22, UMain.mr.newBoard.mDicHadBuild[6].mIndexX);
             Assert.Equal(tErrors, EngineLoop.ErrorCount);
         }
