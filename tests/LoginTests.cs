@@ -108,16 +108,22 @@ namespace Tests
             Harness.RunUntil(() => Seen(tFrom, "/login.php").Count == 1, "the login after the check");
         }
 
+        /// <summary>Logs in through the name and password form as test, with this password.</summary>
+        static void LogInByForm(string _password)
+        {
+            UIInput[] tInputs = OpenNameForm();
+            tInputs[0].value = "test";
+            tInputs[1].value = _password;
+            Click(Sprite(UMain.mr.uAccount, "UA_DL"));
+        }
+
         [Fact]
         public void LoginWithNameAndPasswordReachesHome()
         {
             BootToTap();
             UpdatedBefore();
             int tFrom = LastSeen();
-            UIInput[] tInputs = OpenNameForm();
-            tInputs[0].value = "test";
-            tInputs[1].value = "123456";
-            Click(Sprite(UMain.mr.uAccount, "UA_DL"));
+            LogInByForm("123456");
             Harness.RunUntil(() => Dt.inst.dCub != null, "the home reply");
 
             Dictionary<string, string> tServer = Seen(tFrom, "/member/member.php").Single();
@@ -139,10 +145,7 @@ namespace Tests
         {
             BootToTap();
             int tFrom = LastSeen();
-            UIInput[] tInputs = OpenNameForm();
-            tInputs[0].value = "test";
-            tInputs[1].value = "123456";
-            Click(Sprite(UMain.mr.uAccount, "UA_DL"));
+            LogInByForm("123456");
             Harness.RunUntil(() => Seen(tFrom, "/member/member.php").Count == 1, "the server reply");
 
             Assert.Equal("5.0.0", Seen(tFrom, "/member/member.php").Single()["v"]);
@@ -156,10 +159,7 @@ namespace Tests
         {
             BootToTap();
             int tFrom = LastSeen();
-            UIInput[] tInputs = OpenNameForm();
-            tInputs[0].value = "test";
-            tInputs[1].value = "654321";
-            Click(Sprite(UMain.mr.uAccount, "UA_DL"));
+            LogInByForm("654321");
             Harness.RunUntil(() => HasLabel(UMain.mr, "账号或密码错误"), "the prompt");
 
             Assert.Single(Seen(tFrom, "/member/member.php"));
